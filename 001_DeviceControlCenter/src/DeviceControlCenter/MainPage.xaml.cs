@@ -1,0 +1,211 @@
+using DeviceControlCenter.Model;
+using DeviceControlCenter.Resources;
+using DeviceControlCenter.Utils;
+using DeviceControlCenter.ViewModel;
+using DeviceControlCenter.ViewModel.TouchManager;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+namespace DeviceControlCenter
+{
+    public partial class MainPage : Page
+    {
+        private DeviceControlUtil.DeviceNotifyCallbackDelegate deviceFunCallback = new DeviceControlUtil.DeviceNotifyCallbackDelegate(MainPage.DeviceNotifyCallback);
+        private BrightnessManager.BacklightNotifyCallbackDelegate brightnessFunCallback = new BrightnessManager.BacklightNotifyCallbackDelegate(MainPage.BacklightNotifyCallback);
+        private VolumeManager.VolumeNotifyCallbackDelegate volumeFunCallback = new VolumeManager.VolumeNotifyCallbackDelegate(MainPage.VolumeNotifyCallback);
+        private BusyDecorator busy_camera1;
+        private BusyDecorator busy_camera2;
+        private BusyDecorator busy_cellular;
+        private BusyDecorator busy_wifi;
+        private BusyDecorator busy_bt;
+        private BusyDecorator busy_scanner;
+        private BusyDecorator busy_smartcard;
+        private BusyDecorator busy_gps;
+        private BusyDecorator busy_touch;
+        private List<TouchManager.TouchMode> touchModeList = new List<TouchManager.TouchMode>();
+        internal Grid title;
+        internal Label platform_title;
+        internal Label platform;
+        internal Button btn_info;
+        internal Button btn_refresh;
+        internal Button btn_lock;
+        internal ScrollViewer scrList;
+        internal WrapPanel modules;
+        internal StackPanel wifi;
+        internal Button btn_wifi_image;
+        internal Label title_wifi;
+        internal Label des_wifi;
+        internal Button btn_wifi_config;
+        internal Button btn_wifi;
+        internal Canvas canvas_busy_wifi;
+        internal StackPanel bluetooth;
+        internal Button btn_bluetooth_image;
+        internal Label title_bluetooth;
+        internal Label des_bluetooth;
+        internal Button btn_bt_config;
+        internal Button btn_bluetooth;
+        internal Canvas canvas_busy_bt;
+        internal StackPanel mobile;
+        internal Button btn_mobile_image;
+        internal Label title_mobile;
+        internal Label des_mobile;
+        internal Button btn_mobile_config;
+        internal Button btn_mobile;
+        internal ComboBox mobile_antenna_select;
+        internal Canvas canvas_busy_mobile;
+        internal StackPanel scanner;
+        internal Button btn_scanner_image;
+        internal Label title_scanner;
+        internal Label des_scanner;
+        internal Button btn_scanner;
+        internal Canvas canvas_busy_scanner;
+        internal StackPanel smartcard;
+        internal Button btn_smartcard_image;
+        internal Label title_smartcard;
+        internal Label des_smartcard;
+        internal Button btn_smartcard;
+        internal Canvas canvas_busy_smartcard;
+        internal StackPanel gps;
+        internal Button btn_gps_image;
+        internal Label title_gps;
+        internal Label des_gps;
+        internal Button btn_gps_config;
+        internal Button btn_gps;
+        internal Canvas canvas_busy_gps;
+        internal StackPanel battery1;
+        internal Button btn_battery1_image;
+        internal Label title_battery1;
+        internal Label des_battery1;
+        internal Button btn_bat1_config;
+        internal TextBlock text_batterInfoMore;
+        internal StackPanel stackpanel_battery_mode;
+        internal Label label_battery_mode;
+        internal Button button_battery_mode;
+        internal StackPanel camera1;
+        internal Button btn_camera1_image;
+        internal Label title_camera1;
+        internal Label des_camera1;
+        internal Button btn_cam1_config;
+        internal Button btn_camera1;
+        internal Canvas canvas_busy_camera1;
+        internal StackPanel camera2;
+        internal Button btn_camera2_image;
+        internal Label title_camera2;
+        internal Label des_camera2;
+        internal Button btn_cam2_config;
+        internal Button btn_camera2;
+        internal ComboBox combobox_flash_mode;
+        internal Canvas canvas_busy_camera2;
+        internal StackPanel brightness;
+        internal Button btn_brightness_image;
+        internal Label title_brightness;
+        internal Label des_brightness;
+        internal Button btn_bright_config;
+        internal Slider slider_brightness;
+        internal ComboBox combobox_bright_mode;
+        internal Button btn_brightness_help;
+        internal StackPanel volume;
+        internal Button btn_volume_image;
+        internal Label title_volume;
+        internal Label des_volume;
+        internal Slider slider_volume;
+        internal Button btn_mute;
+        internal StackPanel rotate;
+        internal Button btn_rotate_image;
+        internal Label title_rotate;
+        internal Label des_rotate;
+        internal Button btn_rotate_config;
+        internal Button btn_rotate_enable;
+        internal ComboBox combobox_rotate;
+        internal StackPanel touch;
+        internal Button btn_touch_image;
+        internal Label title_touch;
+        internal ComboBox combobox_touch;
+        internal Canvas canvas_busy_touch;
+        internal Popup BatteryInfoDialog;
+        internal TextBox batteryInfoTitle;
+        internal StackPanel batteryInfo_stackPanel;
+        internal WrapPanel batteryInfo1_wrapPanel;
+        internal Label label_batteryInfo1_Title;
+        internal Button button_batteryInfo1_Icon;
+        internal Label label_batteryInfo1_Status;
+        internal WrapPanel batteryInfo2_wrapPanel;
+        internal Label label_batteryInfo2_Title;
+        internal Button button_batteryInfo2_Icon;
+        internal Label label_batteryInfo2_Status;
+        internal WrapPanel batteryInfo3_wrapPanel;
+        internal Label label_batteryInfo3_Title;
+        internal Button button_batteryInfo3_Icon;
+        internal Label label_batteryInfo3_Status;
+        internal Popup DimmerControlDiaog;
+        internal TextBox dimmerControlTitle;
+        internal Grid brightness_config;
+        internal CheckBox checkBox_low_brightness_mode;
+        internal Label label_first_idle_brightness;
+        internal TextBox textBox_first_idle_brightness;
+        internal Label label_first_idle_time;
+        internal TextBox textBox_first_idle_time;
+        internal Label label_first_des;
+        internal Label label_second_idle_brightness;
+        internal TextBox textBox_second_idle_brightness;
+        internal Label label_second_idle_time;
+        internal TextBox textBox_second_idle_time;
+        internal Label label_second_des;
+        internal Button dimmer_control_button_ok;
+        internal Button dimmer_control_button_cancel;
+        internal Popup PasswordDialog;
+        internal TextBox TxtBoxTitle;
+        internal PasswordBox passwordBox;
+        internal Popup ChangePasswordDialog;
+        internal TextBox changePwdTitle;
+        internal PasswordBox OldPwdBox;
+        internal PasswordBox NewPwdBox;
+        internal PasswordBox ConfirmNewPwdBox;
+        internal Popup brightness_mode_info;
+        internal Button btn_BrightnessModeInfoOk;
+        private bool _contentLoaded;
+        private static MainPage mpContext;
+        
+        public MainPage()
+        {
+            this.InitializeComponent();
+            this.ShowsNavigationUI = false;
+
+            log4net.LogManager.GetLogger(GetType().Name).Info("Load Main Page [+]");
+
+            try
+            {
+                log4net.LogManager.GetLogger(GetType().Name).Debug(MethodInfo.GetCurrentMethod());
+                mpContext = this;
+                log4net.LogManager.GetLogger(GetType().Name).Info("Initialize UI Controls");
+                this.InitializeUIControls();
+                this.SyncWithBM();
+                this.UpdateMainPageUI();
+                log4net.LogManager.GetLogger(GetType().Name).Info("Initialize UI Features");
+                this.InitTouchCtrls();
+                this.InitAntennaCtrls();
+                this.InitHighBrightPanel();
+                this.InitBatteryMode();
+                this.InitRotateCtrls();
+                log4net.LogManager.GetLogger(GetType().Name).Info("Initialize Others Features");
+                this.InitBusyCtls();
+                this.InitUserMode();
+                this.AdjustUIByModelName();
+                this.BindEvents();
+            }
+            catch (Exception e)
+            {
+                log4net.LogManager.GetLogger(GetType().Name).Debug(MethodInfo.GetCurrentMethod()?.ToString() + e.Message + e.StackTrace);
+            }
+            
+            log4net.LogManager.GetLogger(GetType().Name).Info("Load Main Page [-]");
+        }
+    }
+}

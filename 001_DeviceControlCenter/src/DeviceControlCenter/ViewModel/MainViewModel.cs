@@ -1,0 +1,10 @@
+namespace DeviceControlCenter.ViewModel
+{
+    public class MainViewModel
+    {
+        public MainViewModel()
+        {
+
+        }
+    }
+}
