@@ -213,9 +213,6 @@ namespace ControlCenter
                 sImageGIFPath = sImageGIFPath + iImageGIFLoadCount + ".png";
             }
 
-            //抓出現在執行GIF路徑
-            image = new BitmapImage(new Uri(sImageGIFPath, UriKind.Relative));
-
             //如果圖片張數大於24張就數數器從0開始
             if (iImageGIFLoadCount > 24)
             {
@@ -226,6 +223,8 @@ namespace ControlCenter
                 iImageGIFLoadCount = 0;
             }
             else {
+                //抓出現在執行GIF路徑
+                image = new BitmapImage(new Uri(sImageGIFPath, UriKind.Relative));
                 ImageGIFLine.Source = image;    
             }                   
         }
