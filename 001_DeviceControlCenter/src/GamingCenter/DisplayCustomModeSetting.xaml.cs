@@ -849,7 +849,7 @@ namespace GamingCenter
             Image temp = (Image)sender;
             Point p = e.GetPosition(temp);
 
-            m_nContrast = ImageLocationToContrast(p.X);
+            m_nContrast = ImageLocationToContrast(InputExtensions.LimitToRange(p.X, sliderContrastThumb_MinX, sliderContrastThumb_MaxX));
 
             m_nContrast = RoundContrast(m_nContrast);
 
@@ -994,7 +994,7 @@ namespace GamingCenter
             Image temp = (Image)sender;
             Point p = e.GetPosition(temp);
 
-            m_nColorTemp = ImageLocationToColorTemp(p.X);
+            m_nColorTemp = ImageLocationToColorTemp(InputExtensions.LimitToRange(p.X, sliderColorTempThumb_MinX, sliderColorTempThumb_MaxX));
             m_nColorTemp = RoundColorTemp(m_nColorTemp);
 
             this.sliderColorTempThumb.Margin = new Thickness(ColorTempToThumbLocation(m_nColorTemp), this.sliderColorTempThumb.Margin.Top, 0, 0);
@@ -1133,7 +1133,7 @@ namespace GamingCenter
         {
             Image temp = (Image)sender;
             Point p = e.GetPosition(temp);
-            m_nRed = ImageLocationToRed(p.X);
+            m_nRed = ImageLocationToRed(InputExtensions.LimitToRange(p.X, sliderRedThumb_MinX, sliderRedThumb_MaxX));
             m_nRed = RoundRed(m_nRed);
 
             this.sliderRedThumb.Margin = new Thickness(RedToThumbLocation(m_nRed), this.sliderRedThumb.Margin.Top, 0, 0);
@@ -1268,7 +1268,7 @@ namespace GamingCenter
         {
             Image temp = (Image)sender;
             Point p = e.GetPosition(temp);
-            m_nGreen = ImageLocationToGreen(p.X);
+            m_nGreen = ImageLocationToGreen(InputExtensions.LimitToRange(p.X, sliderGreenThumb_MinX, sliderGreenThumb_MaxX));
             m_nGreen = RoundGreen(m_nGreen);
 
             this.sliderGreenThumb.Margin = new Thickness(GreenToThumbLocation(m_nGreen), this.sliderGreenThumb.Margin.Top, 0, 0);
@@ -1402,7 +1402,7 @@ namespace GamingCenter
         {
             Image temp = (Image)sender;
             Point p = e.GetPosition(temp);
-            m_nBlue = ImageLocationToBlue(p.X);
+            m_nBlue = ImageLocationToBlue(InputExtensions.LimitToRange(p.X, sliderBlueThumb_MinX, sliderBlueThumb_MaxX));
             m_nBlue = RoundBlue(m_nBlue);
 
             this.sliderBlueThumb.Margin = new Thickness(BlueToThumbLocation(m_nBlue), this.sliderBlueThumb.Margin.Top, 0, 0);

@@ -17,7 +17,6 @@ namespace GamingCenter
 	using System.Windows.Input;
 	using System.Windows.Media;
 	using System.Windows.Media.Imaging;
-	using InputExtensions;
 	using Microsoft.Win32;
 
 	public partial class DisplayGamingModeSetting : Window
@@ -883,7 +882,7 @@ namespace GamingCenter
 		{
 			Image image = (Image)sender;
 			Point p = e.GetPosition(image);
-			this.m_nContrast = this.ImageLocationToContrast(p.X);
+			this.m_nContrast = this.ImageLocationToContrast(p.X.LimitToRange(sliderContrastThumb_MinX, sliderContrastThumb_MaxX));
 			this.m_nContrast = this.RoundContrast(this.m_nContrast);
 			this.sliderContrastThumb.Margin = new Thickness(this.ContrastToThumbLocation(this.m_nContrast), this.sliderContrastThumb.Margin.Top, 0, 0);
 			this.gridContrastTooltip.Margin = new Thickness(this.gridContrast.Margin.Left + this.sliderContrastThumb.Margin.Left + sliderContrastThumbTooltipOffset, this.gridContrastTooltip.Margin.Top, 0, 0);
@@ -1041,7 +1040,7 @@ namespace GamingCenter
 		{
 			Image image = (Image)sender;
 			Point p = e.GetPosition(image);
-			this.m_nColorTemp = this.ImageLocationToColorTemp(p.X);
+			this.m_nColorTemp = this.ImageLocationToColorTemp(p.X.LimitToRange(sliderColorTempThumb_MinX, sliderColorTempThumb_MaxX));
 			this.m_nColorTemp = this.RoundColorTemp(this.m_nColorTemp);
 			this.sliderColorTempThumb.Margin = new Thickness(this.ColorTempToThumbLocation(this.m_nColorTemp), this.sliderColorTempThumb.Margin.Top, 0, 0);
 			this.gridColorTempTooltip.Margin = new Thickness(this.gridColorTemp.Margin.Left + this.sliderColorTempThumb.Margin.Left + sliderColorTempThumbTooltipOffset, this.gridColorTempTooltip.Margin.Top, 0, 0);
@@ -1192,7 +1191,7 @@ namespace GamingCenter
 		{
 			Image image = (Image)sender;
 			Point p = e.GetPosition(image);
-			this.m_nRed = this.ImageLocationToRed(p.X);
+			this.m_nRed = this.ImageLocationToRed(p.X.LimitToRange(sliderRedThumb_MinX, sliderRedThumb_MaxX));
 			this.m_nRed = this.RoundRed(this.m_nRed);
 			this.sliderRedThumb.Margin = new Thickness(this.RedToThumbLocation(this.m_nRed), this.sliderRedThumb.Margin.Top, 0, 0);
 			this.gridRedTooltip.Margin = new Thickness(this.gridRed.Margin.Left + this.sliderRedThumb.Margin.Left + sliderRedThumbTooltipOffset, this.gridRedTooltip.Margin.Top, 0, 0);
@@ -1323,7 +1322,7 @@ namespace GamingCenter
 		{
 			Image image = (Image)sender;
 			Point p = e.GetPosition(image);
-			this.m_nGreen = this.ImageLocationToGreen(p.X);
+			this.m_nGreen = this.ImageLocationToGreen(p.X.LimitToRange(sliderGreenThumb_MinX, sliderGreenThumb_MaxX));
 			this.m_nGreen = this.RoundGreen(this.m_nGreen);
 			this.sliderGreenThumb.Margin = new Thickness(this.GreenToThumbLocation(this.m_nGreen), this.sliderGreenThumb.Margin.Top, 0, 0);
 			this.gridGreenTooltip.Margin = new Thickness(this.gridGreen.Margin.Left + this.sliderGreenThumb.Margin.Left + sliderGreenThumbTooltipOffset, this.gridGreenTooltip.Margin.Top, 0, 0);
@@ -1447,7 +1446,7 @@ namespace GamingCenter
 		{
 			Image image = (Image)sender;
 			Point p = e.GetPosition(image);
-			this.m_nBlue = this.ImageLocationToBlue(p.X);
+			this.m_nBlue = this.ImageLocationToBlue(p.X.LimitToRange(sliderBlueThumb_MinX, sliderBlueThumb_MaxX));
 			this.m_nBlue = this.RoundBlue(this.m_nBlue);
 			this.sliderBlueThumb.Margin = new Thickness(this.BlueToThumbLocation(this.m_nBlue), this.sliderBlueThumb.Margin.Top, 0, 0);
 			this.gridBlueTooltip.Margin = new Thickness(this.gridBlue.Margin.Left + this.sliderBlueThumb.Margin.Left + sliderBlueThumbTooltipOffset, this.gridBlueTooltip.Margin.Top, 0, 0);

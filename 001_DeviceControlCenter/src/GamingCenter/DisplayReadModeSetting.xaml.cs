@@ -712,7 +712,7 @@ namespace GamingCenter
 		{
 			Image image = (Image)(sender);
 			Point pSlider = e.GetPosition(image);
-			m_nColorTemp = ImageLocationToColorTemp(pSlider.X);
+			m_nColorTemp = ImageLocationToColorTemp(pSlider.X.LimitToRange(sliderColorTempThumb_MinX, sliderColorTempThumb_MaxX));
 			m_nColorTemp = RoundColorTemp(m_nColorTemp);
 			sliderColorTempThumb.Margin = new Thickness(ColorTempToThumbLocation(m_nColorTemp), sliderColorTempThumb.Margin.Top, 0, 0);
 
@@ -852,7 +852,7 @@ namespace GamingCenter
 		{
 			Image image = (Image)(sender);
 			Point pSlider = e.GetPosition(image);
-			m_nBlue = ImageLocationToBlue(pSlider.X);
+			m_nBlue = ImageLocationToBlue(pSlider.X.LimitToRange(sliderBlueThumb_MinX, sliderBlueThumb_MaxX));
 			m_nBlue = RoundBlue(m_nBlue);
 			sliderBlueThumb.Margin = new Thickness(BlueToThumbLocation(m_nBlue), sliderBlueThumb.Margin.Top, 0, 0);
 
@@ -863,13 +863,14 @@ namespace GamingCenter
 		}
 
 		/// <summary>
-		/// Does nothing at -30. Otherwise it redraws the thumb, tooltip and label from the current
-		/// m_nBlue and sends that value to the display.
+		/// Does nothing at -30. Otherwise it steps m_nBlue down by one, redraws the thumb, tooltip
+		/// and label and sends the value to the display.
 		/// </summary>
 		private void sliderBlueSub_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
 		{
 			if (m_nBlue <= -30)
 				return;
+			m_nBlue--;
 			sliderBlueThumb.Margin = new Thickness(BlueToThumbLocation(m_nBlue), sliderBlueThumb.Margin.Top, 0, 0);
 
 			gridBlueTooltip.Margin = new Thickness(gridBlue.Margin.Left + sliderBlueThumb.Margin.Left + sliderBlueThumbTooltipOffset, gridBlueTooltip.Margin.Top, 0, 0);
@@ -878,13 +879,14 @@ namespace GamingCenter
 			SetDisplayBlue(m_nBlue);
 		}
 		/// <summary>
-		/// Does nothing at 30. Otherwise it redraws from m_nBlue and sends it, just as the minus
-		/// image does.
+		/// Does nothing at 30. Otherwise it steps m_nBlue up by one, redraws and sends it, just as
+		/// the minus image does.
 		/// </summary>
 		private void sliderBlueAdd_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
 		{
 			if (m_nBlue >= 30)
 				return;
+			m_nBlue++;
 			sliderBlueThumb.Margin = new Thickness(BlueToThumbLocation(m_nBlue), sliderBlueThumb.Margin.Top, 0, 0);
 
 			gridBlueTooltip.Margin = new Thickness(gridBlue.Margin.Left + sliderBlueThumb.Margin.Left + sliderBlueThumbTooltipOffset, gridBlueTooltip.Margin.Top, 0, 0);

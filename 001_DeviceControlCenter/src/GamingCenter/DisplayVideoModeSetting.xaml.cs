@@ -644,7 +644,7 @@ namespace GamingCenter
         {
             Image thismeter = (Image)sender;
             Point p = e.GetPosition(thismeter);
-            m_nColorTemp = ImageLocationToColorTemp(p.X);
+            m_nColorTemp = ImageLocationToColorTemp(p.X.LimitToRange(sliderColorTempThumb_MinX, sliderColorTempThumb_MaxX));
             m_nColorTemp = RoundColorTemp(m_nColorTemp);
             sliderColorTempThumb.Margin = new Thickness(ColorTempToThumbLocation(m_nColorTemp), sliderColorTempThumb.Margin.Top, 0, 0);
             gridColorTempTooltip.Margin = new Thickness(this.gridColorTemp.Margin.Left + sliderColorTempThumb.Margin.Left + sliderColorTempThumbTooltipOffset, this.gridColorTempTooltip.Margin.Top, 0, 0);
@@ -794,6 +794,23 @@ namespace GamingCenter
 
         private void sliderSub_MouseLeave(object sender, MouseEventArgs e)
         {
+            Image image = (Image)sender;
+            if (image.Name == "sliderBrightSub")
+            {
+                image.Source = new BitmapImage(new Uri(@"..\Image\GM_DisplaySetting\btn-pbar-decline-n.png", UriKind.Relative));
+            }
+            else if (image.Name == "sliderBrightAdd")
+            {
+                image.Source = new BitmapImage(new Uri(@"..\Image\GM_DisplaySetting\btn-pbar-add-n.png", UriKind.Relative));
+            }
+            else if (image.Name == "sliderColorTempSub")
+            {
+                image.Source = new BitmapImage(new Uri(@"..\Image\GM_DisplaySetting\btn-pbar-L-n.png", UriKind.Relative));
+            }
+            else if (image.Name == "sliderColorTempAdd")
+            {
+                image.Source = new BitmapImage(new Uri(@"..\Image\GM_DisplaySetting\btn-pbar-R-n.png", UriKind.Relative));
+            }
         }
         /// <summary>
         /// Loads the title background from the skin folder; a failure is swallowed and the title is

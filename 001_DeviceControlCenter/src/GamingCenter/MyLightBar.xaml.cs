@@ -866,7 +866,7 @@ namespace GamingCenter
                 // Values from -1 to 1 are kept as read.
                 if (welcome_mode < -1 || welcome_mode > 1)
                 {
-                    Utility.RegistrySoftwareKeyWrite(Microsoft.Win32.RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyLightBar", "WelcomeMode", (int)0, Microsoft.Win32.RegistryValueKind.DWord);
+                    Utility.RegistrySoftwareKeyWrite(Microsoft.Win32.RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyLightBar", "WelcomeMode", (int)1, Microsoft.Win32.RegistryValueKind.DWord);
                     welcome_mode = 1;
                 }
 
@@ -920,7 +920,7 @@ namespace GamingCenter
                 g_red_level = MyLightBarDefault.m_nRedLevel;
                 g_green_level = MyLightBarDefault.m_nGreenLevel;
                 g_blue_level = MyLightBarDefault.m_nBlueLevel;
-                g_red_level_dc = MyLightBarDefault.m_nBlueLevel_dc;
+                g_red_level_dc = MyLightBarDefault.m_nRedLevel_dc;
                 g_green_level_dc = MyLightBarDefault.m_nGreenLevel_dc;
                 g_blue_level_dc = MyLightBarDefault.m_nBlueLevel_dc;
                 g_WelcomeMode = MyLightBarDefault.m_nWelcomeMode;
