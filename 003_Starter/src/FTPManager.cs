@@ -93,7 +93,7 @@ namespace Starter
                                 // 将返回结果按下面的空格进行分割
                                 string[] tokens = line?.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                                 // 解析分割回来的 FTP 目录、文件结果
-                                if (tokens.Length == 4) // DOS 格式
+                                if (tokens.Length >= 4 && char.IsDigit(line[0])) // DOS 格式
                                 {
                                     if (tokens[2].Contains("<DIR>")) // 目录
                                     {
@@ -112,7 +112,7 @@ namespace Starter
                                     }
                                     else // 文件
                                     {
-                                        string fileName = tokens[3];
+                                        string fileName = Name(line, 3);
                                         // 使用黑名单
                                         var fileBlacklist = BlacklistManager.LocalFileBlacklist;
                                         if (fileBlacklist.Contains(fileName))
@@ -120,7 +120,7 @@ namespace Starter
                                             continue; // 跳过黑名单中的文件
                                         }
 
-                                        string ftpfilePath = url + tokens[3];
+                                        string ftpfilePath = url + fileName;
                                         Console.WriteLine("正在读取：{0}", ftpfilePath);
                                         // 记录文件信息
                                         long.TryParse(tokens[2], out long size);
@@ -132,12 +132,12 @@ namespace Starter
                                         ActionReadProgress?.Invoke("正在读取：" + fileName);
                                     }
                                 }
-                                else if (tokens.Length == 9)
+                                else if (tokens.Length >= 9)
                                 {
                                     string code = tokens[0];
                                     if (code.StartsWith("d")) // 目录
                                     {
-                                        string folderName = tokens[8];
+                                        string folderName = Name(line, 8);
                                         // 使用黑名单
                                         var directoryBlacklist = BlacklistManager.LocalDirectoryBlacklist;
                                         if (directoryBlacklist.Contains(folderName))
@@ -152,7 +152,7 @@ namespace Starter
                                     }
                                     else if (code.StartsWith("-")) // 文件
                                     {
-                                        string fileName = tokens[8];
+                                        string fileName = Name(line, 8);
                                         // 使用黑名单
                                         var fileBlacklist = BlacklistManager.LocalFileBlacklist;
                                         if (fileBlacklist.Contains(fileName))
@@ -160,7 +160,7 @@ namespace Starter
                                             continue; // 跳过黑名单中的文件
                                         }
 
-                                        string ftpfilePath = url + tokens[8];
+                                        string ftpfilePath = url + fileName;
                                         Console.WriteLine("正在读取：{0}", ftpfilePath);
                                         // 记录文件信息
                                         long.TryParse(tokens[4], out long size);
@@ -176,9 +176,6 @@ namespace Starter
                         }
                     }
                 }
-
-                // 如果有目录列表则进行递归读取
-                if (DirectoryListTemporary.Count > 0) GetFTPFileList(DirectoryListTemporary.Dequeue());
             }
             catch (Exception ex)
             {
@@ -186,6 +183,8 @@ namespace Starter
                 ActionTipError?.Invoke(errmsg);
                 Console.WriteLine(errmsg);
             }
+            // 如果有目录列表则进行递归读取
+            if (DirectoryListTemporary.Count > 0) GetFTPFileList(DirectoryListTemporary.Dequeue());
         }
 
         /// <summary>
@@ -193,9 +192,9 @@ namespace Starter
         /// </summary>
         public static void GetFTPFileMD5()
         {
-            try
+            for (int i = 0; i < FtpFileList.Count; i++)
             {
-                for (int i = 0; i < FtpFileList.Count; i++)
+                try
                 {
                     string ftpFilePath = FtpFileList[i].FilePath;
                     FtpWebRequest request = (FtpWebRequest)WebRequest.Create(ftpFilePath);
@@ -228,14 +227,17 @@ namespace Starter
                         }
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                string errmsg = "获取MD5错误：" + ex.Message;
-                ActionTipError?.Invoke(errmsg);
-                Console.WriteLine(errmsg);
+                catch (Exception ex)
+                {
+                    string errmsg = "获取MD5错误：" + ex.Message;
+                    ActionTipError?.Invoke(errmsg);
+                    Console.WriteLine(errmsg);
+                }
             }
         }
+
+        // 列表行中前 fields 个字段之后的名称（名称可含空格）
+        static string Name(string line, int fields) => line.Split(new[] { ' ', '\t' }, fields + 1, StringSplitOptions.RemoveEmptyEntries)[fields];
 
         /// <summary>
         /// 下载文件
