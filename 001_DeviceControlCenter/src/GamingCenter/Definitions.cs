@@ -7,6 +7,8 @@ using Microsoft.Win32;
 using System;
 using System.Globalization;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("GamingCenter.Tests")]
+
 namespace GamingCenter
 {
     public static class Arguments
