@@ -1,8 +1,6 @@
-using Common.Global;
 using DeviceControlCenter.Utils;
 using DeviceControlCenter.ViewModel;
 using log4net;
-using NativeWifi;
 using System;
 using System.Diagnostics;
 using System.Reflection;

@@ -13,9 +13,7 @@ using System.Windows.Controls.Primitives;
 using Microsoft.Win32;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Hardware;
 using System.IO.MemoryMappedFiles;
-using Hardware.Brightness;
 using static DeviceControlCenter.ViewModel.PeripheralOperationManager;
 
 namespace DeviceControlCenter

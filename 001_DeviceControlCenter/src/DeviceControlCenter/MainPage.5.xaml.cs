@@ -8,7 +8,7 @@ using System.Windows.Input;
 using log4net;
 using DeviceControlCenter.Utils;
 using DeviceControlCenter.ViewModel;
-using DeviceControlCenter.ViewModel.TouchManager;
+using static DeviceControlCenter.ViewModel.TouchManager;
 
 namespace DeviceControlCenter
 {

@@ -225,7 +225,7 @@ namespace DeviceControlCenter
                     {
                         PeripheralOperationManager.getInstance().getCameraManager().SetCamStatus(1, false);
                         DeviceStatusViewModel.GetInstance().Camera2 = ConfigurationManager.VALUE_OFF;
-                        ECManager.ECDevice_PowerControl(strModelName, (byte)POWER_DEVICES.FCAM_POWER, false, false);
+                        ECManager.ECDevice_PowerControl(strModelName, (byte)POWER_DEVICES.BCAM_POWER, false, false);
                     }
                 }
 

@@ -137,6 +137,7 @@ AppModeManager.AppMode.Minimum)
             LogManager.GetLogger(GetType().Name).Info("Create BM event handler...");
 
             IntPtr pBmEvent2Cc = AuxUtil.OpenEvent("Global\\ShowHideMimeraControlCenter");
+            if (IntPtr.Zero == pBmEvent2Cc) return;
             while (true)
             {
                 if (AuxUtil.WaitEvent(pBmEvent2Cc, 5000) == WinApi.WAIT_OBJECT_0)

@@ -16,7 +16,7 @@ namespace DeviceControlCenter.View
     {
 
         DeviceStatusViewModel deviceStatusViewModel;
-        ILog logger;
+        ILog logger = LogManager.GetLogger("PageBrightnessMode");
         public PageBrightnessMode()
         {
             InitializeComponent();

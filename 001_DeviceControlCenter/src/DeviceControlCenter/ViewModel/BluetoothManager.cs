@@ -4,7 +4,6 @@
  * calling BluetoothUtil. They fall back to ST_INVALID or false when a check fails, and keep no
  * state between calls.
  */
-using DeviceControlCenter.Config;
 using DeviceControlCenter.Utils;
 
 namespace DeviceControlCenter.ViewModel

@@ -1,6 +1,3 @@
-using DeviceControlCenter.Entity;
-using DeviceControlCenter.Tools;
-using DeviceControlCenter.Util.Collections;
 using log4net;
 using System;
 using System.Windows;

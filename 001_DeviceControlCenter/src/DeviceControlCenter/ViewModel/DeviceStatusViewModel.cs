@@ -1,5 +1,4 @@
 using DeviceControlCenter.Utils;
-using DeviceControlCenter.Views;
 
 namespace DeviceControlCenter.ViewModel
 {

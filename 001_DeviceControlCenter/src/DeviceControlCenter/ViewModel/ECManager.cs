@@ -106,7 +106,7 @@ namespace DeviceControlCenter.ViewModel
 
             public static bool ECDevice_ReadByteEx(byte offset, ref byte value)
             {
-                bool bRet = true;
+                bool bRet = false;
 
                 for (int i = 1; i <= 3; i++)
                 {
@@ -129,6 +129,7 @@ namespace DeviceControlCenter.ViewModel
                     if (val == val2)
                     {
                         value = (byte)(val & val2);
+                        bRet = true;
                         break;
                     }
                 }
@@ -243,7 +244,7 @@ namespace DeviceControlCenter.ViewModel
 
             public static bool ECDevice_ReadByteEx(byte offset, ref byte value)
             {
-                bool bRet = true;
+                bool bRet = false;
 
                 for (int i = 1; i <= 3; i++)
                 {
@@ -264,6 +265,7 @@ namespace DeviceControlCenter.ViewModel
                     if (val == val2)
                     {
                         value = (byte)(val & val2);
+                        bRet = true;
                         break;
                     }
 
@@ -350,6 +352,7 @@ namespace DeviceControlCenter.ViewModel
 
             int newval = val;
             int newval35 = val35;
+            bool bWrite34 = true, bWrite35 = true;
 
             foreach (ECRAMDISABLEPINDATA ecRAMDData in ArrayData)
             {
@@ -382,7 +385,7 @@ namespace DeviceControlCenter.ViewModel
             if (val != (byte)newval)
             {
                 val = (byte)newval;
-                if (!(bRet = ECDevice_WriteByte(OFFSET34, val)))
+                if (!(bRet = bWrite34 = ECDevice_WriteByte(OFFSET34, val)))
                 {
                     LogManager.GetLogger("ECManager").Debug(System.Reflection.MethodBase.GetCurrentMethod() + " Write EC 0x34 failed!!! ");
                 }
@@ -391,7 +394,7 @@ namespace DeviceControlCenter.ViewModel
             if (val35 != (byte)newval35)
             {
                 val35 = (byte)newval35;
-                if (!(bRet = ECDevice_WriteByte(OFFSET35, val35)))
+                if (!(bRet = bWrite35 = ECDevice_WriteByte(OFFSET35, val35)))
                 {
                     LogManager.GetLogger("ECManager").Debug(System.Reflection.MethodBase.GetCurrentMethod() + " Write EC 0x35 failed!!! ");
                 }
@@ -402,7 +405,7 @@ namespace DeviceControlCenter.ViewModel
                 System.Threading.Thread.Sleep(bLongDelay ? 3000 : 30);
             }
 
-            return bRet;
+            return bWrite34 && bWrite35;
         }
 
 

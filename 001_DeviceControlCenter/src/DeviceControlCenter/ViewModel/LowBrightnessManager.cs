@@ -1,4 +1,3 @@
-using DeviceControlCenter.Entity;
 using log4net;
 using System;
 using System.Runtime.InteropServices;
@@ -40,7 +39,7 @@ namespace DeviceControlCenter.ViewModel
             LASTINPUTINFO vLastInputInfo = new LASTINPUTINFO();
             vLastInputInfo.cbSize = Marshal.SizeOf(vLastInputInfo);
             if (!GetLastInputInfo(ref vLastInputInfo)) return 0;
-            return Environment.TickCount - (long)vLastInputInfo.dwTime;
+            return unchecked((uint)Environment.TickCount - vLastInputInfo.dwTime);
         }
 
         public LowBrightnessManager(int nBrightness)

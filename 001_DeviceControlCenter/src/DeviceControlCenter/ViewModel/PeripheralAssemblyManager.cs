@@ -1,3 +1,4 @@
+using Core.Win;
 using log4net;
 using System;
 using System.IO;

@@ -233,7 +233,7 @@ namespace DeviceControlCenter.ViewModel
                 Boolean bRet = false;
 
                 log4net.LogManager.GetLogger(GetType().Name).Debug(MethodBase.GetCurrentMethod()?.ToString() + " Apply brightness mode ");
-                ECManager.ECDevice_WriteBrightnessMode(DeviceStatusViewModel.GetInstance().BrightMode, NvRamManager.IsPanelSmartHighBrightness());
+                bRet = ECManager.ECDevice_WriteBrightnessMode(DeviceStatusViewModel.GetInstance().BrightMode, NvRamManager.IsPanelSmartHighBrightness());
 
                 return bRet;
             }

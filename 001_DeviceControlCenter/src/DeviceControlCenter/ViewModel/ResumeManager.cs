@@ -6,7 +6,6 @@
  * are ready, then restores touch mode and camera flash. Every step catches and logs its own
  * exceptions, so one failing setting never stops the ones after it.
  */
-using DeviceControlCenter.MainWorker;
 using DeviceControlCenter.Utils;
 using log4net;
 using System;
