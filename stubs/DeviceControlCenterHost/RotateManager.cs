@@ -83,10 +83,10 @@ namespace DeviceControlCenter.ViewModel
             SetSystemAutoRotation(bEnable);
         }
 
+        /// <summary>Keeps the orientation asked for; there is no display to turn here.</summary>
         public void SetDisplay(OrientationMode mode)
         {
             displayMode = mode;
-            SetSystemAutoRotation(mode == OrientationMode.Auto);
         }
 
         public void BindAutoRotateNotifyEvent(EventArrivedEventHandler handler)

@@ -13,28 +13,45 @@ using ConfigurationManager = DeviceControlCenter.ConfigurationManager;
 namespace DeviceControlCenter.Tests
 {
     /// <summary>
-    /// The machine the tests run as: a DT340, whose model the SMBIOS key of the registry names, with
-    /// the program's files in the base directory. The program adds file names to BaseDirectory, which
-    /// ends in a separator in a process of its own but not in the runner's test domain under Mono.
+    /// The machine the tests run as: a DT340, as the registry's SMBIOS key names it (the previous name
+    /// comes back afterwards), with the program's files in the base directory. The program adds file
+    /// names to BaseDirectory, which ends in a separator in a process of its own but not in the
+    /// runner's test domain under Mono.
     /// </summary>
-    static class Machine
+    public sealed class Dt340Machine : IDisposable
     {
         public const string CC_KEY = @"software\Utilities\ControlCenter";
+        private const string BIOS_KEY = @"HARDWARE\DESCRIPTION\System\BIOS";
+        private readonly object previousModel;
 
-        static Machine()
+        public Dt340Machine()
         {
             if (!AppDomain.CurrentDomain.BaseDirectory.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
                 PropertyInfo setup = typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance);
                 ((AppDomainSetup)setup.GetValue(AppDomain.CurrentDomain)).ApplicationBase += Path.DirectorySeparatorChar;
             }
-            using (RegistryKey bios = Registry.LocalMachine.CreateSubKey(@"HARDWARE\DESCRIPTION\System\BIOS"))
+            using (RegistryKey bios = Registry.LocalMachine.CreateSubKey(BIOS_KEY))
             {
+                previousModel = bios.GetValue("SystemProductName");
                 bios.SetValue("SystemProductName", "DT340");
             }
         }
 
-        public static void IsDt340() { }
+        public void Dispose()
+        {
+            using (RegistryKey bios = Registry.LocalMachine.CreateSubKey(BIOS_KEY))
+            {
+                if (previousModel == null)
+                {
+                    bios.DeleteValue("SystemProductName", false);
+                }
+                else
+                {
+                    bios.SetValue("SystemProductName", previousModel);
+                }
+            }
+        }
 
         public static byte Ec(byte offset)
         {
@@ -44,10 +61,14 @@ namespace DeviceControlCenter.Tests
         }
     }
 
+    [CollectionDefinition("DT340")]
+    public class Dt340Collection : ICollectionFixture<Dt340Machine>
+    {
+    }
+
+    [Collection("DT340")]
     public class EcTests
     {
-        public EcTests() { Machine.IsDt340(); }
-
         [Fact]
         public void StartPinsPowerEveryDeviceOnAndPolicyCutsScannerAndGpsPins()
         {
@@ -60,20 +81,20 @@ namespace DeviceControlCenter.Tests
             Assert.True(ECManager.ECDevice_WriteByte(0x34, 0x05));
             Assert.True(ECManager.ECDevice_WriteByte(0x35, 0x41));
             Assert.True(ECManager.ECDevice_PowerControl("DT340", allOn, false));
-            Assert.Equal(0x01, Machine.Ec(0x34));
-            Assert.Equal(0x01, Machine.Ec(0x35));
+            Assert.Equal(0x01, Dt340Machine.Ec(0x34));
+            Assert.Equal(0x01, Dt340Machine.Ec(0x35));
             Assert.True(ECManager.ECDevice_PowerControl("DT340", allOn, false));
 
             // Power policy off: only the scanner (0x34 bit 2) and GPS (0x35 bit 6) have pins.
             Assert.True(ECManager.ECDevice_PowerControl("DT340", (byte)POWER_DEVICES.JP_POWER, false, false));
             Assert.True(ECManager.ECDevice_PowerControl("DT340", (byte)POWER_DEVICES.GPS_POWER, false, false));
             Assert.True(ECManager.ECDevice_PowerControl("DT340", (byte)POWER_DEVICES.WLAN_POWER, false, false));
-            Assert.Equal(0x05, Machine.Ec(0x34));
-            Assert.Equal(0x41, Machine.Ec(0x35));
+            Assert.Equal(0x05, Dt340Machine.Ec(0x34));
+            Assert.Equal(0x41, Dt340Machine.Ec(0x35));
 
             // Models without pin control are left alone.
             Assert.True(ECManager.ECDevice_PowerControl("DT395CR", allOn, false));
-            Assert.Equal(0x05, Machine.Ec(0x34));
+            Assert.Equal(0x05, Dt340Machine.Ec(0x34));
         }
 
         [Fact]
@@ -82,14 +103,14 @@ namespace DeviceControlCenter.Tests
             Assert.True(ECManager.ECDevice_WriteByte(0x47, 0x11));
             DeviceStatusViewModel.GetInstance().BrightMode = 2;
             Assert.True(PeripheralOperationManager.getInstance().ApplyConfigurationToSystem());
-            Assert.Equal(0x92, Machine.Ec(0x47));
+            Assert.Equal(0x92, Dt340Machine.Ec(0x47));
             DeviceStatusViewModel.GetInstance().BrightMode = 1;
             Assert.True(PeripheralOperationManager.getInstance().ApplyConfigurationToSystem());
-            Assert.Equal(0x12, Machine.Ec(0x47));
+            Assert.Equal(0x12, Dt340Machine.Ec(0x47));
             // Normal mode on the DT340's smart panel keeps bit 1 as well.
             DeviceStatusViewModel.GetInstance().BrightMode = 0;
             Assert.True(PeripheralOperationManager.getInstance().ApplyConfigurationToSystem());
-            Assert.Equal(0x13, Machine.Ec(0x47));
+            Assert.Equal(0x13, Dt340Machine.Ec(0x47));
         }
 
         [Fact]
@@ -102,17 +123,16 @@ namespace DeviceControlCenter.Tests
             Assert.Equal(3, bit);
             Assert.True(ECManager.ECDevice_WriteByte(offset, 0x81));
             Assert.True(ECManager.ECDevice_WriteAntennaMode(offset, bit, 1));
-            Assert.Equal(0x89, Machine.Ec(offset));
+            Assert.Equal(0x89, Dt340Machine.Ec(offset));
             Assert.True(ECManager.ECDevice_WriteAntennaMode(offset, bit, 0));
-            Assert.Equal(0x81, Machine.Ec(offset));
+            Assert.Equal(0x81, Dt340Machine.Ec(offset));
             Assert.False(ECManager.ECDevice_WriteAntennaMode(offset, bit, 2));
         }
     }
 
+    [Collection("DT340")]
     public class SettingsTests
     {
-        public SettingsTests() { Machine.IsDt340(); }
-
         private static string Md5(string password)
         {
             return FormsAuthentication.HashPasswordForStoringInConfigFile(password, "MD5");
@@ -121,7 +141,7 @@ namespace DeviceControlCenter.Tests
         [Fact]
         public void EverySettingReadsAsItsDefaultUntilSaved()
         {
-            Registry.LocalMachine.DeleteSubKeyTree(Machine.CC_KEY, false);
+            Registry.LocalMachine.DeleteSubKeyTree(Dt340Machine.CC_KEY, false);
             LogUtil.LogDevStatus();
             DeviceStatusViewModel status = DeviceStatusViewModel.GetInstance();
             Assert.Equal(ConfigurationManager.VALUE_ON, status.Tray);
@@ -137,7 +157,7 @@ namespace DeviceControlCenter.Tests
             DeviceStatusViewModel status = DeviceStatusViewModel.GetInstance();
             status.Wifi = ConfigurationManager.VALUE_OFF;
             status.Password = Md5("1234");
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Machine.CC_KEY))
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Dt340Machine.CC_KEY))
             {
                 Assert.Equal(ConfigurationManager.VALUE_OFF, key.GetValue(ConfigurationManager.KEY_WIFI));
                 key.SetValue(ConfigurationManager.KEY_ROTATE_MODE, "3");
@@ -163,7 +183,7 @@ namespace DeviceControlCenter.Tests
         [Fact]
         public void ModelSupportAndLocksComeFromControlCenterAppConfig()
         {
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Machine.CC_KEY))
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Dt340Machine.CC_KEY))
             {
                 key.SetValue(ConfigurationManager.KEY_WIFI_EXIST, ConfigurationManager.VALUE_YES);
                 key.SetValue(ConfigurationManager.KEY_BT_EXIST, ConfigurationManager.VALUE_UNKNOW);
