@@ -16,7 +16,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
 using System.Windows.Input;
-using RegistryUtils;
 using System.Reflection;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
@@ -26,11 +25,12 @@ using WMPLib;
 using System.Text;
 using System.Text.RegularExpressions;
 using GamingCenter;
-using GamingCenter.App;
 
 
 namespace OOBEView
 {
+    using Utility = GamingCenter.Utility;
+
     /// <summary>
     /// OOBEView.xaml 的互動邏輯
     /// </summary>

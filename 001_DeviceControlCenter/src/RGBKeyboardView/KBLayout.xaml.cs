@@ -124,7 +124,7 @@ namespace RGBKeyboardView
                         // example, a source ending "abcdefgf.png" yields "abcdefg", and the new
                         // file is "abcdefgn.png" in the logo folder.
                         String new_path = m_filepath + "\\logo\\RGBKeyboard\\KB\\" + tmp_img.Substring(tmp_img.Length - 12, 7) + "n.png";
-                        img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Relative));
+                        img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Absolute));
                     }
                     else
                     {
@@ -413,7 +413,7 @@ namespace RGBKeyboardView
                         if(m_customCode == CustomCode.Master)
                         {
                             String new_path = m_filepath + "\\logo\\RGBKeyboard\\KB\\" + tmp_img.Substring(tmp_img.Length - 12, 7) + "f.png";
-                            img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Relative));
+                            img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Absolute));
                         }
                         else
                         {
@@ -434,7 +434,7 @@ namespace RGBKeyboardView
                         {
                             String new_path = m_filepath + "\\logo\\RGBKeyboard\\KB\\" +
                             tmp_img.Substring(tmp_img.Length - 12, 7) + "n.png";
-                            img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Relative));
+                            img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Absolute));
                         }
                         else
                         {
@@ -558,7 +558,7 @@ namespace RGBKeyboardView
             {
                 String new_path = m_filepath + "\\logo\\RGBKeyboard\\KB\\" +
                 tmp_img.Substring(tmp_img.Length - 12, 7) + "h.png"; 
-                img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Relative));
+                img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Absolute));
             }
             else
             {
@@ -595,7 +595,7 @@ namespace RGBKeyboardView
             {
                 String new_path = m_filepath + "\\logo\\RGBKeyboard\\KB\\" +
                 tmp_img.Substring(tmp_img.Length - 12, 7) + "n.png";
-                img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Relative));
+                img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Absolute));
             }
             else
             {
@@ -629,7 +629,7 @@ namespace RGBKeyboardView
                         {
                             String new_path = m_filepath + "\\logo\\RGBKeyboard\\KB\\" +
                             tmp_img.Substring(tmp_img.Length - 12, 7) + "f.png";
-                            img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Relative));
+                            img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Absolute));
                         }
                         else
                         {
@@ -643,7 +643,7 @@ namespace RGBKeyboardView
                         {
                             String new_path = m_filepath + "\\logo\\RGBKeyboard\\KB\\" +
                             tmp_img.Substring(tmp_img.Length - 12, 7) + "h.png"; 
-                            img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Relative));
+                            img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Absolute));
                         }
                         else
                         {
@@ -679,7 +679,7 @@ namespace RGBKeyboardView
                     if (m_customCode == CustomCode.Master)
                     {
                         String new_path = m_filepath + "\\logo\\RGBKeyboard\\KB\\" + tmp_img.Substring(tmp_img.Length - 12, 7) + "n.png";
-                        img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Relative));
+                        img.Source = BitmapFrame.Create(new Uri(new_path, UriKind.Absolute));
                     }
                     else
                     {

@@ -7,7 +7,7 @@
  * other code picks the list that fits the keyboard and matches the entries to its pictures.
  */
 using System.Collections.Generic;
-using static RGBKeyboardView.LightingModel;
+using LightingModel;
 
 namespace RGBKeyboardView
 {

@@ -30,7 +30,6 @@ using System.Windows.Input;
 using System.Windows.Shapes;
 using System.Security.Policy;
 using System.Text;
-using Hardware;
 using RGBKeyboardView;
 
 namespace RGBKeyboardView
@@ -582,7 +581,7 @@ namespace RGBKeyboardView
                     // ME subtree (the only types that reach here). The choice therefore survives a
                     // restart without the full SaveProfileToReg.
                     StringBuilder sb_key_profile = new StringBuilder(@"RGBKeyboardView\ME\").Append("Profile").Append(current_profile).Append(@"\");
-                    RegistryValueWrite(sb_key_profile.ToString(), "CurrentMode", profile.current_mode);
+                    RegistryValueWrite(sb_key_profile.ToString(), "CurrentMode", (int)profile.current_mode);
                     //3. Save Efffect
                     Mode mode = m_Layout.GetCurrentMode();
                     string key_mode = sb_key_profile + @"\Mode" + Convert.ToString(Convert.ToInt32(mode.mode));
@@ -1035,10 +1034,10 @@ namespace RGBKeyboardView
                 //Color Light mode
                 text_LightingMode.Foreground = new SolidColorBrush(Color.FromRgb(255, 184, 59));
                 // The mode is first stored in the current profile, because SetLayoutKeyboard and
-                // SetLayoutEffectList read it back through GetCurrentMode. The icon URIs are built
-                // from img_LightingMode's current source by cutting its 5-character suffix "n.png"
-                // or "h.png" and appending the other. Both suffixes are the same length, so the
-                // cut works whichever state the image is in.
+                // SetLayoutEffectList read it back through GetCurrentMode. Each icon URI is built
+                // from that icon's current source by cutting its 5-character suffix "n.png" or
+                // "h.png" and appending the other. Both suffixes are the same length, so the cut
+                // works whichever state the image is in.
                 string string_uri_sun = img_LightingMode.Source.ToString();
                 string string_uri_sun_head = string_uri_sun.Substring(0, string_uri_sun.Length - "n.png".Length);
                 Uri uri_new_sun = new Uri(string_uri_sun_head + "h.png");
@@ -1047,7 +1046,8 @@ namespace RGBKeyboardView
 
                 //Grey Welcome mode
                 text_WelcomeMode.Foreground = new SolidColorBrush(Color.FromRgb(7, 63, 76));
-                Uri uri_new_moon = new Uri(string_uri_sun_head + "n.png");
+                string string_uri_moon = img_WelcomeMode.Source.ToString();
+                Uri uri_new_moon = new Uri(string_uri_moon.Substring(0, string_uri_moon.Length - "h.png".Length) + "n.png");
                 BitmapImage bitmapimage_sun_WM = new BitmapImage(uri_new_moon);
                 img_WelcomeMode.Source = bitmapimage_sun_WM;
             }
@@ -1065,7 +1065,8 @@ namespace RGBKeyboardView
                 text_WelcomeMode.Foreground = new SolidColorBrush(Color.FromRgb(255, 184, 59));
                 // The active mode's label gets the colour (255, 184, 59) and the inactive one (7,
                 // 63, 76); the two branches are mirror images.
-                Uri uri_new_moon = new Uri(string_uri_sun_head + "h.png");
+                string string_uri_moon = img_WelcomeMode.Source.ToString();
+                Uri uri_new_moon = new Uri(string_uri_moon.Substring(0, string_uri_moon.Length - "n.png".Length) + "h.png");
                 BitmapImage bitmapimage_sun_WM = new BitmapImage(uri_new_moon);
                 img_WelcomeMode.Source = bitmapimage_sun_WM;
             }
@@ -2303,9 +2304,9 @@ namespace RGBKeyboardView
             img_color_picker.Visibility = Visibility.Hidden;
 
             //4.remeber select object for rec_color_x or kb
-            grid_color_box.Uid = rec_color_X.Name;
             // Uid carries the swatch's name to ApplyColorPad, which uses it to find the rectangle
-            // and its Tag index.
+            // and its Tag index. A click on the cover keeps the target it covers.
+            if (rec_color_X != rec_color_cover) { grid_color_box.Uid = rec_color_X.Name; }
             grid_color_box.Visibility = Visibility.Visible;
 
             //5.Color Preview

@@ -4,7 +4,8 @@
  * through LoadFromReg, and radio clicks come in through img_Effect_MouseLeftButtonDown. Both paths
  * end in SetEffectLayout, which rebuilds swatch opacities, both masks and every rectangle fill
  * from m_LayoutData, then issues the controller command. Palette clicks and mix-slot clicks edit
- * m_LayoutData in place and redraw only what they touch. SetMethodForLM must run before the first
+ * m_LayoutData in place and redraw only what they touch; a palette click then sends the effect.
+ * SetMethodForLM must run before the first
  * layout is applied, because SetEffectLayout always ends by calling the manager.
  */
 using System;
@@ -73,9 +74,9 @@ namespace RGBKeyboardView
 
         /// <summary>
         /// Copies the saved values into m_LayoutData and then redraws through SetEffectLayout. A
-        /// null mix_index keeps the mix colours already held. mix_speed is stored but not read
-        /// anywhere in this class. effect is cast without a range check, and a value matching no
-        /// case gets only the dimming, rectangle fills and send.
+        /// null mix_index keeps the mix colours already held. mix_speed is stored for the send.
+        /// effect is cast without a range check, and a value matching no case gets only the
+        /// dimming, rectangle fills and send.
         /// </summary>
         internal void LoadFromReg(UInt32 effect, UInt32 mono_index, byte[] mix_index, UInt32 mix_speed)
         {
@@ -99,13 +100,23 @@ namespace RGBKeyboardView
         }
 
         /// <summary>
-        /// The arguments are fixed, and nothing from m_LayoutData is passed. If SetMethodForLM has
-        /// not run yet, m_LM_Single is null and this call throws.
+        /// Sends the page's effect: Mono as Single with the mono swatch's colour, Rainbow with no
+        /// colour, Mix with the six slot colours at mix_speed. If SetMethodForLM has not run yet,
+        /// m_LM_Single is null and this call throws.
         /// </summary>
         private void SendEffectToLM()
         {
-            RGBKB_Color single = new RGBKB_Color(false, 1);
-            m_LM_Single.LM_SetEffectALL(RGBKB_Mode.Lighting, RGBKB_Effect.Single, 0, 0, RGBKB_Direction.LeftRight, single, RGBKB_NV_SAVE.NOT_SAVE); //not save
+            RGBKB_Effect lm_effect = (m_LayoutData.effect == RGB_EFFECT.Mix) ? RGBKB_Effect.Mix : (m_LayoutData.effect == RGB_EFFECT.Rainbow) ? RGBKB_Effect.Rainbow : RGBKB_Effect.Single;
+            uint[] color_index = (m_LayoutData.effect == RGB_EFFECT.Mix) ? m_LayoutData.mix_colorindex.Select(x => (uint)x).ToArray() : (m_LayoutData.effect == RGB_EFFECT.Rainbow) ? new uint[0] : new uint[] { m_LayoutData.mono_colorindex };
+            RGBKB_Color single = new RGBKB_Color(true, color_index.Length);
+            for (int i = 0; i < color_index.Length; i++)
+            {
+                COLOR_CELL cell = m_color_cell.Find(x => x.Index == color_index[i]);
+                single.ColorBuffer[i].R = cell.R;
+                single.ColorBuffer[i].G = cell.G;
+                single.ColorBuffer[i].B = cell.B;
+            }
+            m_LM_Single.LM_SetEffectALL(RGBKB_Mode.Lighting, lm_effect, 0, m_LayoutData.mix_speed, RGBKB_Direction.LeftRight, single, RGBKB_NV_SAVE.NOT_SAVE); //not save
         }
 
         /// <summary>
@@ -319,6 +330,8 @@ namespace RGBKeyboardView
                 case RGB_EFFECT.Rainbow: // rainbow   
                     break;
             }
+            // The picked colour goes to the keyboard at once.
+            SendEffectToLM();
         }
 
         /// <summary>
