@@ -265,7 +265,7 @@ namespace GamingCenter
             {
                 // Title art comes from the logo folder under the startup path, and a missing file
                 // or bad name is ignored, leaving the title area blank.
-                imgTitle.Source = BitmapFrame.Create(new Uri(path + "\\logo\\" + GMCustomize.instance.Window_Title_BG_400, UriKind.Relative));
+                imgTitle.Source = BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + GMCustomize.instance.Window_Title_BG_400, UriKind.Relative));
             }
             catch { }
         }

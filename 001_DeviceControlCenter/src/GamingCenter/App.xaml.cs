@@ -80,8 +80,6 @@ namespace GamingCenter
 
         protected override void OnStartup(StartupEventArgs e)
         {
-            OneInstMutex.ReleaseMutex();
-
             // A zero timeout makes the ownership test return at once. False means another process
             // owns the named mutex, so this instance shuts down before the driver is loaded.
             if (!OneInstMutex.WaitOne(TimeSpan.Zero, true))
@@ -101,8 +99,7 @@ namespace GamingCenter
             // Silence Mode
             if (e.Args.Count() > 0)
             {
-                // Only the -i argument selects silent mode. If arguments are given without -i,
-                // neither the controller heartbeat nor the main window is set up.
+                // Only the -i argument selects silent mode. Arguments without -i start normally.
                 Arguments.SilientMode = e.Args.Contains("-i");
                 if (Arguments.SilientMode)
                 {
@@ -120,9 +117,7 @@ namespace GamingCenter
                     return;
                 }
             }
-            else
             {
-                OneInstMutex.ReleaseMutex();
                 AppAction.Set_APExistToEC();
                 AppAction.StartTimer_APExistToEC();
                 // Setting StartupUri here, after base.OnStartup, is what opens the main window.

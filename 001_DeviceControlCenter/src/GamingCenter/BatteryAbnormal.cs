@@ -259,7 +259,7 @@ namespace GamingCenter
             {
                 // Title art is read from the logo folder under the startup path, and failures are
                 // ignored, leaving the title image empty.
-                imgTitle.Source = BitmapFrame.Create(new Uri(path + "\\logo\\" + GMCustomize.instance.Window_Title_BG_400, UriKind.Relative));
+                imgTitle.Source = BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + GMCustomize.instance.Window_Title_BG_400, UriKind.Relative));
             }
             catch { }
         }

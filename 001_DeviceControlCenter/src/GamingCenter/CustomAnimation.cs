@@ -9,7 +9,6 @@
  * to full size. Minimizing saves the window's Top in windowTop so that a later
  * WindowNormalAnimation1 call on the same instance can slide the window back.
  */
-using MySetting;
 using System;
 using System.Windows;
 using System.Windows.Media.Animation;

@@ -924,7 +924,7 @@ namespace GamingCenter
                     if (FanLeveTem5 > 5 || FanLeveTem5 < 0)
                     {
                         Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem5", (uint)5, RegistryValueKind.DWord);
-                        FanLeveTem5 = 4;
+                        FanLeveTem5 = 5;
                     }
                 }
                 else

@@ -216,7 +216,8 @@ namespace GamingCenter
 			if (MainWindow.instance.CustomizeTarget == (int)Utility.em_CustomizeTarget.PARTNER)
             {
                 // langRd is passed by ref, so LoadLanguageFromRegistry can fill or replace it with
-                // partner strings, given "en-US" from defLanguage, before the merge below.
+                // partner strings for the culture of the chosen file, before the merge below.
+                defLanguage = System.IO.Path.GetFileNameWithoutExtension(langRd.Source.OriginalString);
                 Utility.LoadLanguageFromRegistry(defLanguage, ref langRd, "GamingCenter");
             }
 			//Add Partner's Language END

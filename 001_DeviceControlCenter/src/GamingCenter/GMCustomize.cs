@@ -9,7 +9,6 @@
  * Control Center layout runs last, only when AppType is 2, so its title text overrides earlier
  * text changes. Most failures are caught and only logged through Utility.
  */
-using GamingCenter.UserControls;
 using Microsoft.Win32;
 using System;
 using System.Windows;
@@ -130,11 +129,11 @@ namespace GamingCenter
         public string btn_checkbox_checked = "";
 
         /// <summary>
-        /// This is the directory of the running executable, from Windows Forms. Every image is
-        /// looked up in its logo subfolder; for example, the default IconName logo.ico resolves to
-        /// path + \logo\logo.ico.
+        /// The program's folder, as the relative URI the pages build on (new Uri(path + "\logo\"
+        /// + name, UriKind.Relative) resolves against the application, which carries the logo
+        /// folder); for example, the default IconName logo.ico resolves to .\logo\logo.ico.
         /// </summary>
-        public string path = System.Windows.Forms.Application.StartupPath;
+        public string path = ".";
 
         /// <summary>
         /// Registers this object as the shared instance; no registry reading or UI work happens
@@ -242,7 +241,7 @@ namespace GamingCenter
                 Window_Title_BG_500 = (String)Utility.RegistrySoftwareKeyRead(RegistryHive.LocalMachine,
             @"\OEM\GamingCenter\Customize", "Window Title 500x40", "windowTitle 500x40.png");
                 BottomName = (String)Utility.RegistrySoftwareKeyRead(RegistryHive.LocalMachine,
-            @"\OEM\GamingCenter\Customize", "Bottom Name", "bg-bottom.png.png");
+            @"\OEM\GamingCenter\Customize", "Bottom Name", "bg-bottom.png");
                 category_FastSwitch = (String)Utility.RegistrySoftwareKeyRead(RegistryHive.LocalMachine,
         @"\OEM\GamingCenter\Customize", "category_FastSwitch", "icon-switch.png");
                 category_LightSetting = (String)Utility.RegistrySoftwareKeyRead(RegistryHive.LocalMachine,
@@ -404,23 +403,23 @@ namespace GamingCenter
                 // Unlike the ApplyResource calls above, these entries are assigned directly. The
                 // key is created if absent, any previous value is replaced whatever its type, and
                 // no file existence check is made.
-                MainWindow.instance.Resources["BtnBottomBg_f"] = new ImageBrush(new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnBg_f)));
-                MainWindow.instance.Resources["BtnBottomBg_h"] = new ImageBrush(new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnBg_h)));
-                MainWindow.instance.Resources["BtnBottomBg_n"] = new ImageBrush(new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnBg_n)));
+                MainWindow.instance.Resources["BtnBottomBg_f"] = new ImageBrush(new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnBg_f, UriKind.Relative)));
+                MainWindow.instance.Resources["BtnBottomBg_h"] = new ImageBrush(new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnBg_h, UriKind.Relative)));
+                MainWindow.instance.Resources["BtnBottomBg_n"] = new ImageBrush(new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnBg_n, UriKind.Relative)));
                 // The switch, light, fan and monitor entries are stored as BitmapImage objects,
                 // whereas the three Bg entries above are ImageBrush objects.
-                MainWindow.instance.Resources["BtnBottomFastSwitch_f"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnSwitch_f));
-                MainWindow.instance.Resources["BtnBottomFastSwitch_h"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnSwitch_h));
-                MainWindow.instance.Resources["BtnBottomFastSwitch_n"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnSwitch_n));
-                MainWindow.instance.Resources["BtnBottomLightSettings_f"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnLight_f));
-                MainWindow.instance.Resources["BtnBottomLightSettings_h"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnLight_h));
-                MainWindow.instance.Resources["BtnBottomLightSettings_n"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnLight_n));
-                MainWindow.instance.Resources["BtnBottomFanManagement_f"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnFan_f));
-                MainWindow.instance.Resources["BtnBottomFanManagement_h"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnFan_h));
-                MainWindow.instance.Resources["BtnBottomFanManagement_n"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnFan_n));
-                MainWindow.instance.Resources["BtnBottomComputerMonitor_f"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnMonitor_f));
-                MainWindow.instance.Resources["BtnBottomComputerMonitor_h"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnMonitor_h));
-                MainWindow.instance.Resources["BtnBottomComputerMonitor_n"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnMonitor_n));
+                MainWindow.instance.Resources["BtnBottomFastSwitch_f"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnSwitch_f, UriKind.Relative));
+                MainWindow.instance.Resources["BtnBottomFastSwitch_h"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnSwitch_h, UriKind.Relative));
+                MainWindow.instance.Resources["BtnBottomFastSwitch_n"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnSwitch_n, UriKind.Relative));
+                MainWindow.instance.Resources["BtnBottomLightSettings_f"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnLight_f, UriKind.Relative));
+                MainWindow.instance.Resources["BtnBottomLightSettings_h"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnLight_h, UriKind.Relative));
+                MainWindow.instance.Resources["BtnBottomLightSettings_n"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnLight_n, UriKind.Relative));
+                MainWindow.instance.Resources["BtnBottomFanManagement_f"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnFan_f, UriKind.Relative));
+                MainWindow.instance.Resources["BtnBottomFanManagement_h"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnFan_h, UriKind.Relative));
+                MainWindow.instance.Resources["BtnBottomFanManagement_n"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnFan_n, UriKind.Relative));
+                MainWindow.instance.Resources["BtnBottomComputerMonitor_f"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnMonitor_f, UriKind.Relative));
+                MainWindow.instance.Resources["BtnBottomComputerMonitor_h"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnMonitor_h, UriKind.Relative));
+                MainWindow.instance.Resources["BtnBottomComputerMonitor_n"] = new BitmapImage(new Uri(path + "\\logo\\" + BottomBtnMonitor_n, UriKind.Relative));
                 // BrushConverter parses the colour string; a string it cannot parse throws and
                 // ends the try, leaving the later text brushes unset.
                 MainWindow.instance.Resources["BtnBottomTextBrush_f"] = (SolidColorBrush)new BrushConverter().ConvertFrom(BtnBottomTextColor_f);
@@ -518,9 +517,9 @@ namespace GamingCenter
                     case "ImageBrush":
                         // In this branch, resourceData serves as the complete path for both the
                         // existence check and the Uri.
-                        if (System.IO.File.Exists(resourceData))
+                        if (Utility.CheckFilePath(resourceData))
                         {
-                            oldResource = new ImageBrush(new BitmapImage(new Uri(resourceData)));
+                            oldResource = new ImageBrush(new BitmapImage(new Uri(resourceData, UriKind.Relative)));
                         }
                         else
                         {
@@ -528,13 +527,13 @@ namespace GamingCenter
                         }
                         break;
                     case "BitmapImage":
-                        if (!System.IO.File.Exists(resourceData))
+                        if (!Utility.CheckFilePath(resourceData))
                         {
                             Utility.Log("file for resource " + resourceKey + " not exist, file: " + resourceData);
                         }
                         else
                         {
-                            oldResource = new BitmapImage(new Uri(path + "\\logo\\" + resourceData));
+                            oldResource = new BitmapImage(new Uri(resourceData, UriKind.Relative));
                         }
                         break;
                     case "SolidColorBrush":

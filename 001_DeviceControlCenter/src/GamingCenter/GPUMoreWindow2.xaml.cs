@@ -989,7 +989,7 @@ namespace GamingCenter
         {
             UInt32 i = 0;
 
-            pstate.LimitToRange(OverGPUpstate_MIN, OverGPUpstate_MAX);
+            pstate = pstate.LimitToRange(OverGPUpstate_MIN, OverGPUpstate_MAX);
 
             try
             {
@@ -1061,7 +1061,7 @@ namespace GamingCenter
         /// </summary>
         public Boolean SetGPUdstate(UInt32 dstate, Boolean save = true)
         {
-            dstate.LimitToRange(OverGPUdstate_MIN, OverGPUdstate_MAX);
+            dstate = dstate.LimitToRange(OverGPUdstate_MIN, OverGPUdstate_MAX);
 
             try
             {

@@ -151,6 +151,13 @@ namespace GamingCenter
 
         public void SetLanguageDictionary()
         {
+            Resources.MergedDictionaries.Add(GetLanguageDictionary());
+            SetLightBarBtnLanguage();
+        }
+
+        /// <summary>The texts of the stored language (\OEM\GamingCenter\Language, em_Languge), with the target's variants.</summary>
+        public ResourceDictionary GetLanguageDictionary()
+        {
             string culture = "en-US";
             int language = 0;
             try
@@ -173,8 +180,7 @@ namespace GamingCenter
             ResourceDictionary dict = new ResourceDictionary();
             dict.Source = new Uri("..\\Language\\" + culture + ".xaml", UriKind.Relative);
             if (CustomizeTarget == (int)Utility.em_CustomizeTarget.PARTNER) Utility.LoadLanguageFromRegistry(culture, ref dict, "GamingCenter");
-            Resources.MergedDictionaries.Add(dict);
-            SetLightBarBtnLanguage();
+            return dict;
         }
 
         /// <summary>The lighting button's caption and the light bar page's heading: RGB light bar or the EC's own light.</summary>

@@ -33,8 +33,8 @@ namespace GamingCenter
         public void SetLanguageDictionary()
         {
             string wUlanguage = "zh-CN"; //default is zh-CN
-            // With this value at 1, the switch below takes the zh-CN case.
-            int nLanguageMode = 1;
+            // The stored Language; when it is absent the switch below takes the zh-CN case.
+            int nLanguageMode = Convert.ToInt32(Utility.RegistrySoftwareKeyRead(Microsoft.Win32.RegistryHive.LocalMachine, @"\OEM\GamingCenter", "Language", 1));
             ResourceDictionary languageDictionary = new ResourceDictionary();
 
             switch (nLanguageMode)

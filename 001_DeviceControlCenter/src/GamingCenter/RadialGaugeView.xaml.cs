@@ -18,8 +18,8 @@ namespace GamingCenter
     public partial class RadialGaugeView : UserControl
     {
         /// <summary>
-        /// Set to 0.23 in the constructor. Value 100 gives 23 after truncation, so coerced input
-        /// yields ticks 1 to 23.
+        /// Set to 0.24 in the constructor. Value 100 gives 24 after truncation, so coerced input
+        /// yields ticks 1 to 24.
         /// </summary>
         private double ValueToTickRatio;
 
@@ -38,7 +38,7 @@ namespace GamingCenter
         public RadialGaugeView()
         {
             InitializeComponent();
-            ValueToTickRatio = 0.23;
+            ValueToTickRatio = 0.24;
         }
 
         public int Value
@@ -104,8 +104,8 @@ namespace GamingCenter
         /// </summary>
         private void ApplyValue()
         {
-            // Truncation toward zero: value 50 gives 11.5, which becomes 11. Value 3 gives 0.69,
-            // which becomes 0 and is raised to MinTick 1.
+            // Truncation toward zero: value 50 gives 12. Value 3 gives 0.72, which becomes 0 and
+            // is raised to MinTick 1.
             int tick = (int)(this.Value * ValueToTickRatio);
             if (tick < MinTick)
             {

@@ -238,7 +238,7 @@ namespace GamingCenter
             {
                 // The version comes from the installer's uninstall entry, not from the running
                 // assembly.
-                string ver = (string)Utility.RegistrySoftwareKeyRead(RegistryHive.LocalMachine, "" + "\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + SetupKey, "DisplayVersion", 0);
+                string ver = (string)Utility.RegistrySoftwareKeyRead(RegistryHive.LocalMachine, "" + "\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + SetupKey, "DisplayVersion", "");
                 checkUpdate = (int)Utility.RegistrySoftwareKeyRead(RegistryHive.LocalMachine, "\\OEM\\GamingCenter", "CheckUpdates", 1);
                 BootingShow = (int)Utility.RegistrySoftwareKeyRead(RegistryHive.LocalMachine, "\\OEM\\GamingCenter", "BootingShow", 0);
                 // Out-of-range values are repaired in the registry as well as in memory. For

@@ -138,10 +138,18 @@ namespace GamingCenter
             return new Thickness(OriginMargin.Left + left, OriginMargin.Top + top, OriginMargin.Right + right, OriginMargin.Bottom + bottom);
         }
 
-        /// <summary>True when the file exists; a relative path is taken from the program's folder.</summary>
+        /// <summary>True when the file exists; a relative path is one of the program's own files (its pack URI).</summary>
         public static bool CheckFilePath(string path)
         {
-            return File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path));
+            if (Path.IsPathRooted(path)) return File.Exists(path);
+            try
+            {
+                return Application.GetResourceStream(new Uri(path.Replace('\\', '/'), UriKind.Relative)) != null;
+            }
+            catch (IOException)
+            {
+                return false;
+            }
         }
 
         /// <summary>A value of the program's uninstall key (e.g. DisplayIcon, InstallLocation); "" when absent.</summary>
