@@ -162,6 +162,7 @@ namespace GamingCenter
             // Runs before LoadRegistry, so the UpdatePageLayout inside it draws the field initial
             // levels (AC 9, DC 0) until PowerModeChanged redraws at the end.
             SetLanguageDictionary();
+            SetLightBarSettingLanguage();
 
             // Stores the service's current mode and writes it to the registry; LoadRegistry then
             // reads OemsvcMode back into g_OemsvcMode.
