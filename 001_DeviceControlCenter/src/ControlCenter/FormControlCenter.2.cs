@@ -2,9 +2,8 @@ using System.Management;
 using System.Runtime.CompilerServices;
 using System.Security.Principal;
 using System.Windows.Forms;
-using VelviNix;
 using Microsoft.Win32;
-using Settings_Session;
+using SettingSession;
 
 namespace ControlCenter
 {

@@ -11,7 +11,6 @@ using System.Management;
 using System.Security.AccessControl;
 using SettingSession;
 using ControlCenter.Properties;
-using Telephony;
 using WELVINO_SYSINFO;
 using System.Threading;
 using System.Threading.Tasks;
@@ -681,7 +680,7 @@ namespace ControlCenter
 					Set_Charger_regedit("Normal");
 					break;
 				case 0x08:
-					Set_Charger_regedit("AutoMgt");
+					Set_Charger_regedit("Safe");
 					break;
 			}
 
@@ -778,7 +777,7 @@ namespace ControlCenter
 				// Every F key value except 0x07 (None) counts as enabled, Disable (0x06) included.
 				// With 0x07 the switch and its label are hidden.
 				pictureBox_Control_1_status = true;
-				pictureBox_Control_1.BackgroundImage = img_SET_ON;
+				pictureBox_Control_1.Image = img_SET_ON;
 				Set_FButtonEnable_regedit("Enable");
 				F_Btn_Status = true;
 			}
@@ -786,7 +785,7 @@ namespace ControlCenter
 			{
 				pictureBox_Control_1_status = false;
 				Set_FButtonEnable_regedit("Disable");
-				pictureBox_Control_1.BackgroundImage = img_SET_OFF;
+				pictureBox_Control_1.Image = img_SET_OFF;
 				F_Btn_Status = false;
 				label_Fbtn_ONOFF.Visible = false;
 				pictureBox_Control_1.Visible = false;
@@ -796,7 +795,7 @@ namespace ControlCenter
 			if (SettingSession.Member.PKeyKit != 0x38)
 			{
 				pictureBox_Control_2_status = true;
-				pictureBox_Control_2.BackgroundImage = img_SET_ON;
+				pictureBox_Control_2.Image = img_SET_ON;
 				Set_PButtonEnable_regedit("Enable");
 				P_Btn_Status = true;
 			}
@@ -804,7 +803,7 @@ namespace ControlCenter
 			{
 				pictureBox_Control_2_status = false;
 				Set_PButtonEnable_regedit("Disable");
-				pictureBox_Control_2.BackgroundImage = img_SET_OFF;
+				pictureBox_Control_2.Image = img_SET_OFF;
 				P_Btn_Status = false;
 				label_Pbtn_ONOFF.Visible = false;
 				pictureBox_Control_2.Visible = false;

@@ -108,7 +108,7 @@ namespace ControlCenter
                                         Show();
                                         Activate();
                                         _isHide = false;
-                                        FormControlCenter.SetForegroundWindow(handle);
+                                        FormControlCenter.SetForegroundWindow(Handle1);
                                     }
                                     else
                                     {
@@ -239,7 +239,7 @@ namespace ControlCenter
                                         Show();
                                         Activate();
                                         _isHide = false;
-                                        FormControlCenter.SetForegroundWindow(handle);
+                                        FormControlCenter.SetForegroundWindow(Handle1);
                                     }
                                     else
                                     {
@@ -324,7 +324,7 @@ namespace ControlCenter
         private string GetOSVersion()
         {
             string OSVer = null;
-            string strTmp1 = null;
+            string strTmp1 = "";
             string strTmp2 = null;
             string strTmp3 = null;
             string strTmp4 = null;
@@ -451,7 +451,7 @@ namespace ControlCenter
             {
 
                 sr = new StreamReader(Systeminfo, Encoding.UTF8);
-                mSystemName = sr.ReadLine();
+                mSystemName = sr.ReadLine() ?? "";
             }
             else
             {
@@ -578,7 +578,7 @@ namespace ControlCenter
                         Show();
                         Activate();
                         _isHide = false;
-                        FormControlCenter.SetForegroundWindow(handle);
+                        FormControlCenter.SetForegroundWindow(Handle1);
                     }
                     else
                     {
@@ -927,8 +927,9 @@ namespace ControlCenter
                 if (subkey1 == null)
                 {
                     subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\Pkey");
-                    subkey1.SetValue("Value", "Camera", RegistryValueKind.String);
+                    subkey1.SetValue("Value", "WinKey", RegistryValueKind.String);
                     radioButton_PKey_WinKey.Checked = true;
+                    _ProcessName_PKey = "WinKey";
                     temp = "WinKey";
                 }
                 else

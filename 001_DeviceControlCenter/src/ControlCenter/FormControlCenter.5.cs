@@ -613,11 +613,13 @@ namespace ControlCenter
                         if (string.Compare(chValue, "Disable") == 0)
                         {
                             pictureBox_NeverSleep.Image = (System.Drawing.Image)img_SET_OFF;
+                            pictureBox_NeverSleep_status = false;
                             SleepCtr(false);
                         }
                         else
                         {
                             pictureBox_NeverSleep.Image = (System.Drawing.Image)img_SET_ON;
+                            pictureBox_NeverSleep_status = true;
                             SleepCtr(true);
                         }
                     }

@@ -186,7 +186,7 @@ namespace ControlCenter
                     Set_Keys();
                     break;
                 case "radioButton_PKey_CtrlAltDel":
-                    tempstring = "radioButton14:" + radioButton_PKey_CtrlAltDel.Text;
+                    tempstring = "PKey_CtrlAltDel:" + radioButton_PKey_CtrlAltDel.Text;
                     Set_Pkey_regedit("CtrlAltDel");
                     // As with the F key, the firmware write is skipped when PKeyKit already equals
                     // the target value.

@@ -208,9 +208,7 @@ namespace ControlCenter
             {
                 AutoPowerOn_CheckState = true;
                 pictureBox_AutoPowerOn.Image = (Image)img_SET_ON;
-                // Writes "Disable" to the registry in this branch as well, the same value as the
-                // branch above.
-                Set_AutoPowerOn_regedit("Disable");
+                Set_AutoPowerOn_regedit("Enable");
 
 
                 Get_FnKeys();
@@ -693,7 +691,7 @@ namespace ControlCenter
                 // Starts Starter.exe, sets the sleep state back with SleepCtr(false), and exits.
                 // If Process.Start throws, the catch block skips the exit and this program keeps
                 // running.
-                string path = _currentPath + @"\\Starter.exe";
+                string path = _currentPath + @"\Starter.exe";
                 Process.Start(path);
 
                 //设置睡眠状态
@@ -717,8 +715,8 @@ namespace ControlCenter
                 clickSoundWorker.RunWorkerAsync();
             }
 
-            // Leaving stealth mode sets the brightness to 100 and not to the level before. The
-            // radio switches that were hidden on entry stay hidden here.
+            // Leaving stealth mode sets the brightness to 100 and not to the level before, and shows
+            // again the radio switches that were hidden on entry.
             if (true == pictureBox_Control_8_status)
             {
                 pictureBox_Control_8_status = !pictureBox_Control_8_status;
@@ -729,6 +727,13 @@ namespace ControlCenter
 
                 //set brightness to 100%
                 SetBrightness(100);
+
+                label_WiFiBTbtn_ONOFF.Visible = true;
+                label_GNSSbtn_ONOFF.Visible = true;
+                label_SIMCardbtn_ONOFF.Visible = true;
+                pictureBox_Control_3.Visible = true;
+                pictureBox_Control_4.Visible = true;
+                pictureBox_Control_9.Visible = true;
 
                 Set_StealthKitStatus_regedit("Normal");
             }

@@ -430,7 +430,7 @@ namespace ControlCenter
                     ECversion02 = mEneInterfance.ITE_READ(0x0F002);
                     ECversion03 = mEneInterfance.ITE_READ(0x0F003);
                     ECversion04 = mEneInterfance.ITE_READ(0x0F004);
-                    mKeyboard_Value = (ushort)(mcEci.ITE_READ_WORD(0x0F005));
+                    mKeyboard_Value = (ushort)(mEneInterfance.ITE_READ_WORD(0x0F005));
 
                     ECversion0Y = mEneInterfance.ITE_READ(0x0F00C);
                     ECversion0M = mEneInterfance.ITE_READ(0x0F00D);
@@ -513,8 +513,8 @@ namespace ControlCenter
                                      String.Format("4:AC Status:[{0:D}]", AC_State) + Environment.NewLine +
                                      mS_tempCurrent + Environment.NewLine +
                                      String.Format("6:Battery Voltage:[{0:D}mV]", BAT1_Voltage) + Environment.NewLine +
-                                     String.Format("7:Battery Design Capacity:[{0:D}mAh]", BAT1_FullChargeCapacity) + Environment.NewLine +
-                                     String.Format("8:Battery Design Voltage:[{0:D}mV]", BAT1_ChargingVoltage) + Environment.NewLine +
+                                     String.Format("7:Battery FullChargeCapacity:[{0:D}mAh]", BAT1_FullChargeCapacity) + Environment.NewLine +
+                                     String.Format("8:Battery ChargingVoltage:[{0:D}mV]", BAT1_ChargingVoltage) + Environment.NewLine +
                                      String.Format("9:Battery BAT1_RemainingCapacity:[{0:D}mAh]", BAT1_RemainingCapacity) + Environment.NewLine +
                                      String.Format("10:Battery BAT1_CycleCount:[{0:D}]", BAT1_CycleCount) + Environment.NewLine +
                                      String.Format("11:Battery BAT1_DesignCapacity:[{0:D}mAh]", BAT1_DesignCapacity) + Environment.NewLine +

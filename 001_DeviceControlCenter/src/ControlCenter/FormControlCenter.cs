@@ -525,9 +525,7 @@ namespace ControlCenter
                 mReadReg01 = 0xF2;
                 mWriteValue01 = (ushort)mcEci.ITE_READ(ECAddr_Base + mReadReg01);
                 string OutputInfo = string.Format("{0:X}", mWriteValue01);
-                // Uses the same log prefix as Get_PowerKeys, so log lines from the two methods
-                // look alike.
-                TextBox_Info_Append("Get_PowerKeys:" + OutputInfo);
+                TextBox_Info_Append("Get_FnKeys:" + OutputInfo);
             }
 
             if (mEc_PlatformValue == 2)
@@ -535,7 +533,7 @@ namespace ControlCenter
                 mReadReg01 = 0xF2;
                 mWriteValue01 = mEneInterfance.ITE_READ((int)ECAddr_Base + mReadReg01);
                 string OutputInfo = string.Format("{0:X}", mWriteValue01);
-                TextBox_Info_Append("Get_PowerKeys:" + OutputInfo);
+                TextBox_Info_Append("Get_FnKeys:" + OutputInfo);
             }
             uint temp = mWriteValue01;
 
@@ -582,7 +580,7 @@ namespace ControlCenter
             comboBox_Language.Items.Clear();
             XmlDevice.CheckDevice(currentDataPath, vs);
 
-            if (vs != null)
+            if (vs[0] != null)
             {
                 foreach (string temp in vs)
                 {

@@ -1,0 +1,29 @@
+// Stand-in for Hook.KeyboardHook, a global low-level keyboard hook (WH_KEYBOARD_LL), which Windows
+// alone offers. This one sees the keys typed into any window of its own process, through a message
+// filter on the WinForms message loop, and raises KeyDownEvent for each key press as the hook does.
+using System.Windows.Forms;
+
+namespace Hook
+{
+    public class KeyboardHook : IMessageFilter
+    {
+        private const int WM_KEYDOWN = 0x100;
+        private const int WM_SYSKEYDOWN = 0x104;
+
+        public event KeyEventHandler KeyDownEvent;
+
+        public void Start()
+        {
+            Application.AddMessageFilter(this);
+        }
+
+        public bool PreFilterMessage(ref Message m)
+        {
+            if ((m.Msg == WM_KEYDOWN || m.Msg == WM_SYSKEYDOWN) && KeyDownEvent != null)
+            {
+                KeyDownEvent(this, new KeyEventArgs((Keys)(int)(long)m.WParam | Control.ModifierKeys));
+            }
+            return false;
+        }
+    }
+}
