@@ -382,7 +382,7 @@ namespace GamingCenter
         /// Rereads byte 0x782 on every call instead of using FanQkey, so it reflects the controller
         /// at that moment; 0x13 gives 1 and 0x11 gives 0.
         /// </summary>
-        public uint GetQkeyDefine()
+        public static uint GetQkeyDefine()
         {
             byte Qkey = 0;
             App.IOdrvEC.READ(0x782, ref Qkey);
@@ -415,7 +415,7 @@ namespace GamingCenter
         /// <summary>
         /// Reads bit 0x01 of EC byte 0x782; 0x11 gives true and 0x10 gives false.
         /// </summary>
-        public bool IsNewMyFan2Rule()
+        public static bool IsNewMyFan2Rule()
         {
             bool m_bRet = false;
             byte OrgPRo_ModeFast_Byte = 0;

@@ -10,12 +10,12 @@ namespace OOBEView
     {
         public static bool IsNewMyFan2Rule()
         {
-            return FanManagementPage.instance.IsNewMyFan2Rule();
+            return FanManagementPage.IsNewMyFan2Rule();
         }
 
         public static int QkeyDefine()
         {
-            return (int)FanManagementPage.instance.GetQkeyDefine();
+            return (int)FanManagementPage.GetQkeyDefine();
         }
     }
 }
