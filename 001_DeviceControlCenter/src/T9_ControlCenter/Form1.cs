@@ -350,14 +350,15 @@ namespace T9_ControlCenter
                 InitializeComponent();
                 Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("zh-CHS");
                 ApplyResource();
-                Thread.Sleep(8000);// add for test
                 t.Elapsed += new System.Timers.ElapsedEventHandler(AddFunction);
+                t.SynchronizingObject = this;
                 t.AutoReset = true;
                 // Enabling and then stopping leaves the timer idle with its handler attached;
                 // timerforshowwindow starts it on demand, and t1 is handled the same way below.
                 t.Enabled = true;
                 t.Stop();
                 t1.Elapsed += new System.Timers.ElapsedEventHandler(CounterFunction);
+                t1.SynchronizingObject = this;
                 t1.AutoReset = true;
                 t1.Enabled = true;
                 t1.Stop();
@@ -409,7 +410,7 @@ namespace T9_ControlCenter
         }
         /// <summary>
         /// Raises the volume by 10 points from the value passed in, which callers read just before
-        /// the call. The Vista path caps the result at 100, so 95 becomes 100. Returns false if the
+        /// the call. Both paths cap the result at 100, so 95 becomes 100. Returns false if the
         /// device call throws.
         /// </summary>
         private bool SetXPorVISTAVolumeAdd(bool systemInfo, float buffer)
@@ -441,7 +442,7 @@ namespace T9_ControlCenter
                 {
                     // Converts the percentage back to the XP scale: 40 becomes 50 * 655.35 =
                     // 32767.5, which the int cast truncates to 32767.
-                    buffer = (float)((buffer + 10) * 655.35);
+                    buffer = (float)(Math.Min(buffer + 10, 100) * 655.35);
                     XPVolumeControl.SetVolume((int)buffer);
                     return true;
                 }
@@ -453,8 +454,8 @@ namespace T9_ControlCenter
 
         }
         /// <summary>
-        /// Mirror of SetXPorVISTAVolumeAdd: lowers the volume by 10 and, on the Vista path, stops
-        /// at 0, so 4 becomes 0.
+        /// Mirror of SetXPorVISTAVolumeAdd: lowers the volume by 10 and stops at 0, so 4
+        /// becomes 0.
         /// </summary>
         private bool SetXPorVISTAVolumeSub(bool systemInfo, float buffer)
         {
@@ -484,7 +485,7 @@ namespace T9_ControlCenter
             {
                 try
                 {
-                    buffer = (float)((buffer - 10) * 655.35);
+                    buffer = (float)(Math.Max(buffer - 10, 0) * 655.35);
                     XPVolumeControl.SetVolume((int)buffer);
                     return true;
                 }
@@ -2739,9 +2740,9 @@ namespace T9_ControlCenter
 
         /// <summary>
         /// Converts the backlight register at PCI (0, 0, 0xf4, 2) back to a level. A register value
-        /// of 0 stays 0; other values use the active scale. Both scales put level 10 at 0xf6: (0xf6
-        /// - 0x4c) / 0x11 = 10 and (0xf6 - 6) / 24 = 10. The ref value is left unchanged if the
-        /// driver does not initialise.
+        /// of 0, or on the new scale below 0x4c, gives 0; other values use the active scale. Both
+        /// scales put level 10 at 0xf6: (0xf6 - 0x4c) / 0x11 = 10 and (0xf6 - 6) / 24 = 10. The ref
+        /// value is left unchanged if the driver does not initialise.
         /// </summary>
         private void BackLightStateForD9(ref byte Value)
         {
@@ -2750,7 +2751,7 @@ namespace T9_ControlCenter
                 if (newbacklight == true)
                 {
                     Value = (byte)Driver_GetPCIDevData(0, 0, 0xf4, 2);
-                    if (Value == 0)
+                    if (Value < 0x4c)
                     {
                         Value = 0;
                     }
