@@ -26,7 +26,8 @@ namespace T9_ControlCenter
 
         public void AddlistView(int imageIndex, string text)
         {
-            listView1.Items.Add(text, imageIndex);
+            // A picture item with no text at all is laid out a full row wide by Mono's ListView.
+            listView1.Items.Add(text == "" ? " " : text, imageIndex);
         }
 
         /// <summary>
@@ -61,7 +62,7 @@ namespace T9_ControlCenter
             this.listView1 = new ListView();
             this.SuspendLayout();
             this.imageList1.ColorDepth = ColorDepth.Depth32Bit;
-            this.imageList1.ImageSize = new Size(96, 96);
+            this.imageList1.ImageSize = new Size(64, 64);
             this.imageList1.Images.Add((Image)resources.GetObject("DisplayInternal"));
             this.imageList1.Images.Add((Image)resources.GetObject("DisplayExternal"));
             this.imageList1.Images.Add((Image)resources.GetObject("DisplayBoth"));
@@ -69,8 +70,9 @@ namespace T9_ControlCenter
             this.listView1.HideSelection = false;
             this.listView1.LargeImageList = this.imageList1;
             this.listView1.MultiSelect = false;
+            this.listView1.Scrollable = false;
             this.listView1.View = View.LargeIcon;
-            this.ClientSize = new Size(374, 130);
+            this.ClientSize = new Size(374, 110);
             this.Controls.Add(this.listView1);
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "Form2";
