@@ -1,6 +1,6 @@
 /* Stand-in for the kernel32.dll functions that ControlCenter.exe imports (GetSystemPowerStatus,
- * SetThreadExecutionState), which exist on Windows only. Mapped to libcc_kernel32.so by a dllmap in
- * ControlCenter.exe.config.
+ * SetThreadExecutionState), which exist on Windows only. Mapped to libkernel32.so by a dllmap in
+ * ControlCenter.exe.config (and found by Mono's default probing under that name too).
  *
  * GetSystemPowerStatus answers from this machine's power supplies in /sys/class/power_supply (or the
  * folder named by CC_POWER_SUPPLY_DIR, laid out the same way): a "Mains" supply gives the AC line

@@ -1,6 +1,7 @@
 /* Stand-in for the user32.dll functions that ControlCenter.exe imports (GetAsyncKeyState,
  * SetForegroundWindow, FindWindow, PostMessage), which exist on Windows only. Mapped to
- * libcc_user32.so by a dllmap in ControlCenter.exe.config.
+ * libuser32.so by a dllmap in ControlCenter.exe.config (and found
+ * by Mono's default probing under that name too).
  *
  * The keyboard is a table of 256 virtual keys. keybd_event, the user32 call that synthesises a
  * keystroke, is the way a key reaches it (a side button, a test); GetAsyncKeyState reads it back

@@ -456,19 +456,30 @@ namespace ControlCenter
             label_x.BackColor = Color.DarkSlateGray;
         }
 
-        /// <summary>The click sound, while sound is on (the Start Show switch).</summary>
+        /// <summary>The click sound (sound\click.wav), while sound is on (the Start Show switch).</summary>
         private void clickSoundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             if (enable_sound)
             {
-                SystemSounds.Asterisk.Play();
+                PlaySound(_currentPath + "\\sound\\click.wav");
             }
         }
 
-        /// <summary>The sound that comes with a message.</summary>
+        /// <summary>The sound that comes with a message (sound\message.wav).</summary>
         private void messageSoundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            SystemSounds.Exclamation.Play();
+            PlaySound(_currentPath + "\\sound\\message.wav");
+        }
+
+        private void PlaySound(string wavFile)
+        {
+            if (File.Exists(wavFile))
+            {
+                using (SoundPlayer player = new SoundPlayer(wavFile))
+                {
+                    player.PlaySync();
+                }
+            }
         }
     }
 }

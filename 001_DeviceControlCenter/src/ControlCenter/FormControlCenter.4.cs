@@ -100,9 +100,10 @@ namespace ControlCenter
                                 else if (string.Compare(_ProcessName_FKey, "ControlCenter") == 0)
                                 {
                                     TextBox_Info_Append("F button : DOWN ControlCenter");
-                                    // Toggles the form. When it is shown, it is also brought to
-                                    // the foreground, because a call from this polling loop would
-                                    // not take focus by itself.
+                                    // Toggles the form, on the UI thread that owns it. When it is
+                                    // shown, it is also brought to the foreground, because a call
+                                    // from this polling loop would not take focus by itself.
+                                    Invoke(new Action(() => {
                                     if (_isHide)
                                     {
                                         Show();
@@ -115,6 +116,7 @@ namespace ControlCenter
                                         _isHide = true;
                                         Hide();
                                     }
+                                    }));
                                 }
                                 else if (string.Compare(_ProcessName_FKey, "Customer") == 0)
                                 {
@@ -234,6 +236,7 @@ namespace ControlCenter
                                 else if (string.Compare(_ProcessName_PKey, "ControlCenter") == 0)
                                 {
                                     TextBox_Info_Append("P button : DOWN ControlCenter");
+                                    Invoke(new Action(() => {
                                     if (_isHide)
                                     {
                                         Show();
@@ -246,6 +249,7 @@ namespace ControlCenter
                                         _isHide = true;
                                         Hide();
                                     }
+                                    }));
                                 }
                                 else if (string.Compare(_ProcessName_PKey, "Customer") == 0)
                                 {
