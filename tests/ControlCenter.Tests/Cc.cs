@@ -61,6 +61,12 @@ namespace ControlCenter.Tests
             if (!OemRun.IsValueCreated) { OemRunTime.Start(); _ = OemRun.Value; }
             for (uint a = 0; a < 0x10000; a++) Ec.ITE_WRITE(a, 0);
             RegistryKey hklm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
+            using (RegistryKey config = hklm.OpenSubKey(@"SOFTWARE\OEM\Config", true))
+            {
+                // Mono writes a changed key to disk a few seconds later: write them now, so none comes back.
+                foreach (string name in config?.GetSubKeyNames() ?? new string[0])
+                    using (RegistryKey key = config.OpenSubKey(name, true)) key.Flush();
+            }
             hklm.DeleteSubKeyTree(@"SOFTWARE\OEM\Config", false);
             hklm.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\RadioManagement\SystemRadioState").SetValue("", "0");
             machine?.Invoke();
