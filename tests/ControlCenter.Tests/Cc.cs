@@ -237,6 +237,11 @@ namespace ControlCenter.Tests
             return Process.Start(si);
         }
 
+        public static void Clean(string dir)
+        {
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
         public static string Log(string dir)
         {
             string log = Path.Combine(dir, "ControlCenter.log");

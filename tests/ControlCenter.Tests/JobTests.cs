@@ -86,6 +86,7 @@ namespace ControlCenter.Tests
                 Assert.True(p.WaitForExit(30000), "still running");
                 Assert.Equal(0, p.ExitCode);
             }
+            Child.Clean(dir);
         }
 
         [Fact]
@@ -232,6 +233,7 @@ namespace ControlCenter.Tests
                 Assert.True(mblctr.WaitForExit(5000));
                 Assert.True(cc.WaitFor(() => !cc.Get<bool>("pictureBox_Control_6_status")));
             }
+            Child.Clean(Path.GetDirectoryName(exe));
         }
 
         [Fact]
@@ -311,6 +313,7 @@ namespace ControlCenter.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("CC_POWER_SUPPLY_DIR", null);
+                Child.Clean(power);
             }
         }
 
@@ -358,6 +361,7 @@ namespace ControlCenter.Tests
                 Assert.Equal(0, p.ExitCode);
             }
             Assert.True(SpinWait.SpinUntil(() => File.Exists(Path.Combine(dir, "starter-ran")), 10000));
+            Child.Clean(dir);
         }
     }
 }

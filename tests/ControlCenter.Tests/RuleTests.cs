@@ -65,6 +65,7 @@ namespace ControlCenter.Tests
             }
             Assert.Contains("ERROR:ConfigurationManager", Child.Log(dir));
             Assert.DoesNotContain("Not authorized", Child.Log(dir));
+            Child.Clean(dir);
         }
 
         [Fact]
@@ -81,6 +82,7 @@ namespace ControlCenter.Tests
             Assert.InRange(Cc.OemRunTime.Elapsed.TotalSeconds, 58, 120);
             Assert.Equal(0, p.ExitCode);
             Assert.Contains("Not authorized by OEM.000000", Child.Log(p.StartInfo.WorkingDirectory));
+            Child.Clean(p.StartInfo.WorkingDirectory);
         }
 
         [Fact]
@@ -100,6 +102,7 @@ namespace ControlCenter.Tests
             XmlDevice.CheckDevice(xml + ".missing", none);
             Assert.Equal(new string[2], none);
             Assert.ThrowsAny<Exception>(() => XmlDevice.GetDevice(xml + ".missing", "English", "Value"));
+            File.Delete(xml);
 
             string shipped = Path.Combine(Cc.Dir, "Language.xml");
             File.Move(shipped, shipped + ".away");

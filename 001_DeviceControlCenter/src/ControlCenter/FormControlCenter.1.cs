@@ -7,7 +7,6 @@ using System.Media;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using WaitWindow;
 using static ControlCenter.EcLib;
 
 namespace ControlCenter
