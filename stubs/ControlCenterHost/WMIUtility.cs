@@ -1,8 +1,9 @@
 // Stand-in for ControlCenter.Utilities.WMIUtility, which asks WMI (Win32_BIOS, Win32_ComputerSystemProduct,
 // Win32_Processor, Win32_VideoController, Win32_OperatingSystem, Win32_LogicalDisk, the mobile broadband
-// IMEI) for the hardware summary. This one answers from this machine's /proc, /sys, /etc/machine-id and
-// DriveInfo; what the machine does not expose is an empty string.
+// IMEI) for the hardware summary. This one answers from this machine's /proc, /sys, /etc/machine-id,
+// DriveInfo and ModemManager (mmcli); what the machine does not expose is an empty string.
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 
@@ -52,10 +53,23 @@ namespace ControlCenter.Utilities
             return ReadText("/sys/class/dmi/id/product_uuid");
         }
 
-        /// <summary>The IMEI of the mobile broadband modem; a machine without one has none.</summary>
+        /// <summary>The IMEI of the mobile broadband modem, from ModemManager; none without a modem (or mmcli).</summary>
         public static string GetIMEI_Two()
         {
-            return ReadText("/sys/class/net/wwan0/device/imei");
+            try
+            {
+                ProcessStartInfo si = new ProcessStartInfo("mmcli", "-m any -K") { UseShellExecute = false, RedirectStandardOutput = true };
+                using (Process p = Process.Start(si))
+                {
+                    string line = p.StandardOutput.ReadToEnd().Split('\n').FirstOrDefault(l => l.Contains("modem.3gpp.imei"));
+                    p.WaitForExit();
+                    return line == null ? "" : line.Substring(line.IndexOf(':') + 1).Trim();
+                }
+            }
+            catch
+            {
+                return "";
+            }
         }
 
         public static string GetCPUname()
