@@ -38,8 +38,7 @@ namespace GamingCenter
             }
             timer.Interval = 3000;
             timer.Tick += (s, e) => UpdateStatus();
-            timer.Start();
-            UpdateStatus();
+            MainWindow.instance.Loaded += (s, e) => { timer.Start(); UpdateStatus(); };
         }
 
         public void SetLanguageDictionary()

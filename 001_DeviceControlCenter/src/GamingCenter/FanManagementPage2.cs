@@ -460,6 +460,7 @@ namespace GamingCenter
             // write nothing.
             SetAdvancedFanSpeedLayout();
 
+            img_FanSetting_Default.Source = BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.ImgBtn_n, UriKind.Relative));
             // With auto-save on, the save button uses the color #FFFFB83B and the focused image;
             // with it off, #FF50BCA7 and the normal image. Both this page and the shared
             // power-setting page are updated. Save and Btn_FanSetting_Save_MouseLeave use the same

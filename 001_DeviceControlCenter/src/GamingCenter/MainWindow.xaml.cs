@@ -142,7 +142,7 @@ namespace GamingCenter
             save.Click += (s, e) => { cMyKBBL.control_RGBKB.Save(); if (cMyLightBar != null) cMyLightBar.Save(g_ACLineStatus); };
             Button recovery = new Button { Style = (Style)FindResource("Btn110Style"), Width = 110, Height = 30, Margin = new Thickness(10) };
             recovery.SetResourceReference(ContentProperty, "strRecovery");
-            recovery.Click += (s, e) => { cMyKBBL.control_RGBKB.LoadDefault(); if (cMyLightBar != null) cMyLightBar.Default(g_ACLineStatus); };
+            recovery.Click += (s, e) => { cMyKBBL.control_RGBKB.LoadDefault(); if (cMyLightBar != null) { MyLightBarDefault.OnDefaultFromCustomize(CustomizeTarget, true, false); cMyLightBar.Default(g_ACLineStatus); } };
             buttons.Children.Add(recovery);
             buttons.Children.Add(save);
             panel.Children.Add(buttons);

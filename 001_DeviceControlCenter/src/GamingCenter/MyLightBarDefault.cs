@@ -3,7 +3,7 @@
  * project (read from the embedded controller) and the customer target (read from the Customize
  * key); RecoverReg writes them to the values MyLightBar reads under OEM\GamingCenter\MyLightBar.
  * MyLightBar falls back to these when its stored values cannot be read, and App's silent "-i" start
- * resets the light bar through OnDefaultFromCustomize.
+ * and the lighting page's Default reset the light bar through OnDefaultFromCustomize.
  */
 using Microsoft.Win32;
 
