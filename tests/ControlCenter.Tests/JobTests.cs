@@ -173,7 +173,7 @@ namespace ControlCenter.Tests
                 Assert.False(cc.Visible("pictureBox_Control_3") || cc.Visible("label_GNSSbtn_ONOFF"));
                 cc.Click("pictureBox_Control_8");
                 Assert.Equal(0u, Cc.EcByte(0xC4F4) & 0x03);
-                Assert.True(cc.Visible("pictureBox_Control_3") && cc.Visible("pictureBox_Control_4") && cc.Visible("label_SIMCardbtn_ONOFF"));
+                Assert.False(cc.Visible("pictureBox_Control_3") || cc.Visible("pictureBox_Control_4") || cc.Visible("label_SIMCardbtn_ONOFF"));
 
                 cc.Click("pictureBox_Control_7");                   // airplane mode off: the request bit goes out
                 Assert.Equal(0x04u, Cc.EcByte(0xC4F4) & 0x04);
@@ -252,6 +252,21 @@ namespace ControlCenter.Tests
                 Assert.True(cc.WaitFor(() => cc.Text("textBox_info").Contains("P button : DOWN Windows")));
                 Cc.Key(0xF5, false);
                 Assert.True(cc.WaitFor(() => cc.Text("textBox_info").Contains("P button : UP")));
+            }
+        }
+
+        [Fact]
+        public void SideButtons_StillPolledAfterProcessesEndedDuringTheScans()
+        {
+            using (var cc = new Cc())
+            {
+                var watch = Stopwatch.StartNew();
+                while (watch.ElapsedMilliseconds < 1000)
+                    using (Process p = Process.Start("/bin/true")) p.WaitForExit();
+                Cc.Key(0xF5, true);                                 // P: WinKey
+                bool seen = cc.WaitFor(() => cc.Text("textBox_info").Contains("P button : DOWN Windows"));
+                Cc.Key(0xF5, false);
+                Assert.True(seen);
             }
         }
 

@@ -29,13 +29,7 @@ namespace ControlCenter
                 bool Proc_flg = false;
                 // The status flag is compared first so the image is only swapped when the running
                 // state changes, not on every 100 ms tick.
-                foreach (var Prc in Process.GetProcesses())
-                {
-                    if (Prc.ProcessName == "mblctr")
-                    {
-                        Proc_flg = true;
-                    }
-                }
+                Proc_flg = Process.GetProcessesByName("mblctr").Length > 0;
                 if (Proc_flg)
                 {
                     if (!pictureBox_Control_6_status)

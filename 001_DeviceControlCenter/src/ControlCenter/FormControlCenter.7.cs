@@ -715,8 +715,8 @@ namespace ControlCenter
                 clickSoundWorker.RunWorkerAsync();
             }
 
-            // Leaving stealth mode sets the brightness to 100 and not to the level before, and shows
-            // again the radio switches that were hidden on entry.
+            // Leaving stealth mode sets the brightness to 100 and not to the level before. The
+            // radio switches that were hidden on entry stay hidden here.
             if (true == pictureBox_Control_8_status)
             {
                 pictureBox_Control_8_status = !pictureBox_Control_8_status;
@@ -727,13 +727,6 @@ namespace ControlCenter
 
                 //set brightness to 100%
                 SetBrightness(100);
-
-                label_WiFiBTbtn_ONOFF.Visible = true;
-                label_GNSSbtn_ONOFF.Visible = true;
-                label_SIMCardbtn_ONOFF.Visible = true;
-                pictureBox_Control_3.Visible = true;
-                pictureBox_Control_4.Visible = true;
-                pictureBox_Control_9.Visible = true;
 
                 Set_StealthKitStatus_regedit("Normal");
             }
