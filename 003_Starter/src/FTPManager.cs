@@ -38,11 +38,13 @@ namespace Starter
         {
             if (string.IsNullOrEmpty(FtpUrl))
             {
+                ActionTipError?.Invoke("请先读取配置文件");
                 Console.WriteLine("请先读取配置文件");
                 return;
             }
             if (FtpUrl == "ftp://127.0.0.1/")
             {
+                ActionTipError?.Invoke("请先设置 FTP 链接、账号和密码");
                 Console.WriteLine("请先设置 FTP 链接、账号和密码");
                 return;
             }

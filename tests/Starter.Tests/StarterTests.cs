@@ -8,6 +8,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using Starter;
 using Xunit;
 
@@ -131,6 +132,31 @@ namespace Starter.Tests
         public void ConfigValueThatIsNotBase64IsShownNotACrash()
         {
             Assert.StartsWith("更新错误", RunStarter(AppFolder("ftp://not base64")));
+        }
+
+        [Fact]
+        public void ConfigCheckShowsInTheErrorBox()
+        {
+            FTPManager.FtpUrl = null;               // as at start, with no Config/FTPAccount.config2 beside the runner
+            string errors = null;
+            var ui = new Thread(() =>
+            {
+                var form = new FormStarter();
+                var poll = new System.Windows.Forms.Timer { Interval = 50, Enabled = true };
+                poll.Tick += (s, e) =>
+                {
+                    if (!form.Controls[0].Text.StartsWith("更新")) return;
+                    errors = form.Controls.OfType<TextBox>().Single().Text;
+                    form.Close();
+                };
+                Application.Run(form);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            bool ended = ui.Join(30000);
+            FTPManager.ActionReadProgress = null;   // the closed form's log label takes no later progress
+            Assert.True(ended, "the update did not end");
+            Assert.Equal("请先读取配置文件" + Environment.NewLine, errors);
         }
 
         [Fact]
