@@ -21,7 +21,7 @@ namespace DeviceControlCenter.Tests
     public sealed class Dt340Machine : IDisposable
     {
         public const string CC_KEY = @"software\Utilities\ControlCenter";
-        private const string BIOS_KEY = @"HARDWARE\DESCRIPTION\System\BIOS";
+        public const string BIOS_KEY = @"HARDWARE\DESCRIPTION\System\BIOS";
         private readonly object previousModel;
 
         public Dt340Machine()
@@ -111,6 +111,34 @@ namespace DeviceControlCenter.Tests
             DeviceStatusViewModel.GetInstance().BrightMode = 0;
             Assert.True(PeripheralOperationManager.getInstance().ApplyConfigurationToSystem());
             Assert.Equal(0x13, Dt340Machine.Ec(0x47));
+        }
+
+        [Fact]
+        public void EachBrightnessModeItemWritesItsModeToEc47()
+        {
+            // A DT301 whose NV-RAM (this machine's UUID) does not name the smart panel: Normal clears bit 1.
+            using (RegistryKey bios = Registry.LocalMachine.CreateSubKey(Dt340Machine.BIOS_KEY))
+            {
+                bios.SetValue("SystemProductName", "DT301");
+            }
+            try
+            {
+                Assert.True(ECManager.ECDevice_WriteByte(0x47, 0x83));
+                // The items of combobox_bright_mode: Normal, Normal High, Smart High.
+                byte[] expected = { 0x01, 0x02, 0x82 };
+                for (int item = 0; item < expected.Length; item++)
+                {
+                    Assert.True(ECManager.ECDevice_WriteBrightnessMode(item, NvRamManager.IsPanelSmartHighBrightness()));
+                    Assert.Equal(expected[item], Dt340Machine.Ec(0x47));
+                }
+            }
+            finally
+            {
+                using (RegistryKey bios = Registry.LocalMachine.CreateSubKey(Dt340Machine.BIOS_KEY))
+                {
+                    bios.SetValue("SystemProductName", "DT340");
+                }
+            }
         }
 
         [Fact]
