@@ -3,12 +3,14 @@
  * BrightnessManager reads and sets the panel's backlight level (0-100). It keeps a level for mains
  * power and one for battery power in memory; SetEx(mode, level) sets the AC (mode 1), DC (2) or both (3)
  * levels, and Get answers the level of the power the machine runs on now (on battery when
- * /sys/class/power_supply has a Mains supply and none is online). Both levels start at this machine's
- * backlight level (/sys/class/backlight), or at 100 where it has none. The callback given to Notify is
- * told of each change to the level in use. Calls work between Initialize and Uninitialize.
+ * /sys/class/power_supply, or the folder named by MIMERA_POWER_SUPPLY_DIR, has a Mains supply and none
+ * is online). Both levels start at this machine's backlight level (/sys/class/backlight), or at 100
+ * where it has none. The callback given to Notify is told of each change to the level in use. Calls work
+ * between Initialize and Uninitialize.
  */
 #include <dirent.h>
 #include <stdio.h>
+#include <stdlib.h>
 #include <string.h>
 
 #define POWER_AC 1
@@ -56,7 +58,7 @@ static int machine_level(void)
 
 static int on_battery(void)
 {
-    const char *dir = "/sys/class/power_supply";
+    const char *dir = getenv("MIMERA_POWER_SUPPLY_DIR") ? getenv("MIMERA_POWER_SUPPLY_DIR") : "/sys/class/power_supply";
     int mains = 0, online = 0;
     DIR *d = opendir(dir);
     struct dirent *e;

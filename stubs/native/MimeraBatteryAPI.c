@@ -2,7 +2,7 @@
  * Stand-in for MimeraBatteryAPI.dll, the vendor library through which DeviceControlCenter's
  * BatteryManager reads each battery slot (BATTERYINFO: valid, health %, capacity remaining %, charging).
  * The batteries are this machine's: the entries of type Battery in /sys/class/power_supply (or the
- * folder named by MIMERA_POWER_SUPPLY, laid out the same way), in name order, slot 0 the first. Health
+ * folder named by MIMERA_POWER_SUPPLY_DIR, laid out the same way), in name order, slot 0 the first. Health
  * is the full charge (energy_full or charge_full) against the design one; a slot with no battery reads
  * as not valid. Reads work between Initialize and Uninitialize (the calls nest).
  */
@@ -36,7 +36,7 @@ static long read_long(const char *dir, const char *name, const char *file)
 
 static const char *supply_dir(void)
 {
-    return getenv("MIMERA_POWER_SUPPLY") ? getenv("MIMERA_POWER_SUPPLY") : "/sys/class/power_supply";
+    return getenv("MIMERA_POWER_SUPPLY_DIR") ? getenv("MIMERA_POWER_SUPPLY_DIR") : "/sys/class/power_supply";
 }
 
 static int is_battery(const struct dirent *e)

@@ -101,7 +101,7 @@ namespace DeviceControlCenter.Tests
                     File.WriteAllText(Path.Combine(supplies, entry[0], file.Split('=')[0]), file.Split('=')[1] + "\n");
                 }
             }
-            Environment.SetEnvironmentVariable("MIMERA_POWER_SUPPLY", supplies);
+            Environment.SetEnvironmentVariable("MIMERA_POWER_SUPPLY_DIR", supplies);
             try
             {
                 BatteryManager battery = PeripheralOperationManager.getInstance().getBatteryManager();
@@ -119,7 +119,7 @@ namespace DeviceControlCenter.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("MIMERA_POWER_SUPPLY", null);
+                Environment.SetEnvironmentVariable("MIMERA_POWER_SUPPLY_DIR", null);
                 Directory.Delete(supplies, true);
             }
         }
