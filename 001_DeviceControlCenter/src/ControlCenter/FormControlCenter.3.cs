@@ -255,14 +255,28 @@ namespace ControlCenter
 			{
 				// The .ico is loaded as a Bitmap and turned into an icon handle. Any failure
 				// leaves the default tray icon in place.
-				Bitmap bitmapfile = new Bitmap(pngFile);
-				try
+				using (Bitmap bitmapfile = new Bitmap(pngFile))
 				{
-					notifyIcon.Icon = System.Drawing.Icon.FromHandle(bitmapfile.GetHicon());
-				}
-				catch
-				{
+					IntPtr hIcon = IntPtr.Zero;
+					try
+					{
+						hIcon = bitmapfile.GetHicon();
+						using (System.Drawing.Icon tmpIcon = System.Drawing.Icon.FromHandle(hIcon))
+						{
+							notifyIcon.Icon = (System.Drawing.Icon)tmpIcon.Clone();
+						}
+					}
+					catch
+					{
 
+					}
+					finally
+					{
+						if (hIcon != IntPtr.Zero)
+						{
+							DestroyNotifyIconHandle(hIcon);
+						}
+					}
 				}
 			}
 			//---------------------------------------------------
@@ -1005,6 +1019,9 @@ namespace ControlCenter
 
             treeView_HardwareInfo.EndUpdate();
 		}
+
+        [DllImport("user32.dll", EntryPoint = "DestroyIcon")]
+        private static extern bool DestroyNotifyIconHandle(IntPtr hIcon);
 
         private void Runtask()
 		{
