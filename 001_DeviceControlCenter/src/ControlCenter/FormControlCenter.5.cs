@@ -15,7 +15,7 @@ namespace ControlCenter
         private void Set_GNSSKitStatus_regedit(string str)
         {
             // Writing under HKEY_LOCAL_MACHINE needs administrative rights. If any step throws,
-            // the exception is discarded and nothing reports that the setting was not saved.
+            // the exception message is shown, reporting that the setting was not saved.
             try
             {
                 RegistryKey CUKey;
@@ -25,7 +25,9 @@ namespace ControlCenter
                 CUKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32); //RegistryView.Registry64 of RegistryView.Registry32
                 // CreateSubKey opens the key for writing if it already exists and creates it
                 // otherwise, so this works on first run too.
-                RegistryKey keyTask = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\GNSSKitStatus");
+                using (CUKey)
+                using (RegistryKey keyTask = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\GNSSKitStatus"))
+                {
 
                 // The state is stored as a string (REG_SZ) under "Value". Init_Config_regedit
                 // shows the GNSS switch as on only when this string is exactly "Normal".
@@ -33,10 +35,11 @@ namespace ControlCenter
 
                 keyTask.Close();
                 CUKey.Close();
+                }
             }
             catch (System.Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -49,16 +52,19 @@ namespace ControlCenter
                 CUKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32); //RegistryView.Registry64 of RegistryView.Registry32
                 // The same key is read back by Init_Config_regedit, where "Normal" means the
                 // Wi-Fi/Bluetooth switch is shown as on.
-                RegistryKey keyTask = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\WiFiBluetoothKitStatus");
+                using (CUKey)
+                using (RegistryKey keyTask = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\WiFiBluetoothKitStatus"))
+                {
 
                 keyTask.SetValue("Value", (object)str, RegistryValueKind.String);
 
                 keyTask.Close();
                 CUKey.Close();
+                }
             }
             catch (System.Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
         private void Set_StealthKitStatus_regedit(string str)
@@ -69,18 +75,30 @@ namespace ControlCenter
                 CUKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32); //RegistryView.Registry64 of RegistryView.Registry32
                 // For this switch the meaning is inverted: Init_Config_regedit shows stealth as
                 // off when the value is "Normal" and on for any other string.
-                RegistryKey keyTask = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\StealthKitStatus");
+                using (CUKey)
+                using (RegistryKey keyTask = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\StealthKitStatus"))
+                {
 
                 keyTask.SetValue("Value", (object)str, RegistryValueKind.String);
 
                 keyTask.Close();
                 CUKey.Close();
+                }
             }
             catch (System.Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
+        private static void CloseRegistryKeys(params RegistryKey[] keys)
+        {
+            foreach (RegistryKey key in keys)
+            {
+                if (key != null)
+                    key.Close();
+            }
+        }
+
         /// <summary>
         /// Loads every hardware option from HKLM\SOFTWARE\OEM\Config into the form. A missing key
         /// is created with its default and the matching control is set to that default. An existing
@@ -89,30 +107,34 @@ namespace ControlCenter
         private void Init_Config_regedit()
         {
             // All sixteen keys are opened for writing before any is processed. If one open or one
-            // write throws, every later block is skipped, none of the keys are closed, and the
+            // write throws, every later block is skipped, the keys opened so far are closed, and the
             // form keeps whatever state it had reached.
+            RegistryKey CUKey = null;
+            RegistryKey keyTask_Fkey = null, keyTask_Pkey = null, keyTask_BVolume = null, keyTask_Battery = null;
+            RegistryKey keyTask_Charger = null, keyTask_PowerOn = null, keyTask_Fan = null, keyTask_Fn = null;
+            RegistryKey keyTask_AdapterConncect = null, keyTask_FButtonEnable = null, keyTask_PButtonEnable = null, keyTask_NeverSleep = null;
+            RegistryKey keyTask_WiFiBluetoothKitStatus = null, keyTask_SIMCardKitStatus = null, keyTask_GNSSKitStatus = null, keyTask_StealthKitStatus = null;
             try
             {
-                RegistryKey CUKey;
                 CUKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32); //RegistryView.Registry64 of RegistryView.Registry32
                 // OpenSubKey returns null when the key does not exist, which is the signal used
                 // below to create it with a default.
-                RegistryKey keyTask_Fkey = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Fkey", true);
-                RegistryKey keyTask_Pkey = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Pkey", true);
-                RegistryKey keyTask_BVolume = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\UpDown", true);
-                RegistryKey keyTask_Battery = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Battery", true);
-                RegistryKey keyTask_Charger = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Charger", true);
-                RegistryKey keyTask_PowerOn = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\AutoPowerOn", true);
-                RegistryKey keyTask_Fan = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Fan", true);
-                RegistryKey keyTask_Fn = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Fn", true);
-                RegistryKey keyTask_AdapterConncect = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\AdapterConncect", true);
-                RegistryKey keyTask_FButtonEnable = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\FButtonEnable", true);
-                RegistryKey keyTask_PButtonEnable = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\PButtonEnable", true);
-                RegistryKey keyTask_NeverSleep = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\NeverSleep", true);
-                RegistryKey keyTask_WiFiBluetoothKitStatus = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\WiFiBluetoothKitStatus", true);
-                RegistryKey keyTask_SIMCardKitStatus = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\SIMCardKitStatus", true);
-                RegistryKey keyTask_GNSSKitStatus = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\GNSSKitStatus", true);
-                RegistryKey keyTask_StealthKitStatus= CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\StealthKitStatus", true);
+                keyTask_Fkey = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Fkey", true);
+                keyTask_Pkey = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Pkey", true);
+                keyTask_BVolume = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\UpDown", true);
+                keyTask_Battery = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Battery", true);
+                keyTask_Charger = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Charger", true);
+                keyTask_PowerOn = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\AutoPowerOn", true);
+                keyTask_Fan = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Fan", true);
+                keyTask_Fn = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Fn", true);
+                keyTask_AdapterConncect = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\AdapterConncect", true);
+                keyTask_FButtonEnable = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\FButtonEnable", true);
+                keyTask_PButtonEnable = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\PButtonEnable", true);
+                keyTask_NeverSleep = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\NeverSleep", true);
+                keyTask_WiFiBluetoothKitStatus = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\WiFiBluetoothKitStatus", true);
+                keyTask_SIMCardKitStatus = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\SIMCardKitStatus", true);
+                keyTask_GNSSKitStatus = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\GNSSKitStatus", true);
+                keyTask_StealthKitStatus= CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\StealthKitStatus", true);
                 // The F key block has to run before the FButtonEnable block. When FButtonEnable
                 // has to be created, that block reads btn_FButton.Visible, and only the "None"
                 // branch here hides the button.
@@ -755,7 +777,11 @@ namespace ControlCenter
             }
             catch (System.Exception ex)
             {
-
+                CloseRegistryKeys(keyTask_Fkey, keyTask_Pkey, keyTask_BVolume, keyTask_Battery,
+                    keyTask_Charger, keyTask_PowerOn, keyTask_Fan, keyTask_Fn,
+                    keyTask_AdapterConncect, keyTask_FButtonEnable, keyTask_PButtonEnable, keyTask_NeverSleep,
+                    keyTask_WiFiBluetoothKitStatus, keyTask_SIMCardKitStatus, keyTask_GNSSKitStatus, keyTask_StealthKitStatus, CUKey);
+                MessageBox.Show(ex.Message);
             }
 
         }
