@@ -135,8 +135,14 @@ namespace DeviceControlCenter
             }
             catch (Exception e1)
             {
-                // Any failure is logged and then swallowed, so startup goes on after it.
+                // Any failure is logged. In apply or quit mode the process then exits, as it does when
+                // those steps succeed; otherwise startup goes on after it.
                 LogManager.GetLogger(this.GetType().Name).Debug(System.Reflection.MethodBase.GetCurrentMethod() + e1.Message + e1.StackTrace);
+                if (AppModeManager.getInstance().GetAppMode() == AppModeManager.AppMode.Apply || AppModeManager.getInstance().GetAppMode() == AppModeManager.AppMode.Killer)
+                {
+                    Current.Shutdown();
+                    Environment.Exit(1);
+                }
             }
 
 
