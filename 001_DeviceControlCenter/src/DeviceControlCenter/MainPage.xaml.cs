@@ -58,7 +58,7 @@ namespace DeviceControlCenter
             }
             catch (Exception e)
             {
-                log4net.LogManager.GetLogger(GetType().Name).Debug(MethodInfo.GetCurrentMethod()?.ToString() + e.Message + e.StackTrace);
+                log4net.LogManager.GetLogger(GetType().Name).Error(MethodInfo.GetCurrentMethod()?.ToString() + e.Message + e.StackTrace);
             }
             
             log4net.LogManager.GetLogger(GetType().Name).Info("Load Main Page [-]");
