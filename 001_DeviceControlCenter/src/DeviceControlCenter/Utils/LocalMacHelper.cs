@@ -143,7 +143,7 @@ namespace DeviceControlCenter.Utils
                                 cType = "4G Card";
                             }
 
-
+                            rk.Close();
                         }
 
 
@@ -288,6 +288,7 @@ namespace DeviceControlCenter.Utils
                             {
                                 cType = "4G Card";
                             }
+                            rk.Close();
                         }
 
                         StringBuilder ipTxt = new StringBuilder();
@@ -418,6 +419,7 @@ namespace DeviceControlCenter.Utils
                             {
                                 cType = "4G Card";
                             }
+                            rk.Close();
                         }
 
                         StringBuilder ipTxt = new StringBuilder();
@@ -548,6 +550,7 @@ namespace DeviceControlCenter.Utils
                             {
                                 cType = "9";
                             }
+                            rk.Close();
                         }
 
 
