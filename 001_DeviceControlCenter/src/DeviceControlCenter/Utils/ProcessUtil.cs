@@ -25,7 +25,12 @@ namespace DeviceControlCenter.Utils
             }
             catch (Exception e)
             {
+                LogManager.GetLogger("ProcessUtil").Error(MethodBase.GetCurrentMethod()?.ToString() + " :" + exePath + " " + arg, e);
                 return -1;
+            }
+            finally
+            {
+                process.Dispose();
             }
             return iRet;
         }
