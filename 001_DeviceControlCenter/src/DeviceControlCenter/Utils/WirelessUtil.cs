@@ -68,6 +68,7 @@ namespace DeviceControlCenter.Utils
                         // Opened read-only, so no write access to HKLM is needed.
                         RegistryKey rk = Registry.LocalMachine.OpenSubKey(path, false);
                         int subType = -1;
+                        using (rk)
                         if (rk != null)
                         {
                             string pnpInstanceID = rk.GetValue("PnpInstanceID", "").ToString();
@@ -186,6 +187,7 @@ namespace DeviceControlCenter.Utils
                         RegistryKey rk = Registry.LocalMachine.OpenSubKey(path, false);
                         // With no Connection key typeCard stays "unknown", leaving Wwanpp as the
                         // only way this adapter can match.
+                        using (rk)
                         if (rk != null)
                         {
                             string pnpInstanceID = rk.GetValue("PnpInstanceID", "").ToString();
