@@ -417,6 +417,8 @@ namespace DeviceControlCenter.ViewModel
                             {
                                 foreach (XmlNode node in batteryConfigNodeChild)
                                 {
+                                    if (!(node is XmlElement))
+                                        continue;
                                     XmlElement element = (XmlElement)node;
                                     if (element.Name.Equals(NODE_HEALTH))
                                     {
@@ -456,6 +458,8 @@ namespace DeviceControlCenter.ViewModel
                                 {
                                     foreach (XmlNode node in nodeChild)
                                     {
+                                        if (!(node is XmlElement))
+                                            continue;
                                         XmlElement element = (XmlElement)node;
                                         if (element.Name.Equals(NODE_WIFI))
                                         {
@@ -496,7 +500,11 @@ namespace DeviceControlCenter.ViewModel
                                         {
                                             this.Battery1LockByPassword = element.GetAttribute(ATTRIBUTE_LOCK).Equals(ATTRIBUTE_VALUE_YES);
                                             this.Battery1Name = element.GetAttribute(ATTRIBUTE_NAME);
-                                            this.Battery1Index = int.Parse(element.GetAttribute(ATTRIBUTE_INDEX));
+                                            int tmpIndex;
+                                            if (int.TryParse(element.GetAttribute(ATTRIBUTE_INDEX), out tmpIndex))
+                                            {
+                                                this.Battery1Index = tmpIndex;
+                                            }
                                         }
                                         else if(element.Name.Equals(NODE_FRONT_CAMERA))
                                         {
