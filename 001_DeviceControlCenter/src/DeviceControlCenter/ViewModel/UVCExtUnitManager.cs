@@ -63,9 +63,10 @@ namespace DeviceControlCenter.ViewModel
             bool res = false;
             try
             {
-                if (UVCExtUnitHelper_Connect() && UVCExtUnitHelper_SetLED(bStatus) && UVCExtUnitHelper_Disconnect())
+                if (UVCExtUnitHelper_Connect())
                 {
-                    res = true;
+                    bool bSet = UVCExtUnitHelper_SetLED(bStatus);
+                    res = UVCExtUnitHelper_Disconnect() && bSet;
                 }
             }
             catch (Exception e)
