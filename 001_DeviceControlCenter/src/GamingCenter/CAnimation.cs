@@ -15,8 +15,7 @@ namespace GamingCenter
 {
     /// <summary>
     /// Holds one storyboard for all effects, so an instance carries state between calls. Each
-    /// doEffects call appends its animations to sb and begins it again, and this class never clears
-    /// sb.Children.
+    /// doEffects call clears sb.Children, appends its animations to sb and begins it again.
     /// </summary>
     class CAnimation
     {
@@ -44,6 +43,7 @@ namespace GamingCenter
         /// </summary>
         public void doEffects(Image img, int idx)
         {
+            sb.Children.Clear();
             switch (idx)
             {
                 case 0:
@@ -462,10 +462,16 @@ namespace GamingCenter
             Geometry origin_clip = img.Clip?.Clone();
             // Clipping to the image's own rectangle hides the corners that would swing outside its
             // box while it turns.
-            img.Clip = new RectangleGeometry(new Rect(0, 0, img.Width, img.Height));
+            img.Clip = new RectangleGeometry(new Rect(0, 0, img.ActualWidth, img.ActualHeight));
             // The lambda captures img and the saved clip so the handler can restore them; the
             // handler is added to the shared storyboard, not to a new one.
-            sb.Completed += (s, e) => doEffects9_Completed(s, e, img, origin_clip);
+            EventHandler onCompleted = null;
+            onCompleted = (s, e) =>
+            {
+                sb.Completed -= onCompleted;
+                doEffects9_Completed(s, e, img, origin_clip);
+            };
+            sb.Completed += onCompleted;
             sb.Begin(img);
         }
 
