@@ -170,7 +170,7 @@ namespace GamingCenter
             };
             // Only the delayed X animation signals completion, so hiding waits for the whole
             // sequence rather than for the vertical part alone.
-            sa2.Completed += closeWindow_Completed;
+            sa2.Completed += (sender, e) => window.Visibility = System.Windows.Visibility.Hidden;
 
             // Half of Width and Half of Height put the pivot at the window's middle, so the
             // contents close toward the centre. These sizes are read once, so a later resize does
@@ -212,7 +212,7 @@ namespace GamingCenter
             };
             // Both axes end at the same moment, so a handler on X alone is enough to hide the
             // window after 0.6 s.
-            sa2.Completed += closeWindow_Completed;
+            sa2.Completed += (sender, e) => window.Visibility = System.Windows.Visibility.Hidden;
 
             ScaleTransform scaletransform =
                 new ScaleTransform()
@@ -268,7 +268,7 @@ namespace GamingCenter
                 To = 0,
                 Duration = new Duration(TimeSpan.Parse("0:0:0.6"))
             };
-            sa.Completed += closeWindow_Completed;
+            sa.Completed += (sender, e) => window.Visibility = System.Windows.Visibility.Hidden;
 
             window.BeginAnimation(System.Windows.Window.OpacityProperty, sa);
         }
@@ -372,12 +372,11 @@ namespace GamingCenter
                 Duration = new Duration(TimeSpan.Parse(WindowOpenDuration))
             };
 
-            // Set here as well as in the selector because OpenWindow1_Completed reads w to know
-            // which window to enlarge.
+            // Set here as well as in the selector so that w holds the window being opened.
             w = window;
             // Stage two is chained to the Top animation. All four parts share one duration, so
             // each of them would finish at the same moment.
-            sa2.Completed += new EventHandler(OpenWindow1_Completed);
+            sa2.Completed += (sender, e) => WindowOpenScaleAnimation(window, 0.2, 1, WindowOpenScaleDuration, 0.2, 1, WindowOpenScaleDuration);
 
             ScaleTransform scaletransform =
                 new ScaleTransform()
@@ -442,7 +441,7 @@ namespace GamingCenter
             };
 
             w = window;
-            sa2.Completed += new EventHandler(OpenWindow1ForIxridex_Completed);
+            sa2.Completed += (sender, e) => WindowOpenScaleAnimation(window, 0.2, 1, "0:0:0.4", 0.2, 1, "0:0:0.4");
 
             ScaleTransform scaletransform =
                 new ScaleTransform()
