@@ -884,7 +884,7 @@ namespace GamingCenter
             m_nContrast++;
 
             this.sliderContrastThumb.Margin = new Thickness(ContrastToThumbLocation(m_nContrast), this.sliderContrastThumb.Margin.Top, 0, 0);
-            gridContrastTooltip.Margin = new Thickness(this.gridBright.Margin.Left + sliderContrastThumb.Margin.Left + sliderContrastThumbTooltipOffset,
+            gridContrastTooltip.Margin = new Thickness(this.gridContrast.Margin.Left + sliderContrastThumb.Margin.Left + sliderContrastThumbTooltipOffset,
                 gridContrastTooltip.Margin.Top, 0, 0);
             txtContrastNum.Text = m_nContrast.ToString();
             SetDisplayContrast(m_nContrast);
