@@ -549,7 +549,7 @@ namespace GamingCenter
 				return 0;
 			}
 
-			return (int)((x - sliderBrightThumb_MinX) / sliderBright_ratio);
+			return (int)((x - sliderBrightThumb_MinX) * sliderBright_divide / (sliderBrightThumb_MaxX - sliderBrightThumb_MinX));
 		}
 
 		/// <summary>
