@@ -1570,9 +1570,8 @@ namespace GamingCenter
         ////////////////////////////////////////////////////////////////
         private void btnColdMode_Click(object sender, RoutedEventArgs e)
         {
-            // g_FanMode itself is not changed here, so SetFanModeRegistry saves the previous mode
-            // and other handlers still compare against it while the Cold look and the 0x40 command
-            // are applied.
+            // g_FanMode becomes Cold here, so SetFanModeRegistry saves Cold and other handlers
+            // compare against it while the Cold look and the 0x40 command are applied.
             if (g_FanMode != FanMode_COLD)
             {
                 //Backup ORG Status
@@ -1584,6 +1583,7 @@ namespace GamingCenter
                     SetOnlyOnePage();
                 }
                 g_bFanCustomizeMouseDown = false;
+                g_FanMode = (uint)FanMode_COLD;
                 SetFanModeRegistry();
                 SetFanMode((uint)FanMode_COLD, true);
                 // Pressing Cold clears the lock set by OverTEMP_Speed70.
