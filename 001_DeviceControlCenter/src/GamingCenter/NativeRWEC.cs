@@ -88,7 +88,8 @@ namespace GamingCenter
             // A named mutex is shared by every process that opens the same name. Callers in other
             // processes that use "GamingCenter" are serialized here, with a wait of up to two
             // seconds.
-            AppMutex.WaitOne(2000);
+            if (!AppMutex.WaitOne(2000))
+                throw new TimeoutException();
             SILoadIODLL();
             // The native read writes through a pointer, so a one-byte unmanaged buffer receives
             // the value and is freed once it has been copied into data. Example: addr 0x0512
@@ -113,7 +114,8 @@ namespace GamingCenter
             using(Mutex AppMutex = new Mutex(false, "GamingCenter"))
             
             { 
-            AppMutex.WaitOne(2000);
+            if (!AppMutex.WaitOne(2000))
+                throw new TimeoutException();
             SILoadIODLL();
             // WRITE reports no status to its caller, because the native return value is not kept.
             SIOemSetECRAMPage  (PROT_68, (byte)(addr >> 8), (byte)(addr & 0xFF), data);
