@@ -152,6 +152,11 @@ namespace Starter
                         {
                             continue;
                         }
+                        // 跳过父级目录列表中包含黑名单目录的情况
+                        if (match.LocalDirectoryBlacklist.Any(p1 => dirList.DirectoryList.Any(p2 => p2 == p1)))
+                        {
+                            continue;
+                        }
                         DownloadFileInfo downFile = new DownloadFileInfo();
                         downFile.FileName = ftpFile.FileName;
                         downFile.DownloadUrl = ftpFile.FilePath;
