@@ -102,7 +102,7 @@ namespace Starter
             // 判断第一个字符串是否为盘符分区，有则需要跳过，因为是根目录
             if (list[0].Contains(":")) list.RemoveAt(0);
             // 这时需要判断最后一个文件名中是否包含文件拓展名，有则认为不是文件夹，而是文件
-            if (paths[paths.Length - 1].Contains(".") )
+            if (paths[paths.Length - 1].Contains(".") && !Directory.Exists(path))
             {
                 int index = list.Count - 1; 
                 FileDataInfo fileData = new FileDataInfo();
