@@ -600,7 +600,7 @@ namespace GamingCenter
                 return 0;
             }
             else
-                return (int)((x - sliderBrightThumb_MinX) / sliderBright_ratio);
+                return (int)((x - sliderBrightThumb_MinX) * sliderBright_divide / (sliderBrightThumb_MaxX - sliderBrightThumb_MinX));
         }
         private int RGBToThumbLocation(double x)
         {

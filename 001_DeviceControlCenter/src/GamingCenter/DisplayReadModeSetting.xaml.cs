@@ -465,7 +465,7 @@ namespace GamingCenter
 			{
 				return 0;
 			}
-			return (int)((x - sliderBrightThumb_MinX) / sliderBright_ratio);
+			return (int)((x - sliderBrightThumb_MinX) * sliderBright_divide / (sliderBrightThumb_MaxX - sliderBrightThumb_MinX));
 		}
 		/// <summary>
 		/// The inverse mapping, truncated to whole pixels: value 0 gives 15 and value 90 gives 235.

@@ -390,7 +390,7 @@ namespace GamingCenter
             {
                 return 0;
             }
-            return (int)((x - sliderBrightThumb_MinX) / sliderBright_ratio);
+            return (int)((x - sliderBrightThumb_MinX) * sliderBright_divide / (sliderBrightThumb_MaxX - sliderBrightThumb_MinX));
         }
         /// <summary>
         /// Value to pixel, truncated: 40 gives 40*2.45+15 = 113.
