@@ -836,21 +836,23 @@ namespace ControlCenter
         private void Set_Fkey_regedit(string str)
         {
             // The in-memory mapping is updated before the registry write, so the new action
-            // applies at once even if the write fails and the error is swallowed.
+            // applies at once even if the write fails and its message is shown.
             _ProcessName_FKey = str;
             try
             {
                 // All config keys live under HKLM\SOFTWARE\OEM\Config in the native view. Writing
-                // there needs administrative rights, and failures are silently ignored.
-                RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
+                // there needs administrative rights, and a failure's message is shown.
+                using (RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
                 // CreateSubKey opens the key when it already exists, so repeated saves overwrite
                 // Value.
-                RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\Fkey");
+                using (RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\Fkey"))
+                {
                 subkey1.SetValue("Value", str, RegistryValueKind.String);
                 subkey1.Close();
                 key1.Close();
+                }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         /// <summary>
         /// F Key HKEY_LOCAL_MACHINE\SOFTWARE\OEM\Config\Fkey Value: "Trigger"
@@ -902,13 +904,15 @@ namespace ControlCenter
             _ProcessName_PKey = str;
             try
             {
-                RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
-                RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\Pkey");
+                using (RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
+                using (RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\Pkey"))
+                {
                 subkey1.SetValue("Value", str, RegistryValueKind.String);
                 subkey1.Close();
                 key1.Close();
+                }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         /// <summary>
         /// P Key HKEY_LOCAL_MACHINE\SOFTWARE\OEM\Config\Pkey Value: "Camera"
@@ -952,17 +956,18 @@ namespace ControlCenter
         /// </summary>
         private void Set_UpDown_regedit(string str)
         {
-            // Stores the string under OEM\Config\UpDown\Value. Errors are swallowed, so the caller
-            // cannot tell whether it was saved.
+            // Stores the string under OEM\Config\UpDown\Value. An error's message is shown.
             try
             {
-                RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
-                RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\UpDown");
+                using (RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
+                using (RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\UpDown"))
+                {
                 subkey1.SetValue("Value", str, RegistryValueKind.String);
                 subkey1.Close();
                 key1.Close();
+                }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         #endregion
         #region -----------Battery regedit ---------
@@ -971,16 +976,18 @@ namespace ControlCenter
         /// </summary>
         private void Set_Battery_regedit(string str)
         {
-            // Stores the string under OEM\Config\Battery\Value. Failures are ignored.
+            // Stores the string under OEM\Config\Battery\Value. A failure's message is shown.
             try
             {
-                RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
-                RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\Battery");
+                using (RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
+                using (RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\Battery"))
+                {
                 subkey1.SetValue("Value", str, RegistryValueKind.String);
                 subkey1.Close();
                 key1.Close();
+                }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         #endregion
         #region -----------Charger regedit ---------
@@ -989,16 +996,18 @@ namespace ControlCenter
         /// </summary>
         private void Set_Charger_regedit(string str)
         {
-            // Stores the string under OEM\Config\Charger\Value. Failures are ignored.
+            // Stores the string under OEM\Config\Charger\Value. A failure's message is shown.
             try
             {
-                RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
-                RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\Charger");
+                using (RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
+                using (RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\Charger"))
+                {
                 subkey1.SetValue("Value", str, RegistryValueKind.String);
                 subkey1.Close();
                 key1.Close();
+                }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         #endregion
         #region -----------Fan regedit ---------
@@ -1007,16 +1016,18 @@ namespace ControlCenter
         /// </summary>
         private void Set_Fan_regedit(string str)
         {
-            // Stores the string under OEM\Config\Fan\Value. Failures are ignored.
+            // Stores the string under OEM\Config\Fan\Value. A failure's message is shown.
             try
             {
-                RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
-                RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\Fan");
+                using (RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
+                using (RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\Fan"))
+                {
                 subkey1.SetValue("Value", str, RegistryValueKind.String);
                 subkey1.Close();
                 key1.Close();
+                }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         #endregion
         #region -----------Fn regedit ---------
@@ -1025,16 +1036,18 @@ namespace ControlCenter
         /// </summary>
         private void Set_Fn_regedit(string str)
         {
-            // Stores the string under OEM\Config\Fn\Value. Failures are ignored.
+            // Stores the string under OEM\Config\Fn\Value. A failure's message is shown.
             try
             {
-                RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
-                RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\Fn");
+                using (RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
+                using (RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\Fn"))
+                {
                 subkey1.SetValue("Value", str, RegistryValueKind.String);
                 subkey1.Close();
                 key1.Close();
+                }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         #endregion
         #region -----------AutoPowerOn regedit ---------
@@ -1043,16 +1056,18 @@ namespace ControlCenter
         /// </summary>
         private void Set_AutoPowerOn_regedit(string str)
         {
-            // Stores the string under OEM\Config\AutoPowerOn\Value. Failures are ignored.
+            // Stores the string under OEM\Config\AutoPowerOn\Value. A failure's message is shown.
             try
             {
-                RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
-                RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\AutoPowerOn");
+                using (RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
+                using (RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\AutoPowerOn"))
+                {
                 subkey1.SetValue("Value", str, RegistryValueKind.String);
                 subkey1.Close();
                 key1.Close();
+                }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         #endregion
 
@@ -1065,13 +1080,15 @@ namespace ControlCenter
             // The key name is spelled AdapterConncect, and readers must use the same spelling.
             try
             {
-                RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
-                RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\AdapterConncect");
+                using (RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
+                using (RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\AdapterConncect"))
+                {
                 subkey1.SetValue("Value", str, RegistryValueKind.String);
                 subkey1.Close();
                 key1.Close();
+                }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         #endregion
         #region -----------Button FButtonEnable regedit ---------
@@ -1080,16 +1097,18 @@ namespace ControlCenter
         /// </summary>
         private void Set_FButtonEnable_regedit(string str)
         {
-            // Stores the string under OEM\Config\FButtonEnable\Value. Failures are ignored.
+            // Stores the string under OEM\Config\FButtonEnable\Value. A failure's message is shown.
             try
             {
-                RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
-                RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\FButtonEnable");
+                using (RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
+                using (RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\FButtonEnable"))
+                {
                 subkey1.SetValue("Value", str, RegistryValueKind.String);
                 subkey1.Close();
                 key1.Close();
+                }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         #endregion
         #region -----------Button PButtonEnable regedit ---------
@@ -1098,16 +1117,18 @@ namespace ControlCenter
         /// </summary>
         private void Set_PButtonEnable_regedit(string str)
         {
-            // Stores the string under OEM\Config\PButtonEnable\Value. Failures are ignored.
+            // Stores the string under OEM\Config\PButtonEnable\Value. A failure's message is shown.
             try
             {
-                RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
-                RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\PButtonEnable");
+                using (RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
+                using (RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\PButtonEnable"))
+                {
                 subkey1.SetValue("Value", str, RegistryValueKind.String);
                 subkey1.Close();
                 key1.Close();
+                }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         #endregion
         #region -----------Never Sleep On regedit ---------
@@ -1116,34 +1137,38 @@ namespace ControlCenter
         /// </summary>
         private void Set_NeverSleep_regedit(string str)
         {
-            // Stores the string under OEM\Config\NeverSleep\Value. Failures are ignored.
+            // Stores the string under OEM\Config\NeverSleep\Value. A failure's message is shown.
             try
             {
-                RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
-                RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\NeverSleep");
+                using (RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
+                using (RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\NeverSleep"))
+                {
                 subkey1.SetValue("Value", str, RegistryValueKind.String);
                 subkey1.Close();
                 key1.Close();
+                }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         #endregion
         #region -----------SIMCardKit regedit ---------
         /// <summary>
-        /// Stores the SIM card kit status string under OEM\Config\SIMCardKitStatus\Value. Failures
-        /// are ignored.
+        /// Stores the SIM card kit status string under OEM\Config\SIMCardKitStatus\Value. A failure's
+        /// message is shown.
         /// </summary>
         private void Set_SIMCardKitStatus_regedit(string str)
         {
             try
             {
-                RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
-                RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\SIMCardKitStatus");
+                using (RegistryKey key1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
+                using (RegistryKey subkey1 = key1.CreateSubKey("SOFTWARE\\OEM\\Config\\SIMCardKitStatus"))
+                {
                 subkey1.SetValue("Value", str, RegistryValueKind.String);
                 subkey1.Close();
                 key1.Close();
+                }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
   #endregion        
 
