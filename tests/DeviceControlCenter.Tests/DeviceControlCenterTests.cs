@@ -226,5 +226,24 @@ namespace DeviceControlCenter.Tests
             Assert.False(peripherals.BtAssembled);
             Assert.Equal(ConfigurationManager.VALUE_NO, ConfigurationManager.GetInstance().GetValue(ConfigurationManager.KEY_BT_EXIST));
         }
+
+        [Fact]
+        public void CommentsInControlCenterAppConfigAreSkipped()
+        {
+            string path = AppDomain.CurrentDomain.BaseDirectory + "ControlCenterAppConfig.xml";
+            string shipped = File.ReadAllText(path);
+            try
+            {
+                File.WriteAllText(path, shipped.Replace("<Health", "<!-- health -->\n<Health").Replace("<WiFi", "<!-- radios -->\n<WiFi"));
+                var peripherals = (PeripheralAssemblyManager)Activator.CreateInstance(typeof(PeripheralAssemblyManager), true);
+                Assert.Equal(60, peripherals.BatteryHealthThreshold);
+                Assert.Equal("Battery 1", peripherals.Battery1Name);
+                Assert.False(peripherals.ScannerLockByPassword);
+            }
+            finally
+            {
+                File.WriteAllText(path, shipped);
+            }
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Threading;
 using GamingCenter;
 using Microsoft.Win32;
 using Xunit;
@@ -40,6 +41,39 @@ namespace GamingCenter.Tests
             Assert.Equal(0x24, data);
             Assert.Equal(0x24, RawPage(0x07, 0x49));
             Assert.Equal(0x11, RawPage(0x08, 0x49));
+        }
+
+        [Fact]
+        public void WriteGivesUpWithoutWritingWhileAnotherHoldsTheLock()
+        {
+            IOdriverEC ec = new IOdriverEC();
+            ec.WRITE(0x074A, 0x01);
+            using (var held = new ManualResetEventSlim())
+            using (var release = new ManualResetEventSlim())
+            {
+                var holder = new Thread(() =>
+                {
+                    using (var mutex = new Mutex(false, "GamingCenter"))
+                    {
+                        mutex.WaitOne();
+                        held.Set();
+                        release.Wait();
+                        mutex.ReleaseMutex();
+                    }
+                });
+                holder.Start();
+                held.Wait();
+                try
+                {
+                    Assert.Throws<TimeoutException>(() => ec.WRITE(0x074A, 0x02));
+                }
+                finally
+                {
+                    release.Set();
+                    holder.Join();
+                }
+            }
+            Assert.Equal(0x01, RawPage(0x07, 0x4A));
         }
     }
 

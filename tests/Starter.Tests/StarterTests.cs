@@ -231,5 +231,28 @@ namespace Starter.Tests
             Assert.Equal(new[] { @"C:\App\other\" }, result.CreateFolderList);
             Assert.Equal(new[] { @"C:\App\other\a.dll", @"C:\App\b.dll" }, result.LocalUpdateFileList.Select(f => f.SavePath));
         }
+
+        [Fact]
+        public void DetectUpdatesIntoAnEmptyFolderSkipsFilesInBlacklistedFolders()
+        {
+            const string ftp = "ftp://127.0.0.1/";
+            var match = new MatchInfo
+            {
+                FTPUrl = ftp,
+                FTPDirectoryList = new List<string>(),
+                FTPFileList = new List<FileInfo1>
+                {
+                    new FileInfo1 { FileName = "log.txt", FilePath = ftp + "Logs//log.txt" },
+                    new FileInfo1 { FileName = "a.dll", FilePath = ftp + "a.dll" }
+                },
+                LocalContrastPath = @"C:\App\",
+                LocalFilesList = new List<FileInfo1>(),
+                LocalDirectorysList = new List<string>(),
+                LocalFileBlacklist = new List<string>(),
+                LocalDirectoryBlacklist = new List<string> { "Logs" }
+            };
+
+            Assert.Equal(new[] { @"C:\App\a.dll" }, Matchs.DetectUpdates(match).LocalUpdateFileList.Select(f => f.SavePath));
+        }
     }
 }
