@@ -23,8 +23,8 @@ public class RgbKeyboardTests
         get
         {
             string dir = BinDir;
-            while (!Directory.Exists(Path.Combine(dir, "001_DeviceControlCenter"))) dir = Path.GetDirectoryName(dir);
-            return Path.Combine(dir, "001_DeviceControlCenter", "src");
+            while (!Directory.Exists(Path.Combine(dir, "RGBKeyboardView"))) dir = Path.GetDirectoryName(dir);
+            return dir;
         }
     }
 
