@@ -457,7 +457,7 @@ namespace ControlCenter
             {
                 
                 // Kills every process named mblctr, not only one started here.
-                Process[] processList = Process.GetProcesses();
+                Process[] processList = Process.GetProcessesByName("mblctr");
                 foreach (Process process in processList)
                 {
                     if ("mblctr" == process.ProcessName)
