@@ -149,7 +149,7 @@ namespace ControlCenter
                                 if (string.Compare(_ProcessName_FKey, "TabTipKeyboard") == 0)
                                 {
                                     bool Proc_flg_ = false;
-                                    foreach (var Prc_ in Process.GetProcesses())
+                                    foreach (var Prc_ in Process.GetProcessesByName("TabTip"))
                                     {
                                         if (Prc_.ProcessName == "TabTip")
                                         {
@@ -278,7 +278,7 @@ namespace ControlCenter
                                 {
                                     TextBox_Info_Append("P button : DOWN TabTipKeyboard");
                                     bool Proc_flg_ = false;
-                                    foreach (var Prc_ in Process.GetProcesses())
+                                    foreach (var Prc_ in Process.GetProcessesByName("TabTip"))
                                     {
                                         if (Prc_.ProcessName == "TabTip")
                                         {
