@@ -29,7 +29,7 @@ namespace GamingCenter
         /// 0.7 second values. Changing it changes both Duration and KeyTime in the other builders,
         /// which keeps the two equal.
         /// </summary>
-        private double adminSec = 1.5;
+        private double animationSeconds = 1.5;
 
 
 
@@ -91,7 +91,7 @@ namespace GamingCenter
         }
 
         /// <summary>
-        /// Fades the image only: opacity goes linearly from its current value to 0 over adminSec
+        /// Fades the image only: opacity goes linearly from its current value to 0 over animationSeconds
         /// seconds.
         /// </summary>
         private void doEffects0(Image img)
@@ -102,8 +102,8 @@ namespace GamingCenter
             // Duration equals the key frame's KeyTime, so the single frame lands exactly at the
             // end; a SplineDoubleKeyFrame with the default KeySpline interpolates linearly from
             // the property's current value.
-            opa.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            opa.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf0.Value = 0;
             // Stop means the opacity returns to its base value once the animation ends, so the
             // image appears again unless the caller hides or replaces it by then.
@@ -126,8 +126,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames opa = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf0 = new SplineDoubleKeyFrame();
             opa.KeyFrames.Add(sdkf0);
-            opa.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            opa.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf0.Value = 0;
             opa.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(opa, new PropertyPath(Image.OpacityProperty));
@@ -135,8 +135,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames mov = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf1 = new SplineDoubleKeyFrame();
             mov.KeyFrames.Add(sdkf1);
-            mov.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            mov.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             // The value is an absolute Canvas.Left, not an offset. For an image at Left 50 with
             // Width 200, Left moves from 50 to -200, a shift of 250.
             sdkf1.Value = -img.Width;
@@ -144,7 +144,7 @@ namespace GamingCenter
             Storyboard.SetTargetProperty(mov, new PropertyPath(Canvas.LeftProperty));
 
 
-            // Both animations run in parallel over the same adminSec seconds because they belong
+            // Both animations run in parallel over the same animationSeconds seconds because they belong
             // to one storyboard.
             sb.Children.Add(opa);
             sb.Children.Add(mov);
@@ -159,8 +159,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames opa = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf0 = new SplineDoubleKeyFrame();
             opa.KeyFrames.Add(sdkf0);
-            opa.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            opa.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf0.Value = 0;
             opa.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(opa, new PropertyPath(Image.OpacityProperty));
@@ -168,8 +168,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames mov = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf1 = new SplineDoubleKeyFrame();
             mov.KeyFrames.Add(sdkf1);
-            mov.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            mov.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             // Absolute target again: an image at Left 50 with Width 200 moves to Left 200, a shift
             // of only 150, and one already at Left 300 moves left to 200.
             sdkf1.Value = img.Width;
@@ -190,8 +190,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames opa = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf0 = new SplineDoubleKeyFrame();
             opa.KeyFrames.Add(sdkf0);
-            opa.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            opa.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf0.Value = 0;
             opa.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(opa, new PropertyPath(Image.OpacityProperty));
@@ -199,8 +199,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames mov = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf1 = new SplineDoubleKeyFrame();
             mov.KeyFrames.Add(sdkf1);
-            mov.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            mov.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             // Target Top is minus the rendered height, so an image at Top 0 and 120 pixels high
             // ends at Top -120, just above the canvas edge.
             sdkf1.Value = -img.ActualHeight;
@@ -221,8 +221,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames opa = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf0 = new SplineDoubleKeyFrame();
             opa.KeyFrames.Add(sdkf0);
-            opa.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            opa.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf0.Value = 0;
             opa.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(opa, new PropertyPath(Image.OpacityProperty));
@@ -231,8 +231,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames mov = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf1 = new SplineDoubleKeyFrame();
             mov.KeyFrames.Add(sdkf1);
-            mov.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            mov.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             // For an image at Top 0 that is 120 high, Top ends at 120, one image height lower.
             sdkf1.Value = img.ActualHeight;
             mov.FillBehavior = FillBehavior.Stop;
@@ -252,8 +252,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames opa = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf0 = new SplineDoubleKeyFrame();
             opa.KeyFrames.Add(sdkf0);
-            opa.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            opa.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf0.Value = 0;
             opa.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(opa, new PropertyPath(Image.OpacityProperty));
@@ -262,8 +262,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames mov0 = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf1 = new SplineDoubleKeyFrame();
             mov0.KeyFrames.Add(sdkf1);
-            mov0.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            mov0.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             // Top target is the rendered height and Left target is the rendered width, both
             // absolute Canvas values.
             sdkf1.Value = img.ActualHeight;
@@ -273,8 +273,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames mov1 = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf2 = new SplineDoubleKeyFrame();
             mov1.KeyFrames.Add(sdkf2);
-            mov1.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf2.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            mov1.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf2.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf2.Value = img.ActualWidth;
             mov1.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(mov1, new PropertyPath(Canvas.LeftProperty));
@@ -296,8 +296,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames opa = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf0 = new SplineDoubleKeyFrame();
             opa.KeyFrames.Add(sdkf0);
-            opa.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            opa.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf0.Value = 0;
             opa.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(opa, new PropertyPath(Image.OpacityProperty));
@@ -306,8 +306,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames mov0 = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf1 = new SplineDoubleKeyFrame();
             mov0.KeyFrames.Add(sdkf1);
-            mov0.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            mov0.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             // With a 200 by 120 image at Top 0 and Left 0, the end point is Top -120, Left 200.
             sdkf1.Value = -img.ActualHeight;
             mov0.FillBehavior = FillBehavior.Stop;
@@ -316,8 +316,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames mov1 = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf2 = new SplineDoubleKeyFrame();
             mov1.KeyFrames.Add(sdkf2);
-            mov1.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf2.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            mov1.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf2.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf2.Value = img.ActualWidth;
             mov1.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(mov1, new PropertyPath(Canvas.LeftProperty));
@@ -337,8 +337,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames opa = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf0 = new SplineDoubleKeyFrame();
             opa.KeyFrames.Add(sdkf0);
-            opa.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            opa.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf0.Value = 0;
             opa.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(opa, new PropertyPath(Image.OpacityProperty));
@@ -347,8 +347,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames mov0 = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf1 = new SplineDoubleKeyFrame();
             mov0.KeyFrames.Add(sdkf1);
-            mov0.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            mov0.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf1.Value = img.ActualHeight;
             mov0.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(mov0, new PropertyPath(Canvas.TopProperty));
@@ -356,8 +356,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames mov1 = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf2 = new SplineDoubleKeyFrame();
             mov1.KeyFrames.Add(sdkf2);
-            mov1.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf2.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            mov1.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf2.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf2.Value = -img.ActualWidth;
             mov1.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(mov1, new PropertyPath(Canvas.LeftProperty));
@@ -377,8 +377,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames opa = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf0 = new SplineDoubleKeyFrame();
             opa.KeyFrames.Add(sdkf0);
-            opa.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            opa.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf0.Value = 0;
             opa.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(opa, new PropertyPath(Image.OpacityProperty));
@@ -387,8 +387,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames mov0 = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf1 = new SplineDoubleKeyFrame();
             mov0.KeyFrames.Add(sdkf1);
-            mov0.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            mov0.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf1.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf1.Value = -img.ActualHeight;
             mov0.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(mov0, new PropertyPath(Canvas.TopProperty));
@@ -396,8 +396,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames mov1 = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf2 = new SplineDoubleKeyFrame();
             mov1.KeyFrames.Add(sdkf2);
-            mov1.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf2.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            mov1.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf2.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf2.Value = -img.ActualWidth;
             mov1.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(mov1, new PropertyPath(Canvas.LeftProperty));
@@ -422,7 +422,7 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames opa = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf0 = new SplineDoubleKeyFrame();
             opa.KeyFrames.Add(sdkf0);
-            // Uses fixed times instead of adminSec, so the fade takes 0.8 seconds and ends 0.1
+            // Uses fixed times instead of animationSeconds, so the fade takes 0.8 seconds and ends 0.1
             // seconds after the 0.7 second spin.
             opa.Duration = TimeSpan.FromSeconds(0.8);
             sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(0.8));
@@ -486,15 +486,15 @@ namespace GamingCenter
 
 
         /// <summary>
-        /// Fades while spinning many times and shrinking to nothing, all over adminSec seconds.
+        /// Fades while spinning many times and shrinking to nothing, all over animationSeconds seconds.
         /// </summary>
         private void doEffects10(Image img)
         {
             DoubleAnimationUsingKeyFrames opa = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf0 = new SplineDoubleKeyFrame();
             opa.KeyFrames.Add(sdkf0);
-            opa.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            opa.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf0.Value = 0;
             opa.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(opa, new PropertyPath(Image.OpacityProperty));
@@ -511,8 +511,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames rtg_ani = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame transform_sk = new SplineDoubleKeyFrame();
             rtg_ani.KeyFrames.Add(transform_sk);
-            rtg_ani.Duration = TimeSpan.FromSeconds(adminSec);
-            transform_sk.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            rtg_ani.Duration = TimeSpan.FromSeconds(animationSeconds);
+            transform_sk.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             // 1270 degrees is three full turns plus 190 degrees, about 847 degrees per second at
             // the 1.5 second default.
             transform_sk.Value = 1270;
@@ -522,8 +522,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames w_ani = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame w_sk = new SplineDoubleKeyFrame();
             w_ani.KeyFrames.Add(w_sk);
-            w_ani.Duration = TimeSpan.FromSeconds(adminSec);
-            w_sk.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            w_ani.Duration = TimeSpan.FromSeconds(animationSeconds);
+            w_sk.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             // Width and Height both go linearly to 0, so halfway through a 200 by 120 image is
             // drawn at 100 by 60.
             w_sk.Value = 0;
@@ -533,8 +533,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames h_ani = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame h_sk = new SplineDoubleKeyFrame();
             h_ani.KeyFrames.Add(h_sk);
-            h_ani.Duration = TimeSpan.FromSeconds(adminSec);
-            h_sk.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            h_ani.Duration = TimeSpan.FromSeconds(animationSeconds);
+            h_sk.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             h_sk.Value = 0;
             h_ani.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(h_ani, new PropertyPath(Image.HeightProperty));
@@ -550,15 +550,15 @@ namespace GamingCenter
         }
         /// <summary>
         /// Fades while spinning many times and growing, the opposite of effect 10: width and height
-        /// rise to 2000 over adminSec seconds.
+        /// rise to 2000 over animationSeconds seconds.
         /// </summary>
         private void doEffects11(Image img)
         {
             DoubleAnimationUsingKeyFrames opa = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame sdkf0 = new SplineDoubleKeyFrame();
             opa.KeyFrames.Add(sdkf0);
-            opa.Duration = TimeSpan.FromSeconds(adminSec);
-            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            opa.Duration = TimeSpan.FromSeconds(animationSeconds);
+            sdkf0.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             sdkf0.Value = 0;
             opa.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(opa, new PropertyPath(Image.OpacityProperty));
@@ -573,8 +573,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames rtg_ani = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame transform_sk = new SplineDoubleKeyFrame();
             rtg_ani.KeyFrames.Add(transform_sk);
-            rtg_ani.Duration = TimeSpan.FromSeconds(adminSec);
-            transform_sk.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            rtg_ani.Duration = TimeSpan.FromSeconds(animationSeconds);
+            transform_sk.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             transform_sk.Value = 1270;
             rtg_ani.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(rtg_ani, new PropertyPath("(UIElement.RenderTransform).(TransformGroup.Children)[0].(RotateTransform.Angle)"));
@@ -582,8 +582,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames w_ani = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame w_sk = new SplineDoubleKeyFrame();
             w_ani.KeyFrames.Add(w_sk);
-            w_ani.Duration = TimeSpan.FromSeconds(adminSec);
-            w_sk.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            w_ani.Duration = TimeSpan.FromSeconds(animationSeconds);
+            w_sk.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             // 2000 is an absolute size, not a factor. A 200 by 120 image grows to 2000 by 2000, so
             // its aspect ratio changes unless the image's Stretch setting keeps it.
             w_sk.Value = 2000;
@@ -593,8 +593,8 @@ namespace GamingCenter
             DoubleAnimationUsingKeyFrames h_ani = new DoubleAnimationUsingKeyFrames();
             SplineDoubleKeyFrame h_sk = new SplineDoubleKeyFrame();
             h_ani.KeyFrames.Add(h_sk);
-            h_ani.Duration = TimeSpan.FromSeconds(adminSec);
-            h_sk.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(adminSec));
+            h_ani.Duration = TimeSpan.FromSeconds(animationSeconds);
+            h_sk.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromSeconds(animationSeconds));
             h_sk.Value = 2000;
             h_ani.FillBehavior = FillBehavior.Stop;
             Storyboard.SetTargetProperty(h_ani, new PropertyPath(Image.HeightProperty));

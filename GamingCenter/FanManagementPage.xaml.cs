@@ -1132,9 +1132,9 @@ namespace GamingCenter
         {
             // Only ever sets the flag to 1, so once set it stays set even when a later check, such
             // as the one on resume, finds the bit clear; each check is logged.
-            byte ZVDB = 0;
-            App.IOdrvEC.READ(0x742, ref ZVDB);
-            if (((byte)(Convert.ToUInt64(ZVDB) & 0xFF) & (byte)(0x02)) == (byte)(0x02))
+            byte supportFlags = 0;
+            App.IOdrvEC.READ(0x742, ref supportFlags);
+            if (((byte)(Convert.ToUInt64(supportFlags) & 0xFF) & (byte)(0x02)) == (byte)(0x02))
             {
                 g_supportMyFanboost2 = 1;
             }

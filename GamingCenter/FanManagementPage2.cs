@@ -1134,13 +1134,13 @@ namespace GamingCenter
             // saved, but only during a mouse drag. Example: with level 2 at 3, dragging to 4 snaps
             // the gauge to 3, and dragging to 2.6 stores 2 because the cast truncates.
             FanSpeedGauge senderG = sender as FanSpeedGauge;
-            double valueWatt = senderG.Value;
+            double level = senderG.Value;
             uint min = (uint)0, max = (uint)g_FanLeveTem2;
-            if (valueWatt < min)
+            if (level < min)
             {
                 senderG.Value = min;
             }
-            else if (valueWatt > max)
+            else if (level > max)
             {
                 senderG.Value = max;
             }
@@ -1148,7 +1148,7 @@ namespace GamingCenter
             {
                 if (IsUserInput)
                 {
-                    g_FanLeveTem1 = (uint)valueWatt;
+                    g_FanLeveTem1 = (uint)level;
                     SetFan_L1_PWM(g_FanLeveTem1);
                     SetAdvancedTempLevelRegistry("LevelTemp1", (uint)g_FanLeveTem1);
                 }
@@ -1168,16 +1168,16 @@ namespace GamingCenter
         private void FanSpeedGauge2_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             FanSpeedGauge senderG = sender as FanSpeedGauge;
-            double valueWatt = senderG.Value;
+            double level = senderG.Value;
             // Level 2 is bounded by levels 1 and 3, so it may equal either neighbour but never
             // cross one. For example, with levels 1 and 3 at 2 and 4, a value of 1.5 is snapped up
             // to 2.
             uint min = (uint)g_FanLeveTem1, max = (uint)g_FanLeveTem3;
-            if (valueWatt < min)
+            if (level < min)
             {
                 senderG.Value = min;
             }
-            else if (valueWatt > max)
+            else if (level > max)
             {
                 senderG.Value = max;
             }
@@ -1185,7 +1185,7 @@ namespace GamingCenter
             {
                 if (IsUserInput)
                 {
-                    g_FanLeveTem2 = (uint)valueWatt;
+                    g_FanLeveTem2 = (uint)level;
                     SetFan_L2_PWM(g_FanLeveTem2);
                     SetAdvancedTempLevelRegistry("LevelTemp2", (uint)g_FanLeveTem2);
                 }
@@ -1203,14 +1203,14 @@ namespace GamingCenter
         private void FanSpeedGauge3_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             FanSpeedGauge senderG = sender as FanSpeedGauge;
-            double valueWatt = senderG.Value;
+            double level = senderG.Value;
             // Same pattern for level 3: bounded by levels 2 and 4, and written to 0x745.
             uint min = (uint)g_FanLeveTem2, max = (uint)g_FanLeveTem4;
-            if (valueWatt < min)
+            if (level < min)
             {
                 senderG.Value = min;
             }
-            else if (valueWatt > max)
+            else if (level > max)
             {
                 senderG.Value = max;
             }
@@ -1218,7 +1218,7 @@ namespace GamingCenter
             {
                 if (IsUserInput)
                 {
-                    g_FanLeveTem3 = (uint)valueWatt;
+                    g_FanLeveTem3 = (uint)level;
                     SetFan_L3_PWM(g_FanLeveTem3);
                     SetAdvancedTempLevelRegistry("LevelTemp3", (uint)g_FanLeveTem3);
                 }
@@ -1236,14 +1236,14 @@ namespace GamingCenter
         private void FanSpeedGauge4_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             FanSpeedGauge senderG = sender as FanSpeedGauge;
-            double valueWatt = senderG.Value;
+            double level = senderG.Value;
             // Level 4 sits between levels 3 and 5 and is written to 0x746.
             uint min = (uint)g_FanLeveTem3, max = (uint)g_FanLeveTem5;
-            if (valueWatt < min)
+            if (level < min)
             {
                 senderG.Value = min;
             }
-            else if (valueWatt > max)
+            else if (level > max)
             {
                 senderG.Value = max;
             }
@@ -1251,7 +1251,7 @@ namespace GamingCenter
             {
                 if (IsUserInput)
                 {
-                    g_FanLeveTem4 = (uint)valueWatt;
+                    g_FanLeveTem4 = (uint)level;
                     SetFan_L4_PWM(g_FanLeveTem4);
                     SetAdvancedTempLevelRegistry("LevelTemp4", (uint)g_FanLeveTem4);
                 }
@@ -1269,15 +1269,15 @@ namespace GamingCenter
         private void FanSpeedGauge5_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             FanSpeedGauge senderG = sender as FanSpeedGauge;
-            double valueWatt = senderG.Value;
+            double level = senderG.Value;
             // Level 5 is bounded below by level 4 and above by the literal 5, the same value as
             // g_FanLeveTemMax, and is written to 0x747.
             uint min = (uint)g_FanLeveTem4, max = 5;
-            if (valueWatt < min)
+            if (level < min)
             {
                 senderG.Value = min;
             }
-            else if (valueWatt > max)
+            else if (level > max)
             {
                 senderG.Value = max;
             }
@@ -1285,7 +1285,7 @@ namespace GamingCenter
             {
                 if (IsUserInput)
                 {
-                    g_FanLeveTem5 = (uint)valueWatt;
+                    g_FanLeveTem5 = (uint)level;
                     SetFan_L5_PWM(g_FanLeveTem5);
                     SetAdvancedTempLevelRegistry("LevelTemp5", (uint)g_FanLeveTem5);
                 }
@@ -1470,25 +1470,25 @@ namespace GamingCenter
 
         private uint LocationToWatt(uint maxWatt, double moveLeft, double miniLeft)
         {
-            double formula = 0, maxTemp = 140;
+            double formula = 0, trackSpan = 140;
             int miniWatt = 5;
 
             // Maps a horizontal position to a wattage on a scale where a 140-unit span covers 5 to
             // maxWatt. Example: maxWatt 75, miniLeft 10, moveLeft 80 gives (75-5)/140 = 0.5 per
             // unit, then 70 * 0.5 = 35, so the result is 40. The product is truncated toward zero
             // before 5 is added.
-            formula = (((int)maxWatt - miniWatt) / maxTemp);
+            formula = (((int)maxWatt - miniWatt) / trackSpan);
             return (uint)((int)((moveLeft - miniLeft) * formula) + miniWatt);
         }
 
         private double WattToLocation(uint maxWatt, uint Watt, double miniLeft)
         {
-            double formula = 0, maxTemp = 140;
+            double formula = 0, trackSpan = 140;
             int miniWatt = 5;
 
             // Inverse of LocationToWatt on the same 140-unit scale. For maxWatt 75, Watt 40 and
             // miniLeft 10 it returns 35 / 0.5 + 10 = 80.
-            formula = (((int)maxWatt - miniWatt) / maxTemp);
+            formula = (((int)maxWatt - miniWatt) / trackSpan);
             return ((Watt - 5) / formula) + miniLeft;
         }
 

@@ -1642,10 +1642,10 @@ namespace GamingCenter
                 // before the level is computed; 460 gives level 9.
                 ChangeImageX = InputExtensions.LimitToRange(ChangeImageX, sliderRedThumb_MinX, sliderRedThumb_MaxX);
 
-                int grLevel = ImageLocationToRed(ChangeImageX);
+                int level = ImageLocationToRed(ChangeImageX);
                 // Called on every move while pressed, so one drag can write to the controller many
                 // times.
-                UserSet(true, "RED", (uint)grLevel);
+                UserSet(true, "RED", (uint)level);
             }
         }
 
@@ -1671,8 +1671,8 @@ namespace GamingCenter
             // level 1, and the far end at 490 gives 9.
             Image img = (Image)sender;
             Point p = e.GetPosition(img);
-            int grLevel = ImageLocationToRed(p.X);
-            UserSet(true, "RED", (uint)grLevel);
+            int level = ImageLocationToRed(p.X);
+            UserSet(true, "RED", (uint)level);
         }
 
         /// <summary>
@@ -1692,11 +1692,11 @@ namespace GamingCenter
         /// </summary>
         private void sliderRedSub_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            int grLevel = ImageLocationToRed(sliderRedThumb.Margin.Left);
-            if (grLevel > 0)
+            int level = ImageLocationToRed(sliderRedThumb.Margin.Left);
+            if (level > 0)
             {
-                grLevel--;
-                UserSet(true, "RED", (uint)grLevel);
+                level--;
+                UserSet(true, "RED", (uint)level);
             }
         }
 
@@ -1705,11 +1705,11 @@ namespace GamingCenter
         /// </summary>
         private void sliderRedAdd_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            int grLevel = ImageLocationToRed(sliderRedThumb.Margin.Left);
-            if (grLevel < 9)
+            int level = ImageLocationToRed(sliderRedThumb.Margin.Left);
+            if (level < 9)
             {
-                grLevel++;
-                UserSet(true, "RED", (uint)grLevel);
+                level++;
+                UserSet(true, "RED", (uint)level);
             }
         }
 
@@ -1779,10 +1779,10 @@ namespace GamingCenter
                 ChangeImageX = ImageX + (p.X - MouseX);
                 ChangeImageX = InputExtensions.LimitToRange(ChangeImageX, sliderGreenThumb_MinX, sliderGreenThumb_MaxX);
 
-                int grLevel = ImageLocationToGreen(ChangeImageX);
+                int level = ImageLocationToGreen(ChangeImageX);
                 // Through UserSet the green edit goes to the tab shown and reaches hardware only
                 // when the tab matches the power source.
-                UserSet(true, "GREEN", (uint)grLevel);
+                UserSet(true, "GREEN", (uint)level);
             }
         }
 
@@ -1808,8 +1808,8 @@ namespace GamingCenter
             Image img = (Image)sender;
             Point p = e.GetPosition(img);
 
-            int grLevel = ImageLocationToGreen(p.X);
-            UserSet(true, "GREEN", (uint)grLevel);
+            int level = ImageLocationToGreen(p.X);
+            UserSet(true, "GREEN", (uint)level);
         }
 
         /// <summary>
@@ -1827,11 +1827,11 @@ namespace GamingCenter
         /// </summary>
         private void sliderGreenSub_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            int grLevel = ImageLocationToGreen(sliderGreenThumb.Margin.Left);
-            if (grLevel > 0)
+            int level = ImageLocationToGreen(sliderGreenThumb.Margin.Left);
+            if (level > 0)
             {
-                grLevel--;
-                UserSet(true, "GREEN", (uint)grLevel);
+                level--;
+                UserSet(true, "GREEN", (uint)level);
             }
         }
 
@@ -1840,11 +1840,11 @@ namespace GamingCenter
         /// </summary>
         private void sliderGreenAdd_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            int grLevel = ImageLocationToGreen(sliderGreenThumb.Margin.Left);
-            if (grLevel < 9)
+            int level = ImageLocationToGreen(sliderGreenThumb.Margin.Left);
+            if (level < 9)
             {
-                grLevel++;
-                UserSet(true, "GREEN", (uint)grLevel);
+                level++;
+                UserSet(true, "GREEN", (uint)level);
             }
         }
 
@@ -1905,10 +1905,10 @@ namespace GamingCenter
                 ChangeImageX = ImageX + (p.X - MouseX);
                 ChangeImageX = InputExtensions.LimitToRange(ChangeImageX, sliderBlueThumb_MinX, sliderBlueThumb_MaxX);
 
-                int grLevel = ImageLocationToBlue(ChangeImageX);
+                int level = ImageLocationToBlue(ChangeImageX);
                 // The level found here is what UserSet stores, so the thumb jumps in 50-pixel
                 // steps.
-                UserSet(true, "BLUE", (uint)grLevel);
+                UserSet(true, "BLUE", (uint)level);
             }
         }
 
@@ -1933,8 +1933,8 @@ namespace GamingCenter
             Image img = (Image)sender;
             Point p = e.GetPosition(img);
 
-            int grLevel = ImageLocationToBlue(p.X);
-            UserSet(true, "BLUE" , (uint)grLevel);
+            int level = ImageLocationToBlue(p.X);
+            UserSet(true, "BLUE" , (uint)level);
         }
 
         /// <summary>
@@ -1950,22 +1950,22 @@ namespace GamingCenter
         private void sliderBlueSub_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             // One step down from the blue thumb's position, floored at 0.
-            int grLevel = ImageLocationToBlue(sliderBlueThumb.Margin.Left);
-            if (grLevel > 0)
+            int level = ImageLocationToBlue(sliderBlueThumb.Margin.Left);
+            if (level > 0)
             {
-                grLevel--;
-                UserSet(true, "BLUE", (uint)grLevel);
+                level--;
+                UserSet(true, "BLUE", (uint)level);
             }
         }
 
         private void sliderBlueAdd_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             // One step up, capped at 9 to stay inside the table range.
-            int grLevel = ImageLocationToBlue(sliderBlueThumb.Margin.Left);
-            if (grLevel < 9)
+            int level = ImageLocationToBlue(sliderBlueThumb.Margin.Left);
+            if (level < 9)
             {
-                grLevel++;
-                UserSet(true, "BLUE", (uint)grLevel);
+                level++;
+                UserSet(true, "BLUE", (uint)level);
             }
         }
 
