@@ -1464,14 +1464,14 @@ namespace GamingCenter
             // Hover swaps in the customised -h button image and text colour from MainWindow's
             // GmCustomize.
             this.imgSave.Source = BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.ImgBtn_h, UriKind.Relative));
-            this.Text_PowerPlan.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_h));
+            this.Text_Save.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_h));
         }
 
         private void btnSave_MouseLeave(object sender, MouseEventArgs e)
         {
             // Restores the -n image and colour, the same pair InitCustomizedLayout sets at start.
             this.imgSave.Source = BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.ImgBtn_n, UriKind.Relative));
-            this.Text_PowerPlan.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_n));
+            this.Text_Save.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_n));
         }
 
         /// <summary>
@@ -1629,7 +1629,7 @@ namespace GamingCenter
         private void InitCustomizedLayout()
         {
             this.imgSave.Source = BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.ImgBtn_n, UriKind.Relative));
-            this.Text_PowerPlan.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_n));
+            this.Text_Save.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_n));
         }
     }
 }

@@ -1512,7 +1512,7 @@ namespace GamingCenter
 		{
 			this.imgSave.Source = BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.ImgBtn_h, UriKind.Relative));
 			// ConvertFromString throws if the configured colour text cannot be parsed.
-			this.Text_PowerPlan.Foreground = new SolidColorBrush((Color)System.Windows.Media.ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_h));
+			this.Text_Save.Foreground = new SolidColorBrush((Color)System.Windows.Media.ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_h));
 		}
 		/// <summary>
 		/// Restores the save button's normal picture and text colour.
@@ -1520,7 +1520,7 @@ namespace GamingCenter
 		private void btnSave_MouseLeave(object sender, MouseEventArgs e)
 		{
 			this.imgSave.Source = BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.ImgBtn_n, UriKind.Relative));
-			this.Text_PowerPlan.Foreground = new SolidColorBrush((Color)System.Windows.Media.ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_n));
+			this.Text_Save.Foreground = new SolidColorBrush((Color)System.Windows.Media.ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_n));
 		}
 
 		/// <summary>
@@ -1676,7 +1676,7 @@ namespace GamingCenter
 		private void InitCustomizedLayout()
 		{
 			imgSave.Source = BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.ImgBtn_n, UriKind.Relative));
-			this.Text_PowerPlan.Foreground = new SolidColorBrush((Color)System.Windows.Media.ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_n));
+			this.Text_Save.Foreground = new SolidColorBrush((Color)System.Windows.Media.ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_n));
 		}
 		#endregion
 	}

@@ -722,13 +722,13 @@ namespace GamingCenter
         private void btnSave_MouseEnter(object sender, MouseEventArgs e)
         {
             imgSave.Source = BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.ImgBtn_h, UriKind.Relative));
-            Text_PowerPlan.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_h));
+            Text_Save.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_h));
         }
 
         private void btnSave_MouseLeave(object sender, MouseEventArgs e)
         {
             imgSave.Source = BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.ImgBtn_n, UriKind.Relative));
-            Text_PowerPlan.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_n));
+            Text_Save.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_n));
         }
 
         /// <summary>
@@ -834,7 +834,7 @@ namespace GamingCenter
         private void InitCustomizedLayout()
         {
             imgSave.Source = BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.ImgBtn_n, UriKind.Relative));
-            Text_PowerPlan.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_n));
+            Text_Save.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(MainWindow.instance.GmCustomize.text_display_save_color_n));
         }
     }
 }
