@@ -975,8 +975,8 @@ namespace GamingCenter
                 {                    
                     // Target 3 has no curve page, so its sub-mode is forced to Basic at level 1 in
                     // memory, without changing what the registry holds.
-                    g_FanCustomizeMode = (uint)FanCustomizeMode_BASIC;
-                    g_FanLevel = (uint)FanLevel_1;
+                    g_FanCustomizeMode = FanCustomizeMode_BASIC;
+                    g_FanLevel = FanLevel_1;
                 }
 
 
@@ -988,8 +988,8 @@ namespace GamingCenter
                 // DefaultMode is 0 and in Smart when it is 1.
                 if (m_bCommercialRule)//Rules
                 {
-                    g_FanMode = (uint)FanMode_CUSTOMIZE;
-                    g_FanCustomizeMode = (uint)FanCustomizeMode_HIGH;
+                    g_FanMode = FanMode_CUSTOMIZE;
+                    g_FanCustomizeMode = FanCustomizeMode_HIGH;
                     FanModeAutoSave = 1;
                 }
                 else
@@ -998,21 +998,21 @@ namespace GamingCenter
                     {
                         if (DefaultMode == 0)//AC10-AP0-4 B3 Cover New Rule   [0]:"Smart"  [1]:"Normal"
                         {
-                            g_FanMode = (uint)FanMode_CUSTOMIZE;
-                            g_FanCustomizeMode = (uint)FanCustomizeMode_HIGH;
+                            g_FanMode = FanMode_CUSTOMIZE;
+                            g_FanCustomizeMode = FanCustomizeMode_HIGH;
                             FanModeAutoSave = 0;
                         }
                         else if(DefaultMode == 1)
                         {
-                            g_FanMode = (uint)FanMode_SMART;
-                            g_FanCustomizeMode = (uint)FanCustomizeMode_HIGH;
+                            g_FanMode = FanMode_SMART;
+                            g_FanCustomizeMode = FanCustomizeMode_HIGH;
                             FanModeAutoSave = 0;
                         }
                     }
                     else
                     {
-                        g_FanMode = (uint)FanMode_CUSTOMIZE;
-                        g_FanCustomizeMode = (uint)FanCustomizeMode_HIGH;
+                        g_FanMode = FanMode_CUSTOMIZE;
+                        g_FanCustomizeMode = FanCustomizeMode_HIGH;
                         FanModeAutoSave = 1;
                     }
                 }
@@ -1020,13 +1020,13 @@ namespace GamingCenter
                 // Target 3 again gets the Basic sub-mode, and this value is the one saved below.
                 if(MainWindow.instance.CustomizeTarget == 3)
                 {
-                    g_FanCustomizeMode = (uint)FanCustomizeMode_BASIC;
+                    g_FanCustomizeMode = FanCustomizeMode_BASIC;
                 }             
 
                 // The chosen defaults are written back, so the next LoadRegistry finds complete
                 // values and takes the normal path.
-                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "Mode", (uint)g_FanMode, RegistryValueKind.DWord);
-                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "CustomizeMode", (uint)g_FanCustomizeMode, RegistryValueKind.DWord);
+                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "Mode", g_FanMode, RegistryValueKind.DWord);
+                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "CustomizeMode", g_FanCustomizeMode, RegistryValueKind.DWord);
                 Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "FanModeAutoSave", FanModeAutoSave, RegistryValueKind.DWord);
                 g_FanLevel = 1;
                 Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "Level", (uint)1, RegistryValueKind.DWord);
@@ -1062,11 +1062,11 @@ namespace GamingCenter
                             g_FanLeveTem3 = 3;
                             g_FanLeveTem4 = 4;
                             g_FanLeveTem5 = 5;
-                            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem1", (uint)g_FanLeveTem1, RegistryValueKind.DWord);
-                            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem2", (uint)g_FanLeveTem2, RegistryValueKind.DWord);
-                            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem3", (uint)g_FanLeveTem3, RegistryValueKind.DWord);
-                            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem4", (uint)g_FanLeveTem4, RegistryValueKind.DWord);
-                            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem5", (uint)g_FanLeveTem5, RegistryValueKind.DWord);
+                            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem1", g_FanLeveTem1, RegistryValueKind.DWord);
+                            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem2", g_FanLeveTem2, RegistryValueKind.DWord);
+                            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem3", g_FanLeveTem3, RegistryValueKind.DWord);
+                            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem4", g_FanLeveTem4, RegistryValueKind.DWord);
+                            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem5", g_FanLeveTem5, RegistryValueKind.DWord);
                         }
                     }
                     else
@@ -1104,11 +1104,11 @@ namespace GamingCenter
                         g_FanLeveTem3 = 3;
                         g_FanLeveTem4 = 4;
                         g_FanLeveTem5 = 5;
-                        Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem1", (uint)g_FanLeveTem1, RegistryValueKind.DWord);
-                        Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem2", (uint)g_FanLeveTem2, RegistryValueKind.DWord);
-                        Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem3", (uint)g_FanLeveTem3, RegistryValueKind.DWord);
-                        Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem4", (uint)g_FanLeveTem4, RegistryValueKind.DWord);
-                        Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem5", (uint)g_FanLeveTem5, RegistryValueKind.DWord);
+                        Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem1", g_FanLeveTem1, RegistryValueKind.DWord);
+                        Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem2", g_FanLeveTem2, RegistryValueKind.DWord);
+                        Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem3", g_FanLeveTem3, RegistryValueKind.DWord);
+                        Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem4", g_FanLeveTem4, RegistryValueKind.DWord);
+                        Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "LevelTem5", g_FanLeveTem5, RegistryValueKind.DWord);
                     }
                 }                          
                 else
@@ -1171,7 +1171,7 @@ namespace GamingCenter
         /// </summary>
         public void SetFanMode(uint mode, bool bWriteToECRam)
         {
-            if (mode == (uint)FanMode_SMART)
+            if (mode == FanMode_SMART)
             {
                 // The _f image marks the active mode and _n the others, the same choice the
                 // mouse-leave handlers make.
@@ -1194,7 +1194,7 @@ namespace GamingCenter
                     App.IOdrvEC.WRITE(0x751, 0);
                 }
             }
-            else if (mode == (uint)FanMode_COLD)
+            else if (mode == FanMode_COLD)
             {                
                 imgSmartMode.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.ImgFanGamngMode_n, UriKind.Relative));
                 imgCustomizeMode.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.ImgFanOfficeMode_n, UriKind.Relative));
@@ -1213,7 +1213,7 @@ namespace GamingCenter
                     App.IOdrvEC.WRITE(0x751, 0x40);
                 }
             }
-            else if (mode == (uint)FanMode_CUSTOMIZE)
+            else if (mode == FanMode_CUSTOMIZE)
             {                
                 // Customize writes nothing to 0x751 here; SetFanCustomizeMode or SetFanLevel sends
                 // the customize command, so callers follow this with one of them.
@@ -1227,7 +1227,7 @@ namespace GamingCenter
 
                 // On the curve page the basic level bar is greyed again right after
                 // EnableCustomizeMode showed it.
-                if (g_FanCustomizeMode == (uint)FanCustomizeMode_HIGH)
+                if (g_FanCustomizeMode == FanCustomizeMode_HIGH)
                 {
                     DisableFanSpeedBar();
                 }
@@ -1257,7 +1257,7 @@ namespace GamingCenter
         /// </summary>
         public void OverTEMP_Speed70()
         {
-            instance.SetFanMode((uint)FanMode_CUSTOMIZE, true);
+            instance.SetFanMode(FanMode_CUSTOMIZE, true);
 
             //for format type
             imgBasicSetting.IsEnabled = false;
@@ -1315,7 +1315,7 @@ namespace GamingCenter
         {
             EnableCustomizeMode();
 
-            if (mode == (uint)FanCustomizeMode_BASIC)
+            if (mode == FanCustomizeMode_BASIC)
             {
                 imgBasicSetting.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.radioBtnFocus, UriKind.Relative));
                 imgAdvancedSetting.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.radioBtnUnSelect, UriKind.Relative));
@@ -1328,7 +1328,7 @@ namespace GamingCenter
                 //Change Layout
                 CustomizeLayoutStatus = 0;
             }
-            else if (mode == (uint)FanCustomizeMode_HIGH)
+            else if (mode == FanCustomizeMode_HIGH)
             {
                 imgBasicSetting.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.radioBtnUnSelect, UriKind.Relative));
                 imgAdvancedSetting.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.radioBtnFocus, UriKind.Relative));
@@ -1354,7 +1354,7 @@ namespace GamingCenter
             {
                 // Any other sub-mode, such as the 0 LoadRegistry allows, is stored as High before
                 // the High layout is applied.
-                g_FanCustomizeMode = (uint)FanCustomizeMode_HIGH;
+                g_FanCustomizeMode = FanCustomizeMode_HIGH;
                 SetFanCustomizeModeRegistry();
                 imgBasicSetting.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.radioBtnUnSelect, UriKind.Relative));
                 imgAdvancedSetting.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.radioBtnFocus, UriKind.Relative));
@@ -1509,7 +1509,7 @@ namespace GamingCenter
                 // whatever was last written, such as the default stored by the autosave checkbox.
                 if (FanModeAutoSave == 1)
                 {
-                    Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "Mode", (uint)g_FanMode, RegistryValueKind.DWord);
+                    Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "Mode", g_FanMode, RegistryValueKind.DWord);
                 }
             }
             catch
@@ -1523,7 +1523,7 @@ namespace GamingCenter
             {
                 // Saved regardless of autosave, so the sub-mode survives a restart even when the
                 // mode does not; write failures are swallowed.
-                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "CustomizeMode", (uint)g_FanCustomizeMode, RegistryValueKind.DWord);
+                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "CustomizeMode", g_FanCustomizeMode, RegistryValueKind.DWord);
             }
             catch
             { }
@@ -1578,14 +1578,14 @@ namespace GamingCenter
                 ORG_FanMode = instance.g_FanMode;
                 // Leaving the curve page first collapses it to the basic grid, so the advanced
                 // page doesn't stay in view under Cold.
-                if (g_FanMode == (uint)FanMode_CUSTOMIZE && g_FanCustomizeMode == (uint)FanCustomizeMode_HIGH)
+                if (g_FanMode == FanMode_CUSTOMIZE && g_FanCustomizeMode == FanCustomizeMode_HIGH)
                 {
                     SetOnlyOnePage();
                 }
                 g_bFanCustomizeMouseDown = false;
-                g_FanMode = (uint)FanMode_COLD;
+                g_FanMode = FanMode_COLD;
                 SetFanModeRegistry();
-                SetFanMode((uint)FanMode_COLD, true);
+                SetFanMode(FanMode_COLD, true);
                 // Pressing Cold clears the lock set by OverTEMP_Speed70.
                 if(instance.m_btnCustomize_OnLock_Status == 1) instance.m_btnCustomize_OnLock_Status = 0;
             }
@@ -1671,15 +1671,15 @@ namespace GamingCenter
             if (g_supportMyFanboost2 == 0)
                 return;
 
-            g_FanMode = (uint)FanMode_SMART;
+            g_FanMode = FanMode_SMART;
             SetFanModeRegistry();
-            SetFanMode((uint)FanMode_SMART, true);
+            SetFanMode(FanMode_SMART, true);
         }
         private void btn_test_0xAA_Click(object sender, RoutedEventArgs e)
         {
             // Runs the over-temperature sequence only from Customize or Smart and only with
             // MyFanboost2 support.
-            if (instance.g_FanMode == (uint)FanMode_CUSTOMIZE || instance.g_FanMode == (uint)FanMode_SMART)
+            if (instance.g_FanMode == FanMode_CUSTOMIZE || instance.g_FanMode == FanMode_SMART)
             {
                 if (instance.g_supportMyFanboost2 == 0)
                     return;
@@ -1700,7 +1700,7 @@ namespace GamingCenter
 
         private void imgSmartMode_MouseLeave(object sender, MouseEventArgs e)
         {
-            if (g_FanMode == (uint)FanMode_SMART)
+            if (g_FanMode == FanMode_SMART)
             {
                 imgSmartMode.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.ImgFanGamngMode_f, UriKind.Relative));
             }
@@ -1715,10 +1715,10 @@ namespace GamingCenter
             // Clicks are ignored while the OverTEMP_Speed70 lock is set and when Smart is already
             // active.
             if(m_btnCustomize_OnLock_Status == 1) { return; }
-            if (g_FanMode != (uint)FanMode_SMART)
+            if (g_FanMode != FanMode_SMART)
             {
 
-                g_FanMode = (uint)FanMode_SMART;
+                g_FanMode = FanMode_SMART;
                 g_bFanCustomizeMouseDown = false;
                 g_isPressQkey = false;
                 SetFanModeRegistry();
@@ -1737,7 +1737,7 @@ namespace GamingCenter
 
         private void imgCustomizeMode_MouseLeave(object sender, MouseEventArgs e)
         {
-            if (g_FanMode == (uint)FanMode_CUSTOMIZE)
+            if (g_FanMode == FanMode_CUSTOMIZE)
             {
                 imgCustomizeMode.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.ImgFanOfficeMode_f, UriKind.Relative));
             }
@@ -1755,7 +1755,7 @@ namespace GamingCenter
             if (m_btnCustomize_OnLock_Status == 1) { return; }
 
             m_btnCustomize_Click_Status = 1;
-            g_FanMode = (uint)FanMode_CUSTOMIZE;
+            g_FanMode = FanMode_CUSTOMIZE;
 
             SetFanModeRegistry();
             g_bFanCustomizeMouseDown = true;
@@ -1772,7 +1772,7 @@ namespace GamingCenter
 
         private void imgCustomize_MouseLeave(object sender, MouseEventArgs e)
         {
-            if (g_FanMode == (uint)FanMode_CUSTOMIZE)
+            if (g_FanMode == FanMode_CUSTOMIZE)
             {
                 imgCustomize.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.ImgFanOfficeMode_f, UriKind.Relative));
             }
@@ -1786,21 +1786,21 @@ namespace GamingCenter
         {
             // Switches to Customize/Basic from any state, saving both values (Mode only with
             // autosave) before applying them with controller writes.
-            if (g_FanCustomizeMode != (uint)FanCustomizeMode_BASIC)
+            if (g_FanCustomizeMode != FanCustomizeMode_BASIC)
             {
-                g_FanMode = (uint)FanMode_CUSTOMIZE;
-                g_FanCustomizeMode = (uint)FanCustomizeMode_BASIC;
+                g_FanMode = FanMode_CUSTOMIZE;
+                g_FanCustomizeMode = FanCustomizeMode_BASIC;
                 g_bFanCustomizeMouseDown = true;
                 SetFanModeRegistry();
                 SetFanCustomizeModeRegistry();
-                SetFanMode((uint)FanMode_CUSTOMIZE, true);
-                SetFanCustomizeMode((uint)FanCustomizeMode_BASIC, true);
+                SetFanMode(FanMode_CUSTOMIZE, true);
+                SetFanCustomizeMode(FanCustomizeMode_BASIC, true);
             }
         }
 
         private void text_BasicRecovery_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (g_FanCustomizeMode == (uint)FanCustomizeMode_BASIC)
+            if (g_FanCustomizeMode == FanCustomizeMode_BASIC)
             {
                 // Basic reset sets the level to 1 and sends 0x81; the ball goes to 238 and the bar
                 // right margin to 935 − 238 = 697.
@@ -1809,7 +1809,7 @@ namespace GamingCenter
                 imgFanSpeedBall.Margin = new Thickness(238, imgFanSpeedBall.Margin.Top, 0, 0);
                 img_FanSpeedBar.Margin = new Thickness(img_FanSpeedBar.Margin.Left, img_FanSpeedBar.Margin.Top, 935 - imgFanSpeedBall.Margin.Left, 0);
             }
-            else if (g_FanCustomizeMode == (uint)FanCustomizeMode_HIGH)
+            else if (g_FanCustomizeMode == FanCustomizeMode_HIGH)
             {
                 // Curve reset chooses defaults by rule and leaves the gauges to carry them to the
                 // controller; under the new rule the EC table is reread first so PWM2Byte sends
@@ -1901,9 +1901,9 @@ namespace GamingCenter
             {
                 imgFanSpeedBall.Margin = new Thickness(210, imgFanSpeedBall.Margin.Top, 0, 0);
                 img_FanSpeedBar.Margin = new Thickness(img_FanSpeedBar.Margin.Left, img_FanSpeedBar.Margin.Top, 935 - imgFanSpeedBall.Margin.Left, 0);
-                if (instance.g_FanLevel != 0)
+                if (instance.g_FanLevel != FanLevel_0)
                 {
-                    instance.g_FanLevel = 0;
+                    instance.g_FanLevel = FanLevel_0;
                     instance.SetFanLevel(FanLevel_0, true);
                 }
             }
@@ -1911,9 +1911,9 @@ namespace GamingCenter
             {
                 imgFanSpeedBall.Margin = new Thickness(242, imgFanSpeedBall.Margin.Top, 0, 0);
                 img_FanSpeedBar.Margin = new Thickness(img_FanSpeedBar.Margin.Left, img_FanSpeedBar.Margin.Top, 935 - imgFanSpeedBall.Margin.Left, 0);
-                if (instance.g_FanLevel != 1)
+                if (instance.g_FanLevel != FanLevel_1)
                 {
-                    instance.g_FanLevel = 1;
+                    instance.g_FanLevel = FanLevel_1;
                     instance.SetFanLevel(FanLevel_1, true);
                 }
             }
@@ -1921,9 +1921,9 @@ namespace GamingCenter
             {
                 imgFanSpeedBall.Margin = new Thickness(268, imgFanSpeedBall.Margin.Top, 0, 0);
                 img_FanSpeedBar.Margin = new Thickness(img_FanSpeedBar.Margin.Left, img_FanSpeedBar.Margin.Top, 935 - imgFanSpeedBall.Margin.Left, 0);
-                if (instance.g_FanLevel != 2)
+                if (instance.g_FanLevel != FanLevel_2)
                 {
-                    instance.g_FanLevel = 2;
+                    instance.g_FanLevel = FanLevel_2;
                     instance.SetFanLevel(FanLevel_2, true);
                 }
             }
@@ -1931,9 +1931,9 @@ namespace GamingCenter
             {
                 imgFanSpeedBall.Margin = new Thickness(296, imgFanSpeedBall.Margin.Top, 0, 0);
                 img_FanSpeedBar.Margin = new Thickness(img_FanSpeedBar.Margin.Left, img_FanSpeedBar.Margin.Top, 935 - imgFanSpeedBall.Margin.Left, 0);
-                if (instance.g_FanLevel != 3)
+                if (instance.g_FanLevel != FanLevel_3)
                 {
-                    instance.g_FanLevel = 3;
+                    instance.g_FanLevel = FanLevel_3;
                     instance.SetFanLevel(FanLevel_3, true);
                 }
             }
@@ -1941,9 +1941,9 @@ namespace GamingCenter
             {
                 imgFanSpeedBall.Margin = new Thickness(325, imgFanSpeedBall.Margin.Top, 0, 0);
                 img_FanSpeedBar.Margin = new Thickness(img_FanSpeedBar.Margin.Left, img_FanSpeedBar.Margin.Top, 935 - imgFanSpeedBall.Margin.Left, 0);
-                if (instance.g_FanLevel != 4)
+                if (instance.g_FanLevel != FanLevel_4)
                 {
-                    instance.g_FanLevel = 4;
+                    instance.g_FanLevel = FanLevel_4;
                     instance.SetFanLevel(FanLevel_4, true);
                 }
             }
@@ -1951,9 +1951,9 @@ namespace GamingCenter
             {
                 imgFanSpeedBall.Margin = new Thickness(350, imgFanSpeedBall.Margin.Top, 0, 0);
                 img_FanSpeedBar.Margin = new Thickness(img_FanSpeedBar.Margin.Left, img_FanSpeedBar.Margin.Top, 935 - imgFanSpeedBall.Margin.Left, 0);
-                if (instance.g_FanLevel != 5)
+                if (instance.g_FanLevel != FanLevel_5)
                 {
-                    instance.g_FanLevel = 5;
+                    instance.g_FanLevel = FanLevel_5;
                     instance.SetFanLevel(FanLevel_5, true);
                 }
             }
@@ -1971,12 +1971,12 @@ namespace GamingCenter
             imgAdvancedSetting.IsEnabled = false;
             text_BasicRecovery.IsEnabled = false;
             imgFanSpeedBall.IsEnabled = false;
-            if (g_FanCustomizeMode == (uint)FanCustomizeMode_BASIC)
+            if (g_FanCustomizeMode == FanCustomizeMode_BASIC)
             {
                 imgBasicSetting.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.radioBtnDisable, UriKind.Relative));
                 imgAdvancedSetting.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.radioBtnUnSelect, UriKind.Relative));
             }
-            else if (g_FanCustomizeMode == (uint)FanCustomizeMode_HIGH)
+            else if (g_FanCustomizeMode == FanCustomizeMode_HIGH)
             {
                 imgBasicSetting.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.radioBtnUnSelect, UriKind.Relative));
                 imgAdvancedSetting.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.radioBtnDisable, UriKind.Relative));
@@ -2009,12 +2009,12 @@ namespace GamingCenter
             imgAdvancedSetting.IsEnabled = true;
             text_BasicRecovery.IsEnabled = true;
             imgFanSpeedBall.IsEnabled = true;
-            if (g_FanCustomizeMode == (uint)FanCustomizeMode_BASIC)
+            if (g_FanCustomizeMode == FanCustomizeMode_BASIC)
             {
                 imgBasicSetting.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.radioBtnFocus, UriKind.Relative));
                 imgAdvancedSetting.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.radioBtnUnSelect, UriKind.Relative));
             }
-            else if (g_FanCustomizeMode == (uint)FanCustomizeMode_HIGH)
+            else if (g_FanCustomizeMode == FanCustomizeMode_HIGH)
             {
                 imgBasicSetting.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.radioBtnUnSelect, UriKind.Relative));
                 imgAdvancedSetting.Source = System.Windows.Media.Imaging.BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + "\\logo\\" + MainWindow.instance.GmCustomize.radioBtnFocus, UriKind.Relative));
@@ -2030,15 +2030,15 @@ namespace GamingCenter
         {
             // Switches to Customize/High from any state with controller writes;
             // SetFanCustomizeMode then sends 0xA0 and loads the curve into the gauges.
-            if (g_FanCustomizeMode != (uint)FanCustomizeMode_HIGH)
+            if (g_FanCustomizeMode != FanCustomizeMode_HIGH)
             {
-                g_FanMode = (uint)FanMode_CUSTOMIZE;
-                g_FanCustomizeMode = (uint)FanCustomizeMode_HIGH;
+                g_FanMode = FanMode_CUSTOMIZE;
+                g_FanCustomizeMode = FanCustomizeMode_HIGH;
                 g_bFanCustomizeMouseDown = true;
                 SetFanModeRegistry();
                 SetFanCustomizeModeRegistry();
-                SetFanMode((uint)FanMode_CUSTOMIZE, true);
-                SetFanCustomizeMode((uint)FanCustomizeMode_HIGH, true);
+                SetFanMode(FanMode_CUSTOMIZE, true);
+                SetFanCustomizeMode(FanCustomizeMode_HIGH, true);
             }
         }
 
@@ -2050,15 +2050,15 @@ namespace GamingCenter
             // Clears the lock and reapplies the current mode with controller writes; in Cold or
             // any other mode nothing is reapplied.
             instance.m_btnCustomize_OnLock_Status = 0;
-            if (instance.g_FanMode == (uint)FanMode_CUSTOMIZE)
+            if (instance.g_FanMode == FanMode_CUSTOMIZE)
             {
-                instance.SetFanMode((uint)FanMode_CUSTOMIZE, true);
+                instance.SetFanMode(FanMode_CUSTOMIZE, true);
                 instance.EnableCustomizeMode();
                 instance.SetFanCustomizeMode(instance.g_FanCustomizeMode, true);
             }
-            else if (instance.g_FanMode == (uint)FanMode_SMART)
+            else if (instance.g_FanMode == FanMode_SMART)
             {
-                instance.SetFanMode((uint)FanMode_SMART, true);
+                instance.SetFanMode(FanMode_SMART, true);
             }
         }
 
@@ -2074,26 +2074,26 @@ namespace GamingCenter
             Utility.FanManagementLog("AP receive 0xB0");
 
             //0.3.3.1.4 the commercial rules
-            if (instance.g_FanMode == (uint)FanMode_CUSTOMIZE)
+            if (instance.g_FanMode == FanMode_CUSTOMIZE)
             {
                 Utility.FanManagementLog(BasicLog + "FAN_MODE_NORMAL");
-                instance.g_FanMode = (uint)FanMode_SMART;
+                instance.g_FanMode = FanMode_SMART;
                 // Leaving Customize collapses the curve page; SetFanMode below then greys the
                 // customize controls and writes 0.
                 instance.SetOnlyOnePage();
                 instance.SetRegistry_TrayMonitor(SWITCH_TO_SMART);
 
             }
-            else if (instance.g_FanMode == (uint)FanMode_SMART)
+            else if (instance.g_FanMode == FanMode_SMART)
             {
                 Utility.FanManagementLog(BasicLog + "FAN_MODE_CUSTOMIZE");
-                instance.g_FanMode = (uint)FanMode_CUSTOMIZE;
+                instance.g_FanMode = FanMode_CUSTOMIZE;
 
-                if (instance.g_FanCustomizeMode == (uint)FanCustomizeMode_BASIC)
+                if (instance.g_FanCustomizeMode == FanCustomizeMode_BASIC)
                 {
                     Utility.FanManagementLog(BasicLog + "FAN_CUSTOMIZEMODE_BASIC");
                 }
-                else if (instance.g_FanCustomizeMode == (uint)FanCustomizeMode_HIGH)
+                else if (instance.g_FanCustomizeMode == FanCustomizeMode_HIGH)
                 {
                     Utility.FanManagementLog(BasicLog + "FAN_CUSTOMIZEMODE_HIGH");
                 }
@@ -2136,7 +2136,7 @@ namespace GamingCenter
             // to 3.
             FanSpeedGauge fsg = sender as FanSpeedGauge;
             double value = fsg.Value;
-            uint low = 0;
+            uint low = g_FanLeveTemMin;
 
             uint high = g_FanLeveTem2;
 
@@ -2241,7 +2241,7 @@ namespace GamingCenter
             double value = fsg.Value;
 
             uint low = g_FanLeveTem4;
-            uint high = 5;
+            uint high = g_FanLeveTemMax;
 
 
             if (value < low)
@@ -2319,14 +2319,14 @@ namespace GamingCenter
         {
             // Same reset as text_BasicRecovery_MouseDown, chosen by the stored sub-mode rather
             // than by which grid is visible.
-            if (g_FanCustomizeMode == (uint)FanCustomizeMode_BASIC)
+            if (g_FanCustomizeMode == FanCustomizeMode_BASIC)
             {
                 g_FanLevel = 1;
                 SetFanLevel(FanLevel_1, true);
                 imgFanSpeedBall.Margin = new Thickness(238, imgFanSpeedBall.Margin.Top, 0, 0);
                 img_FanSpeedBar.Margin = new Thickness(img_FanSpeedBar.Margin.Left, img_FanSpeedBar.Margin.Top, 935 - imgFanSpeedBall.Margin.Left, 0);
             }
-            else if (g_FanCustomizeMode == (uint)FanCustomizeMode_HIGH)
+            else if (g_FanCustomizeMode == FanCustomizeMode_HIGH)
             {
                 if (SupportMyFan2NewRule)
                 {
@@ -2411,11 +2411,11 @@ namespace GamingCenter
                 // Customize and 1 stores Smart, so the next LoadRegistry starts there.
                 if (DefaultMode == 0)//AC10-AP0-4 B3 Cover New Rule. [0]:"Smart"  [1]:"Normal"
                 {
-                    Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "Mode", (uint)FanMode_CUSTOMIZE, RegistryValueKind.DWord);
+                    Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "Mode", FanMode_CUSTOMIZE, RegistryValueKind.DWord);
                 }
                 else if (DefaultMode == 1)
                 {
-                    Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "Mode", (uint)FanMode_SMART, RegistryValueKind.DWord);
+                    Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFanBoost", "Mode", FanMode_SMART, RegistryValueKind.DWord);
                 }                
 
                 FanModeAutoSave = 0;

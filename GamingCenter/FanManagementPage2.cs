@@ -338,13 +338,13 @@ namespace GamingCenter
                 // Runs on the PL mismatch and on any exception thrown in the try, including a
                 // failed registry read. The fresh EC defaults become the reference for the next
                 // comparison.
-                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3\\GamingModePL", "Default_PL1", (uint)GamingMode_PL1_Default, RegistryValueKind.DWord);
-                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3\\GamingModePL", "Default_PL2", (uint)GamingMode_PL2_Default, RegistryValueKind.DWord);
-                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3\\GamingModePL", "Default_PL4", (uint)GamingMode_PL4_Default, RegistryValueKind.DWord);
+                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3\\GamingModePL", "Default_PL1", GamingMode_PL1_Default, RegistryValueKind.DWord);
+                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3\\GamingModePL", "Default_PL2", GamingMode_PL2_Default, RegistryValueKind.DWord);
+                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3\\GamingModePL", "Default_PL4", GamingMode_PL4_Default, RegistryValueKind.DWord);
 
-                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3\\OfficeModePL", "Default_PL1", (uint)OfficeMode_PL1_Default, RegistryValueKind.DWord);
-                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3\\OfficeModePL", "Default_PL2", (uint)OfficeMode_PL2_Default, RegistryValueKind.DWord);
-                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3\\OfficeModePL", "Default_PL4", (uint)OfficeMode_PL4_Default, RegistryValueKind.DWord);
+                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3\\OfficeModePL", "Default_PL1", OfficeMode_PL1_Default, RegistryValueKind.DWord);
+                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3\\OfficeModePL", "Default_PL2", OfficeMode_PL2_Default, RegistryValueKind.DWord);
+                Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3\\OfficeModePL", "Default_PL4", OfficeMode_PL4_Default, RegistryValueKind.DWord);
 
                 // Resets the fan choices in the fields and writes them back, so the registry and
                 // the fields agree again after the reset.
@@ -529,9 +529,9 @@ namespace GamingCenter
 
             // All values are written unconditionally, so a reset persists even when auto-save ends
             // up 0.
-            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3", "FanMode", (uint)g_FanMode, RegistryValueKind.DWord);
-            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3", "OfficeMode", (uint)g_FanOfficeMode, RegistryValueKind.DWord);
-            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3", "OfficeAdvancedMode", (uint)g_FanOfficeAdvancedMode, RegistryValueKind.DWord);
+            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3", "FanMode", g_FanMode, RegistryValueKind.DWord);
+            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3", "OfficeMode", g_FanOfficeMode, RegistryValueKind.DWord);
+            Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3", "OfficeAdvancedMode", g_FanOfficeAdvancedMode, RegistryValueKind.DWord);
             Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3", "LevelTemp1", g_FanLeveTem1, RegistryValueKind.DWord);
             Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3", "LevelTemp2", g_FanLeveTem2, RegistryValueKind.DWord);
             Utility.RegistrySoftwareKeyWrite(RegistryHive.LocalMachine, "\\OEM\\GamingCenter\\MyFan3", "LevelTemp3", g_FanLeveTem3, RegistryValueKind.DWord);
@@ -1135,7 +1135,7 @@ namespace GamingCenter
             // the gauge to 3, and dragging to 2.6 stores 2 because the cast truncates.
             FanSpeedGauge senderG = sender as FanSpeedGauge;
             double level = senderG.Value;
-            uint min = (uint)0, max = (uint)g_FanLeveTem2;
+            uint min = g_FanLeveTemMin, max = g_FanLeveTem2;
             if (level < min)
             {
                 senderG.Value = min;
@@ -1150,7 +1150,7 @@ namespace GamingCenter
                 {
                     g_FanLeveTem1 = (uint)level;
                     SetFan_L1_PWM(g_FanLeveTem1);
-                    SetAdvancedTempLevelRegistry("LevelTemp1", (uint)g_FanLeveTem1);
+                    SetAdvancedTempLevelRegistry("LevelTemp1", g_FanLeveTem1);
                 }
             }
         }
@@ -1172,7 +1172,7 @@ namespace GamingCenter
             // Level 2 is bounded by levels 1 and 3, so it may equal either neighbour but never
             // cross one. For example, with levels 1 and 3 at 2 and 4, a value of 1.5 is snapped up
             // to 2.
-            uint min = (uint)g_FanLeveTem1, max = (uint)g_FanLeveTem3;
+            uint min = g_FanLeveTem1, max = g_FanLeveTem3;
             if (level < min)
             {
                 senderG.Value = min;
@@ -1187,7 +1187,7 @@ namespace GamingCenter
                 {
                     g_FanLeveTem2 = (uint)level;
                     SetFan_L2_PWM(g_FanLeveTem2);
-                    SetAdvancedTempLevelRegistry("LevelTemp2", (uint)g_FanLeveTem2);
+                    SetAdvancedTempLevelRegistry("LevelTemp2", g_FanLeveTem2);
                 }
             }
         }
@@ -1205,7 +1205,7 @@ namespace GamingCenter
             FanSpeedGauge senderG = sender as FanSpeedGauge;
             double level = senderG.Value;
             // Same pattern for level 3: bounded by levels 2 and 4, and written to 0x745.
-            uint min = (uint)g_FanLeveTem2, max = (uint)g_FanLeveTem4;
+            uint min = g_FanLeveTem2, max = g_FanLeveTem4;
             if (level < min)
             {
                 senderG.Value = min;
@@ -1220,7 +1220,7 @@ namespace GamingCenter
                 {
                     g_FanLeveTem3 = (uint)level;
                     SetFan_L3_PWM(g_FanLeveTem3);
-                    SetAdvancedTempLevelRegistry("LevelTemp3", (uint)g_FanLeveTem3);
+                    SetAdvancedTempLevelRegistry("LevelTemp3", g_FanLeveTem3);
                 }
             }
         }
@@ -1238,7 +1238,7 @@ namespace GamingCenter
             FanSpeedGauge senderG = sender as FanSpeedGauge;
             double level = senderG.Value;
             // Level 4 sits between levels 3 and 5 and is written to 0x746.
-            uint min = (uint)g_FanLeveTem3, max = (uint)g_FanLeveTem5;
+            uint min = g_FanLeveTem3, max = g_FanLeveTem5;
             if (level < min)
             {
                 senderG.Value = min;
@@ -1253,7 +1253,7 @@ namespace GamingCenter
                 {
                     g_FanLeveTem4 = (uint)level;
                     SetFan_L4_PWM(g_FanLeveTem4);
-                    SetAdvancedTempLevelRegistry("LevelTemp4", (uint)g_FanLeveTem4);
+                    SetAdvancedTempLevelRegistry("LevelTemp4", g_FanLeveTem4);
                 }
             }
         }
@@ -1270,9 +1270,9 @@ namespace GamingCenter
         {
             FanSpeedGauge senderG = sender as FanSpeedGauge;
             double level = senderG.Value;
-            // Level 5 is bounded below by level 4 and above by the literal 5, the same value as
-            // g_FanLeveTemMax, and is written to 0x747.
-            uint min = (uint)g_FanLeveTem4, max = 5;
+            // Level 5 is bounded below by level 4 and above by g_FanLeveTemMax, and is written to
+            // 0x747.
+            uint min = g_FanLeveTem4, max = g_FanLeveTemMax;
             if (level < min)
             {
                 senderG.Value = min;
@@ -1287,7 +1287,7 @@ namespace GamingCenter
                 {
                     g_FanLeveTem5 = (uint)level;
                     SetFan_L5_PWM(g_FanLeveTem5);
-                    SetAdvancedTempLevelRegistry("LevelTemp5", (uint)g_FanLeveTem5);
+                    SetAdvancedTempLevelRegistry("LevelTemp5", g_FanLeveTem5);
                 }
             }
         }
