@@ -913,8 +913,8 @@ namespace GamingCenter
             ScaleTransform scaletransform =
                 new ScaleTransform()
                 {
-                    CenterX = (double)image.Width / 2,
-                    CenterY = (double)image.Height / 2,
+                    CenterX = image.Width / 2,
+                    CenterY = image.Height / 2,
                 };
 
             image.RenderTransform = scaletransform;
@@ -949,8 +949,8 @@ namespace GamingCenter
             ScaleTransform scaletransform =
                 new ScaleTransform()
                 {
-                    CenterX = (double)image.Height / 2,
-                    CenterY = (double)image.Width / 2,
+                    CenterX = image.Height / 2,
+                    CenterY = image.Width / 2,
                 };
             image.RenderTransform = scaletransform;
 

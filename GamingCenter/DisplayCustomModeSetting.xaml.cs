@@ -666,7 +666,7 @@ namespace GamingCenter
                 // Example: a thumb at 235 pressed at window x 400 and moved to 420 becomes 255.
                 ChangeImageX = ImageX + ((int)p.X - MouseX);  //图片当前XY
 
-                ChangeImageX = InputExtensions.LimitToRange(ChangeImageX, (int)sliderBrightThumb_MinX, (int)sliderBrightThumb_MaxX); //设置到滑动范围内
+                ChangeImageX = InputExtensions.LimitToRange(ChangeImageX, sliderBrightThumb_MinX, sliderBrightThumb_MaxX); //设置到滑动范围内
 
                 // Continuing the example: (255 - 15) / 2.45 = 97.9, so brightness becomes 97.
                 m_nBrightness = ImageLocationToRGB(ChangeImageX);
@@ -815,7 +815,7 @@ namespace GamingCenter
                 Point p = e.GetPosition(this);
                 ChangeImageX = ImageX + (p.X - MouseX);  //图片当前XY
 
-                ChangeImageX = InputExtensions.LimitToRange(ChangeImageX, (int)sliderContrastThumb_MinX, (int)sliderContrastThumb_MaxX); //设置到滑动范围内
+                ChangeImageX = InputExtensions.LimitToRange(ChangeImageX, sliderContrastThumb_MinX, sliderContrastThumb_MaxX); //设置到滑动范围内
 
                 m_nContrast = ImageLocationToContrast(ChangeImageX);
                 m_nContrast = RoundContrast(m_nContrast);
@@ -964,7 +964,7 @@ namespace GamingCenter
                 Point p = e.GetPosition(this);
                 ChangeImageX = ImageX + (p.X - MouseX);  //图片当前XY
 
-                ChangeImageX = InputExtensions.LimitToRange(ChangeImageX, (int)sliderColorTempThumb_MinX, (int)sliderColorTempThumb_MaxX); //设置到滑动范围内
+                ChangeImageX = InputExtensions.LimitToRange(ChangeImageX, sliderColorTempThumb_MinX, sliderColorTempThumb_MaxX); //设置到滑动范围内
 
                 m_nColorTemp = ImageLocationToColorTemp(ChangeImageX);
                 m_nColorTemp = RoundColorTemp(m_nColorTemp);
@@ -1104,7 +1104,7 @@ namespace GamingCenter
                 Point p = e.GetPosition(this);
                 ChangeImageX = ImageX + (p.X - MouseX);  //图片当前XY
 
-                ChangeImageX = InputExtensions.LimitToRange(ChangeImageX, (int)sliderRedThumb_MinX, (int)sliderRedThumb_MaxX); //设置到滑动范围内
+                ChangeImageX = InputExtensions.LimitToRange(ChangeImageX, sliderRedThumb_MinX, sliderRedThumb_MaxX); //设置到滑动范围内
 
                 m_nRed = ImageLocationToRed(ChangeImageX);
                 m_nRed = RoundRed(m_nRed);
@@ -1241,7 +1241,7 @@ namespace GamingCenter
                 Point p = e.GetPosition(this);
                 ChangeImageX = ImageX + (p.X - MouseX);  //图片当前XY
 
-                ChangeImageX = InputExtensions.LimitToRange(ChangeImageX, (int)sliderGreenThumb_MinX, (int)sliderGreenThumb_MaxX); //设置到滑动范围内
+                ChangeImageX = InputExtensions.LimitToRange(ChangeImageX, sliderGreenThumb_MinX, sliderGreenThumb_MaxX); //设置到滑动范围内
 
                 m_nGreen = ImageLocationToGreen(ChangeImageX);
                 m_nGreen = RoundGreen(m_nGreen);
@@ -1374,7 +1374,7 @@ namespace GamingCenter
                 Point p = e.GetPosition(this);
                 ChangeImageX = ImageX + (p.X - MouseX);  //图片当前XY
 
-                ChangeImageX = InputExtensions.LimitToRange(ChangeImageX, (int)sliderBlueThumb_MinX, (int)sliderBlueThumb_MaxX); //设置到滑动范围内
+                ChangeImageX = InputExtensions.LimitToRange(ChangeImageX, sliderBlueThumb_MinX, sliderBlueThumb_MaxX); //设置到滑动范围内
 
                 m_nBlue = ImageLocationToBlue(ChangeImageX);
                 m_nBlue = RoundBlue(m_nBlue);

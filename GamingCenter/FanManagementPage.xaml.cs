@@ -727,8 +727,7 @@ namespace GamingCenter
                     break;
                 case 4:
                     //"de-DE"
-                    int customizetarget2 = MainWindow.instance.CustomizeTarget;
-                    if (customizetarget2.Equals(9))
+                    if (MainWindow.instance.CustomizeTarget.Equals(9))
                     {
                         dict.Source = new Uri("..\\Language\\de-DE-BRATEVEL.xaml", UriKind.Relative);
                     }

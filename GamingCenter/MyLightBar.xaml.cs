@@ -1706,7 +1706,7 @@ namespace GamingCenter
         private void sliderRedAdd_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             int level = ImageLocationToRed(sliderRedThumb.Margin.Left);
-            if (level < 9)
+            if (level < sliderRed_divide)
             {
                 level++;
                 UserSet(true, "RED", (uint)level);
@@ -1841,7 +1841,7 @@ namespace GamingCenter
         private void sliderGreenAdd_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             int level = ImageLocationToGreen(sliderGreenThumb.Margin.Left);
-            if (level < 9)
+            if (level < sliderGreen_divide)
             {
                 level++;
                 UserSet(true, "GREEN", (uint)level);
@@ -1962,7 +1962,7 @@ namespace GamingCenter
         {
             // One step up, capped at 9 to stay inside the table range.
             int level = ImageLocationToBlue(sliderBlueThumb.Margin.Left);
-            if (level < 9)
+            if (level < sliderBlue_divide)
             {
                 level++;
                 UserSet(true, "BLUE", (uint)level);

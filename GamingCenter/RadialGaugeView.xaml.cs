@@ -121,8 +121,7 @@ namespace GamingCenter
                 Uri m_url;
                 // {0:00} pads to two digits, so tick 7 loads pbar-07.png through a path relative
                 // to the application.
-                string strPath = String.Format(@"..\Image\GM\pbar-{0:00}.png", tick);
-                m_url = new Uri(strPath, UriKind.Relative);
+                m_url = new Uri(String.Format(@"..\Image\GM\pbar-{0:00}.png", tick), UriKind.Relative);
                 imgGauage.Source = new BitmapImage(m_url);
             }
             oldTick = curTick;

@@ -13,8 +13,7 @@ namespace DeviceControlCenter.View
         {
             InitializeComponent();
 
-            var Version = "Control Center Version: " + System.Windows.Forms.Application.ProductVersion.ToString();
-            textblock_Version.Text = Version;
+            textblock_Version.Text = "Control Center Version: " + System.Windows.Forms.Application.ProductVersion;
         }
 
         public void ShowHelp()

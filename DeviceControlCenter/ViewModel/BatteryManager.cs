@@ -46,8 +46,7 @@ namespace DeviceControlCenter.ViewModel
 
         public int GetSystemBatteryPercent()
         {
-            int Percent = (int)(System.Windows.Forms.SystemInformation.PowerStatus.BatteryLifePercent * 100);
-            return Percent;
+            return (int)(System.Windows.Forms.SystemInformation.PowerStatus.BatteryLifePercent * 100);
         }
         public bool GetSystemBatteryStatus()
         {
