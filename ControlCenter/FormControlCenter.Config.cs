@@ -18,15 +18,15 @@ namespace ControlCenter
             // the exception message is shown, reporting that the setting was not saved.
             try
             {
-                RegistryKey CUKey;
+                RegistryKey hklm;
                 // On a 64-bit system the 64-bit view is opened explicitly, so a 32-bit build reads
                 // and writes the same OEM\Config keys as native 64-bit components instead of the
                 // redirected WOW6432Node copy.
-                CUKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32); //RegistryView.Registry64 of RegistryView.Registry32
+                hklm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32); //RegistryView.Registry64 of RegistryView.Registry32
                 // CreateSubKey opens the key for writing if it already exists and creates it
                 // otherwise, so this works on first run too.
-                using (CUKey)
-                using (RegistryKey keyTask = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\GNSSKitStatus"))
+                using (hklm)
+                using (RegistryKey keyTask = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\GNSSKitStatus"))
                 {
 
                 // The state is stored as a string (REG_SZ) under "Value". Init_Config_regedit
@@ -34,7 +34,7 @@ namespace ControlCenter
                 keyTask.SetValue("Value", (object)str, RegistryValueKind.String);
 
                 keyTask.Close();
-                CUKey.Close();
+                hklm.Close();
                 }
             }
             catch (System.Exception ex)
@@ -48,18 +48,18 @@ namespace ControlCenter
         {
             try
             {
-                RegistryKey CUKey;
-                CUKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32); //RegistryView.Registry64 of RegistryView.Registry32
+                RegistryKey hklm;
+                hklm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32); //RegistryView.Registry64 of RegistryView.Registry32
                 // The same key is read back by Init_Config_regedit, where "Normal" means the
                 // Wi-Fi/Bluetooth switch is shown as on.
-                using (CUKey)
-                using (RegistryKey keyTask = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\WiFiBluetoothKitStatus"))
+                using (hklm)
+                using (RegistryKey keyTask = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\WiFiBluetoothKitStatus"))
                 {
 
                 keyTask.SetValue("Value", (object)str, RegistryValueKind.String);
 
                 keyTask.Close();
-                CUKey.Close();
+                hklm.Close();
                 }
             }
             catch (System.Exception ex)
@@ -71,18 +71,18 @@ namespace ControlCenter
         {
             try
             {
-                RegistryKey CUKey;
-                CUKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32); //RegistryView.Registry64 of RegistryView.Registry32
+                RegistryKey hklm;
+                hklm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32); //RegistryView.Registry64 of RegistryView.Registry32
                 // For this switch the meaning is inverted: Init_Config_regedit shows stealth as
                 // off when the value is "Normal" and on for any other string.
-                using (CUKey)
-                using (RegistryKey keyTask = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\StealthKitStatus"))
+                using (hklm)
+                using (RegistryKey keyTask = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\StealthKitStatus"))
                 {
 
                 keyTask.SetValue("Value", (object)str, RegistryValueKind.String);
 
                 keyTask.Close();
-                CUKey.Close();
+                hklm.Close();
                 }
             }
             catch (System.Exception ex)
@@ -109,38 +109,38 @@ namespace ControlCenter
             // All sixteen keys are opened for writing before any is processed. If one open or one
             // write throws, every later block is skipped, the keys opened so far are closed, and the
             // form keeps whatever state it had reached.
-            RegistryKey CUKey = null;
+            RegistryKey hklm = null;
             RegistryKey keyTask_Fkey = null, keyTask_Pkey = null, keyTask_BVolume = null, keyTask_Battery = null;
             RegistryKey keyTask_Charger = null, keyTask_PowerOn = null, keyTask_Fan = null, keyTask_Fn = null;
             RegistryKey keyTask_AdapterConncect = null, keyTask_FButtonEnable = null, keyTask_PButtonEnable = null, keyTask_NeverSleep = null;
             RegistryKey keyTask_WiFiBluetoothKitStatus = null, keyTask_SIMCardKitStatus = null, keyTask_GNSSKitStatus = null, keyTask_StealthKitStatus = null;
             try
             {
-                CUKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32); //RegistryView.Registry64 of RegistryView.Registry32
+                hklm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32); //RegistryView.Registry64 of RegistryView.Registry32
                 // OpenSubKey returns null when the key does not exist, which is the signal used
                 // below to create it with a default.
-                keyTask_Fkey = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Fkey", true);
-                keyTask_Pkey = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Pkey", true);
-                keyTask_BVolume = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\UpDown", true);
-                keyTask_Battery = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Battery", true);
-                keyTask_Charger = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Charger", true);
-                keyTask_PowerOn = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\AutoPowerOn", true);
-                keyTask_Fan = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Fan", true);
-                keyTask_Fn = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\Fn", true);
-                keyTask_AdapterConncect = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\AdapterConncect", true);
-                keyTask_FButtonEnable = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\FButtonEnable", true);
-                keyTask_PButtonEnable = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\PButtonEnable", true);
-                keyTask_NeverSleep = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\NeverSleep", true);
-                keyTask_WiFiBluetoothKitStatus = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\WiFiBluetoothKitStatus", true);
-                keyTask_SIMCardKitStatus = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\SIMCardKitStatus", true);
-                keyTask_GNSSKitStatus = CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\GNSSKitStatus", true);
-                keyTask_StealthKitStatus= CUKey.OpenSubKey("SOFTWARE\\OEM\\Config\\StealthKitStatus", true);
+                keyTask_Fkey = hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\Fkey", true);
+                keyTask_Pkey = hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\Pkey", true);
+                keyTask_BVolume = hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\UpDown", true);
+                keyTask_Battery = hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\Battery", true);
+                keyTask_Charger = hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\Charger", true);
+                keyTask_PowerOn = hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\AutoPowerOn", true);
+                keyTask_Fan = hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\Fan", true);
+                keyTask_Fn = hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\Fn", true);
+                keyTask_AdapterConncect = hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\AdapterConncect", true);
+                keyTask_FButtonEnable = hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\FButtonEnable", true);
+                keyTask_PButtonEnable = hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\PButtonEnable", true);
+                keyTask_NeverSleep = hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\NeverSleep", true);
+                keyTask_WiFiBluetoothKitStatus = hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\WiFiBluetoothKitStatus", true);
+                keyTask_SIMCardKitStatus = hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\SIMCardKitStatus", true);
+                keyTask_GNSSKitStatus = hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\GNSSKitStatus", true);
+                keyTask_StealthKitStatus= hklm.OpenSubKey("SOFTWARE\\OEM\\Config\\StealthKitStatus", true);
                 // The F key block has to run before the FButtonEnable block. When FButtonEnable
                 // has to be created, that block reads btn_FButton.Visible, and only the "None"
                 // branch here hides the button.
                 if (keyTask_Fkey == null)
                 {
-                    keyTask_Fkey = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\Fkey");
+                    keyTask_Fkey = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\Fkey");
                     keyTask_Fkey.SetValue("Value", (object)"ControlCenter", RegistryValueKind.String);
                     radioButton_FKey_ControlCenter.Checked = true;
                     _ProcessName_FKey = "ControlCenter";
@@ -226,7 +226,7 @@ namespace ControlCenter
                 // default.
                 if (keyTask_Pkey == null)
                 {
-                    keyTask_Pkey = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\Pkey");
+                    keyTask_Pkey = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\Pkey");
                     keyTask_Pkey.SetValue("Value", (object)"WinKey", RegistryValueKind.String);
                     radioButton_PKey_WinKey.Checked = true;
                     _ProcessName_PKey = "WinKey";
@@ -303,7 +303,7 @@ namespace ControlCenter
                 }
                 if (keyTask_BVolume == null)
                 {
-                    keyTask_BVolume = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\UpDown");
+                    keyTask_BVolume = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\UpDown");
                     keyTask_BVolume.SetValue("Value", (object)"Volume", RegistryValueKind.String);
                     radioButton_UpDownKey_Volume.Checked = true;
                 }
@@ -332,7 +332,7 @@ namespace ControlCenter
 
                 if (keyTask_Battery == null)
                 {
-                    keyTask_Battery = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\Battery");
+                    keyTask_Battery = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\Battery");
                     keyTask_Battery.SetValue("Value", (object)"Normal", RegistryValueKind.String);
                     radioButton_BatteryKit_Normal.Checked = true;
                 }
@@ -371,7 +371,7 @@ namespace ControlCenter
 
                 if (keyTask_Charger == null)
                 {
-                    keyTask_Charger = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\Charger");
+                    keyTask_Charger = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\Charger");
                     keyTask_Charger.SetValue("Value", (object)"Normal", RegistryValueKind.String);
                     radioButton_ChargerKit_Normal.Checked = true;
                 }
@@ -400,7 +400,7 @@ namespace ControlCenter
 
                 if (keyTask_PowerOn == null)
                 {
-                    keyTask_PowerOn = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\AutoPowerOn");
+                    keyTask_PowerOn = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\AutoPowerOn");
                     keyTask_PowerOn.SetValue("Value", (object)"Disable", RegistryValueKind.String);
                     pictureBox_AutoPowerOn.Image = (System.Drawing.Image)img_SET_OFF;
                     AutoPowerOn_CheckState = false;
@@ -428,7 +428,7 @@ namespace ControlCenter
 
                 if (keyTask_Fan == null)
                 {
-                    keyTask_Fan = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\Fan");
+                    keyTask_Fan = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\Fan");
                     keyTask_Fan.SetValue("Value", (object)"Normal", RegistryValueKind.String);
                     radioButton_FanKit_Normal.Checked = true;
                 }
@@ -470,7 +470,7 @@ namespace ControlCenter
 
                 if (keyTask_Fn == null)
                 {
-                    keyTask_Fn = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\Fn");
+                    keyTask_Fn = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\Fn");
                     keyTask_Fn.SetValue("Value", (object)"Normal", RegistryValueKind.String);
                     radioButton_FnKit_Normal.Checked = true;
                 }
@@ -514,7 +514,7 @@ namespace ControlCenter
 
                 if (keyTask_AdapterConncect == null)
                 {
-                    keyTask_AdapterConncect = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\AdapterConncect");
+                    keyTask_AdapterConncect = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\AdapterConncect");
                     keyTask_AdapterConncect.SetValue("Value", (object)"Disable", RegistryValueKind.String);
                     pictureBox_AdapterConncect.Image = (System.Drawing.Image)img_SET_OFF;
                     AdapterConncect_CheckState = false;
@@ -542,7 +542,7 @@ namespace ControlCenter
 
                 if (keyTask_FButtonEnable == null)
                 {
-                    keyTask_FButtonEnable = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\FButtonEnable");
+                    keyTask_FButtonEnable = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\FButtonEnable");
                     // The default written here follows the button visibility left by the F key
                     // block: "Disable" after a stored "None", otherwise "Enable".
                     if (btn_FButton.Visible == false)
@@ -580,7 +580,7 @@ namespace ControlCenter
                 }
                 if (keyTask_PButtonEnable == null)
                 {
-                    keyTask_PButtonEnable = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\PButtonEnable");
+                    keyTask_PButtonEnable = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\PButtonEnable");
                     // Mirrors the F button: the default depends on the visibility set by the P key
                     // block.
                     if (btn_PButton.Visible == false)
@@ -619,7 +619,7 @@ namespace ControlCenter
                 {
                     // A newly created key only records "Disable" and updates the image. SleepCtr
                     // is not called on this path.
-                    keyTask_NeverSleep = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\NeverSleep");
+                    keyTask_NeverSleep = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\NeverSleep");
                     keyTask_NeverSleep.SetValue("Value", (object)"Disable", RegistryValueKind.String);
                     pictureBox_NeverSleep.Image = (System.Drawing.Image)img_SET_OFF;
                 }
@@ -649,7 +649,7 @@ namespace ControlCenter
 
                 if (keyTask_WiFiBluetoothKitStatus == null)
                 {
-                    keyTask_WiFiBluetoothKitStatus = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\WiFiBluetoothKitStatus");
+                    keyTask_WiFiBluetoothKitStatus = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\WiFiBluetoothKitStatus");
                     keyTask_WiFiBluetoothKitStatus.SetValue("Value", (object)"Normal", RegistryValueKind.String);
                     pictureBox_Control_3.Image = (System.Drawing.Image)img_SET_ON;
                     pictureBox_Control_3_status = true;
@@ -677,7 +677,7 @@ namespace ControlCenter
 
                 if (keyTask_SIMCardKitStatus == null)
                 {
-                    keyTask_SIMCardKitStatus = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\SIMCardKitStatus");
+                    keyTask_SIMCardKitStatus = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\SIMCardKitStatus");
                     keyTask_SIMCardKitStatus.SetValue("Value", (object)"Normal", RegistryValueKind.String);
                     pictureBox_Control_9.Image = (System.Drawing.Image)img_SET_ON;
                     pictureBox_Control_9_status = true;
@@ -703,7 +703,7 @@ namespace ControlCenter
 
                 if (keyTask_GNSSKitStatus == null)
                 {
-                    keyTask_GNSSKitStatus = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\GNSSKitStatus");
+                    keyTask_GNSSKitStatus = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\GNSSKitStatus");
                     keyTask_GNSSKitStatus.SetValue("Value", (object)"Normal", RegistryValueKind.String);
                     pictureBox_Control_4.Image = (System.Drawing.Image)img_SET_ON;
                     pictureBox_Control_4_status = true;
@@ -729,7 +729,7 @@ namespace ControlCenter
 
                 if (keyTask_StealthKitStatus == null)
                 {
-                    keyTask_StealthKitStatus = CUKey.CreateSubKey("SOFTWARE\\OEM\\Config\\StealthKitStatus");
+                    keyTask_StealthKitStatus = hklm.CreateSubKey("SOFTWARE\\OEM\\Config\\StealthKitStatus");
                     keyTask_StealthKitStatus.SetValue("Value", (object)"Normal", RegistryValueKind.String);
                     // Stealth is inverted: the default "Normal" is shown as off, and any other
                     // value shows on.
@@ -773,14 +773,14 @@ namespace ControlCenter
                 keyTask_SIMCardKitStatus.Close();
                 keyTask_GNSSKitStatus.Close();
                 keyTask_StealthKitStatus.Close();
-                CUKey.Close();
+                hklm.Close();
             }
             catch (System.Exception ex)
             {
                 CloseRegistryKeys(keyTask_Fkey, keyTask_Pkey, keyTask_BVolume, keyTask_Battery,
                     keyTask_Charger, keyTask_PowerOn, keyTask_Fan, keyTask_Fn,
                     keyTask_AdapterConncect, keyTask_FButtonEnable, keyTask_PButtonEnable, keyTask_NeverSleep,
-                    keyTask_WiFiBluetoothKitStatus, keyTask_SIMCardKitStatus, keyTask_GNSSKitStatus, keyTask_StealthKitStatus, CUKey);
+                    keyTask_WiFiBluetoothKitStatus, keyTask_SIMCardKitStatus, keyTask_GNSSKitStatus, keyTask_StealthKitStatus, hklm);
                 MessageBox.Show(ex.Message);
             }
 

@@ -1496,7 +1496,7 @@ namespace ControlCenter
             // pictureBox_Control_7
             // 
             this.pictureBox_Control_7.Image = global::ControlCenter.Properties.Resources.SET_OFF;
-            this.pictureBox_Control_7.Location = new System.Drawing.Point(_Height_debug, 123);
+            this.pictureBox_Control_7.Location = new System.Drawing.Point(299, 123);
             this.pictureBox_Control_7.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.pictureBox_Control_7.Name = "pictureBox_Control_7";
             this.pictureBox_Control_7.Size = new System.Drawing.Size(75, 30);
@@ -1534,7 +1534,7 @@ namespace ControlCenter
             this.label_GNSSbtn_ONOFF.AutoSize = true;
             this.label_GNSSbtn_ONOFF.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label_GNSSbtn_ONOFF.ForeColor = System.Drawing.Color.White;
-            this.label_GNSSbtn_ONOFF.Location = new System.Drawing.Point(115, panel_Height_min);
+            this.label_GNSSbtn_ONOFF.Location = new System.Drawing.Point(115, 38);
             this.label_GNSSbtn_ONOFF.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
             this.label_GNSSbtn_ONOFF.Name = "label_GNSSbtn_ONOFF";
             this.label_GNSSbtn_ONOFF.Size = new System.Drawing.Size(41, 15);

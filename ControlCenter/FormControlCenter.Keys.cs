@@ -425,8 +425,7 @@ namespace ControlCenter
         private static void Init_Drivers()
         {
             Thread.Sleep(1000);
-            string _Path = Process.GetCurrentProcess().MainModule.FileName;
-            Process.Start(_Path, "restart");
+            Process.Start(Process.GetCurrentProcess().MainModule.FileName, "restart");
             Environment.Exit(0);
         }
         private void Init_EC_Drivers()

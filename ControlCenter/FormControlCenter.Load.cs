@@ -523,39 +523,39 @@ namespace ControlCenter
 					Set_Fkey_regedit("CtrlAltDel");
 					break;
 				case 3:
-					string str_placeholder = Get_Fkey_regedit();
-					if (str_placeholder == "Torch")
+					string fKeyAction = Get_Fkey_regedit();
+					if (fKeyAction == "Torch")
 					{
 						Get_Keys();
 						SettingSession.Member.FKeyKit = 0x04;
 						Set_Keys();
 					}
-					else if (str_placeholder == "Trigger")
+					else if (fKeyAction == "Trigger")
 					{
 						Get_Keys();
 						SettingSession.Member.FKeyKit = 0x00;
 						Set_Keys();
 					}
-					else if (str_placeholder == "WinKey")
+					else if (fKeyAction == "WinKey")
 					{
 						Get_Keys();
 						SettingSession.Member.FKeyKit = 0x01;
 						Set_Keys();
 					}
-					else if (str_placeholder == "CtrlAltDel")
+					else if (fKeyAction == "CtrlAltDel")
 					{
 						Get_Keys();
 						SettingSession.Member.FKeyKit = 0x02;
 						Set_Keys();
 					}
-					else if (str_placeholder == "None")
+					else if (fKeyAction == "None")
 					{
 						Get_Keys();
 						SettingSession.Member.FKeyKit = 0x07;
 						Set_Keys();
 					}
 					// PX-80 F Button has a Disable function
-					else if (str_placeholder == "Disable")
+					else if (fKeyAction == "Disable")
 					{
 						Get_Keys();
 						SettingSession.Member.FKeyKit = 0x06;
@@ -589,38 +589,38 @@ namespace ControlCenter
 					Set_Pkey_regedit("CtrlAltDel");
 					break;
 				case 0x18:
-					string str_placeholder = Get_Pkey_regedit();
-					if (str_placeholder == "Torch")
+					string pKeyAction = Get_Pkey_regedit();
+					if (pKeyAction == "Torch")
 					{
 						Get_Keys();
 						SettingSession.Member.PKeyKit = 0x20;
 						Set_Keys();
 					}
-					else if (str_placeholder == "Trigger")
+					else if (pKeyAction == "Trigger")
 					{
 						Get_Keys();
 						SettingSession.Member.PKeyKit = 0x08;
 						Set_Keys();
 					}
-					else if (str_placeholder == "WinKey")
+					else if (pKeyAction == "WinKey")
 					{
 						Get_Keys();
 						SettingSession.Member.PKeyKit = 0x00;
 						Set_Keys();
 					}
-					else if (str_placeholder == "CtrlAltDel")
+					else if (pKeyAction == "CtrlAltDel")
 					{
 						Get_Keys();
 						SettingSession.Member.PKeyKit = 0x10;
 						Set_Keys();
 					}
-					else if (str_placeholder == "None")
+					else if (pKeyAction == "None")
 					{
 						Get_Keys();
 						SettingSession.Member.PKeyKit = 0x38;
 						Set_Keys();
 					}
-					else if (str_placeholder == "Disable")
+					else if (pKeyAction == "Disable")
 					{
 						Get_Keys();
 						SettingSession.Member.PKeyKit = 0x30;

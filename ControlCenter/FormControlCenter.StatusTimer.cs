@@ -265,7 +265,7 @@ namespace ControlCenter
                         }
                         else
                         {
-                            BAT1_Current = (ushort)(TempCurrent);
+                            BAT1_Current = TempCurrent;
                             if (BAT1_Current < 4000)
                             {
                                 mS_tempCurrent1 = string.Format("[{0:D4}mA]", BAT1_Current);
@@ -372,7 +372,7 @@ namespace ControlCenter
                         }
                         else
                         {
-                            BAT1_Current = (ushort)(TempCurrent);
+                            BAT1_Current = TempCurrent;
                             if (BAT1_Current < 4000)
                             {
                                 mS_tempCurrent1 = string.Format("[{0:D4}mA]", BAT1_Current);
@@ -476,7 +476,7 @@ namespace ControlCenter
                         }
                         else
                         {
-                            BAT1_Current = (ushort)(TempCurrent);
+                            BAT1_Current = TempCurrent;
                             if (BAT1_Current < 4000)
                             {
                                 mS_tempCurrent1 = string.Format("[{0:D4}mA]", BAT1_Current);

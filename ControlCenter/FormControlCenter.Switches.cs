@@ -797,18 +797,18 @@ namespace ControlCenter
                 RegistryKey hklm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine,
                     Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
 
-                RegistryKey userRoot = hklm.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\RadioManagement\SystemRadioState", true);
+                RegistryKey radioStateKey = hklm.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\RadioManagement\SystemRadioState", true);
 
-                if (userRoot != null)
+                if (radioStateKey != null)
                 {
                     // Reads the default (unnamed) value of SystemRadioState. If the key or the
                     // value is missing, or any error occurs, the result stays "0", which counts as
                     // not in airplane mode.
-                    var settingKey = userRoot.GetValue("");
+                    var radioState = radioStateKey.GetValue("");
 
-                    if (null != settingKey)
+                    if (null != radioState)
                     {
-                        result = settingKey.ToString();
+                        result = radioState.ToString();
                     }
 
                 }
