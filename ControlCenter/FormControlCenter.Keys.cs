@@ -156,7 +156,7 @@ namespace ControlCenter
                                             Proc_flg_ = true;
                                             //https://stackoverflow.com/questions/39322700/close-hide-the-on-screen-keyboard-if-opened     
                                             uint WM_SYSCOMMAND = 0x112;
-                                            uint SC_CLOSE = 0xF170;
+                                            uint SC_CLOSE = 0xF060;
                                             // The window is first asked to close through
                                             // WM_SYSCOMMAND/SC_CLOSE. After a 50 ms pause the
                                             // process is killed, so it is gone even if it ignored
@@ -285,7 +285,7 @@ namespace ControlCenter
                                             Proc_flg_ = true;
                                             //https://stackoverflow.com/questions/39322700/close-hide-the-on-screen-keyboard-if-opened     
                                             uint WM_SYSCOMMAND = 0x112;
-                                            uint SC_CLOSE = 0xF170;
+                                            uint SC_CLOSE = 0xF060;
                                             PostMessage(FindWindow("IPTip_Main_Window", null).ToInt32(), WM_SYSCOMMAND, (int)SC_CLOSE, 0);
                                             System.Threading.Thread.Sleep(50);
                                             try
