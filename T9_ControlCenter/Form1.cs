@@ -350,7 +350,7 @@ namespace T9_ControlCenter
                 InitializeComponent();
                 Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("zh-CHS");
                 ApplyResource();
-                t.Elapsed += new System.Timers.ElapsedEventHandler(AddFunction);
+                t.Elapsed += new System.Timers.ElapsedEventHandler(HideStatusPicture_Elapsed);
                 t.SynchronizingObject = this;
                 t.AutoReset = true;
                 // Enabling and then stopping leaves the timer idle with its handler attached;
@@ -580,7 +580,7 @@ namespace T9_ControlCenter
         /// Tick handler for t: the first tick after a restart only counts timerforwindow down from
         /// 1 to 0, and the second tick stops the timer and hides the popup.
         /// </summary>
-        private void AddFunction(object source, System.Timers.ElapsedEventArgs e)
+        private void HideStatusPicture_Elapsed(object source, System.Timers.ElapsedEventArgs e)
         {
             if (timerforwindow != 0)
             {
@@ -1326,7 +1326,7 @@ namespace T9_ControlCenter
             }
         }
         #endregion
-        #region okay mutt
+        #region display switch button
         /// <summary>
         /// Rescans the monitors only while fs2 is hidden, so a press in the middle of a selection
         /// keeps the current list and index; the handlers for scan codes 0x71 and 0x73 do the same.
@@ -2116,10 +2116,10 @@ namespace T9_ControlCenter
         #region 3910 command
         /// <summary>
         /// Reads the 3910 state byte: selector 0x10 receives code 0x58, and after 1 ms selector
-        /// 0x12 returns the byte at 0x223, whose bit 0 is wireless. Mute receives the state, with
+        /// 0x12 returns the byte at 0x223, whose bit 0 is wireless. enabled receives the state, with
         /// true meaning on; the return value reports only whether the driver initialised.
         /// </summary>
-        private Boolean WireLanState_3910(ref Boolean Mute)//3910=true
+        private Boolean WireLanState_3910(ref Boolean enabled)//3910=true
         {
             if (Driver_InitializeWinIo() == true)
             {
@@ -2135,11 +2135,11 @@ namespace T9_ControlCenter
                 buffer = Driver_GetPortByteVal(0x223);
                 if ((buffer & 0x01) == 0x01)
                 {
-                    Mute = true;
+                    enabled = true;
                 }
                 else
                 {
-                    Mute = false;
+                    enabled = false;
                 }
                 return true;
             }
@@ -2149,7 +2149,7 @@ namespace T9_ControlCenter
         /// Same read as WireLanState_3910 but tests bit 1, which holds Bluetooth or 3G; for
         /// example, a byte of 0x03 reports both wireless and this device on.
         /// </summary>
-        private Boolean BlueToothState_3910(ref Boolean Mute)//3910
+        private Boolean BlueToothState_3910(ref Boolean enabled)//3910
         {
             if (Driver_InitializeWinIo() == true)
             {
@@ -2163,11 +2163,11 @@ namespace T9_ControlCenter
                 buffer = Driver_GetPortByteVal(0x223);
                 if ((buffer & 0x02) == 0x02)
                 {
-                    Mute = true;
+                    enabled = true;
                 }
                 else
                 {
-                    Mute = false;
+                    enabled = false;
                 }
                 return true;
             }
@@ -2175,11 +2175,11 @@ namespace T9_ControlCenter
         }
         /// <summary>
         /// Read-modify-write of the state byte: it reads the byte as above, sets or clears bit 1,
-        /// writes it back at selector 0x12, then sends code 0x59. For example, 0x03 with Mute false
+        /// writes it back at selector 0x12, then sends code 0x59. For example, 0x03 with enabled false
         /// becomes 0x01, leaving the wireless bit alone. If any write-back step fails it returns
         /// false and 0x59 is not sent.
         /// </summary>
-        private Boolean SetBlueTooth_3910(Boolean Mute)//Mute=1 need to set 1 ;mute=0 set 0
+        private Boolean SetBlueTooth_3910(Boolean enabled)//enabled=1 need to set 1 ;enabled=0 set 0
         {
             if (Driver_InitializeWinIo() == true)
             {
@@ -2191,7 +2191,7 @@ namespace T9_ControlCenter
                 Driver_SetPortByteVal(0x222, 0x12);
                 byte buffer = new byte();
                 buffer = Driver_GetPortByteVal(0x223);
-                if (Mute == true)
+                if (enabled == true)
                 {
                     buffer = (byte)(buffer | 0x02);
 
@@ -2218,11 +2218,11 @@ namespace T9_ControlCenter
         /// Sends code 0x36, then byte 0xa0 at selector 0x12 for on or 0xa1 for off. It reads
         /// nothing back and returns true whenever the driver initialises.
         /// </summary>
-        private Boolean SetTouchPad_3910(Boolean Mute)
+        private Boolean SetTouchPad_3910(Boolean enabled)
         {
             if (Driver_InitializeWinIo() == true)
             {
-                if (Mute == true)
+                if (enabled == true)
                 {
                     Driver_SetPortByteVal(0x221, 0xff);
                     Driver_SetPortByteVal(0x222, 0x10);
@@ -2248,9 +2248,9 @@ namespace T9_ControlCenter
 
         /// <summary>
         /// Same read-modify-write as SetBlueTooth_3910, applied to bit 0: for example, 0x02 with
-        /// Mute true becomes 0x03.
+        /// enabled true becomes 0x03.
         /// </summary>
-        private Boolean SetWireLan_3910(Boolean Mute)//Mute=1 set 1 , mute=0 set 0
+        private Boolean SetWireLan_3910(Boolean enabled)//enabled=1 set 1 , enabled=0 set 0
         {
             if (Driver_InitializeWinIo() == true)
             {
@@ -2262,7 +2262,7 @@ namespace T9_ControlCenter
                 Driver_SetPortByteVal(0x222, 0x12);
                 byte buffer = new byte();
                 buffer = Driver_GetPortByteVal(0x223);
-                if (Mute == true)
+                if (enabled == true)
                 {
                     buffer = (byte)(buffer | 0x01);
 
@@ -2286,9 +2286,9 @@ namespace T9_ControlCenter
         }
         /// <summary>
         /// Sends code 0x35 and reads the byte at selector 0x12: 0x00 means on and 0xfe means off.
-        /// Any other byte leaves Mute as it was while the method still returns true.
+        /// Any other byte leaves enabled as it was while the method still returns true.
         /// </summary>
-        private Boolean TouchPadState_3910(ref Boolean Mute)
+        private Boolean TouchPadState_3910(ref Boolean enabled)
         {
             if (Driver_InitializeWinIo() == true)
             {
@@ -2302,11 +2302,11 @@ namespace T9_ControlCenter
                 buffer = Driver_GetPortByteVal(0x223);
                 if (buffer == (byte)0x00)
                 {
-                    Mute = true;
+                    enabled = true;
                 }
                 else if (buffer == (byte)0xfe)
                 {
-                    Mute = false;
+                    enabled = false;
                 }
                 return true;
             }
@@ -2460,8 +2460,7 @@ namespace T9_ControlCenter
         /// </summary>
         private void GetBacklightnumber(byte blight)
         {
-            byte sreen = blight;
-            switch (sreen)
+            switch (blight)
             {
                 case 0:
                     {
@@ -2642,7 +2641,7 @@ namespace T9_ControlCenter
         /// 3926 reads go through three ports: 0xf4 to 0x381, a register index to 0x382, then the
         /// byte at 0x383. Bit 0 of index 0x86 is wireless, with 1 meaning on.
         /// </summary>
-        private Boolean WireLanState_3926(ref Boolean Mute)//3926=true
+        private Boolean WireLanState_3926(ref Boolean enabled)//3926=true
         {
             if (Driver_InitializeWinIo() == true)
             {
@@ -2655,11 +2654,11 @@ namespace T9_ControlCenter
 
                 if((buffer & 0x01)==0x01)
                 {
-                    Mute = true;
+                    enabled = true;
                 }
                 else if ((buffer & 0x01) == 0x00)
                 {
-                    Mute = false;
+                    enabled = false;
                 }
                 return true;
             }
@@ -2668,7 +2667,7 @@ namespace T9_ControlCenter
         /// <summary>
         /// Reads bit 1 of index 0x86, the same bit G3State_3926 reads; a byte of 0x02 reports on.
         /// </summary>
-        private Boolean BlueToothState_3926(ref Boolean Mute)//3926
+        private Boolean BlueToothState_3926(ref Boolean enabled)//3926
         {
             if (Driver_InitializeWinIo() == true)
             {
@@ -2679,11 +2678,11 @@ namespace T9_ControlCenter
                 buffer = Driver_GetPortByteVal(0x383);
                 if ((buffer & 0x02) == 0x02)//bit1=1 bluetooth on
                 {
-                    Mute = true;
+                    enabled = true;
                 }
                 else//bit1=0 bluetooth off
                 {
-                    Mute = false;
+                    enabled = false;
                 }
                 return true;
             }
@@ -2692,7 +2691,7 @@ namespace T9_ControlCenter
         /// <summary>
         /// Performs the same read as BlueToothState_3926.
         /// </summary>
-        private Boolean G3State_3926(ref Boolean Mute)//3926
+        private Boolean G3State_3926(ref Boolean enabled)//3926
         {
             if (Driver_InitializeWinIo() == true)
             {
@@ -2703,11 +2702,11 @@ namespace T9_ControlCenter
                 buffer = Driver_GetPortByteVal(0x383);
                 if ((buffer & 0x02) == 0x02)//bit1=1 G3 on
                 {
-                    Mute = true;
+                    enabled = true;
                 }
                 else//bit1=0 G3 off
                 {
-                    Mute = false;
+                    enabled = false;
                 }
                 return true;
             }
@@ -2717,7 +2716,7 @@ namespace T9_ControlCenter
         /// <summary>
         /// Bit 1 of index 0x76 gives the touchpad state.
         /// </summary>
-        private Boolean TouchPadState_3926(ref Boolean Mute)
+        private Boolean TouchPadState_3926(ref Boolean enabled)
         {
             if (Driver_InitializeWinIo() == true)
             {
@@ -2727,11 +2726,11 @@ namespace T9_ControlCenter
                 buffer = Driver_GetPortByteVal(0x383);
                 if ((buffer & 0x02) == 0x02)//bit1=1 touchpad on
                 {
-                    Mute = true;
+                    enabled = true;
                 }
                 else if ((buffer & 0x02) == 0x00)//bit1=0 touchpad off
                 {
-                    Mute = false;
+                    enabled = false;
                 }
                 return true;
             }
@@ -2856,11 +2855,11 @@ namespace T9_ControlCenter
         /// Sends 0x70 for wireless on or 0x71 for off through Set68PortValue_3926. Returns true
         /// whenever the driver initialises, even if that send fails.
         /// </summary>
-        private Boolean SetWireLan_3926(Boolean Mute)//3926
+        private Boolean SetWireLan_3926(Boolean enabled)//3926
         {
             if (Driver_InitializeWinIo() == true)
             {
-                if (Mute == true)
+                if (enabled == true)
                 {
                     Set68PortValue_3926(0x70);
                 }
@@ -2875,11 +2874,11 @@ namespace T9_ControlCenter
         /// <summary>
         /// Sends 0x72 for on and 0x73 for off, with the same return rule.
         /// </summary>
-        private Boolean SetBlueTooth_3926(Boolean Mute)//Mute or Mute 3926
+        private Boolean SetBlueTooth_3926(Boolean enabled)//3926
         {
             if (Driver_InitializeWinIo() == true)
             {
-                if (Mute == true)
+                if (enabled == true)
                 {
                     Set68PortValue_3926(0x72);
                 }
@@ -2896,12 +2895,12 @@ namespace T9_ControlCenter
         /// <summary>
         /// Sends 0x4d for on and 0x4e for off, with the same return rule.
         /// </summary>
-        private Boolean SetTouchPad_3926(Boolean Mute)
+        private Boolean SetTouchPad_3926(Boolean enabled)
         {
 
             if (Driver_InitializeWinIo() == true)
             {
-                if (Mute == true)
+                if (enabled == true)
                 {
                     Set68PortValue_3926(0x4d);
                 }
@@ -3000,17 +2999,16 @@ namespace T9_ControlCenter
          /// </summary>
          public string FindClient(string Name)
         {
-            // Despite its name, currentUser holds the local-machine root.
-            RegistryKey currentUser = Registry.LocalMachine;
-            RegistryKey sofeware = currentUser.OpenSubKey("SOFTWARE");
+            RegistryKey localMachine = Registry.LocalMachine;
+            RegistryKey sofeware = localMachine.OpenSubKey("SOFTWARE");
             RegistryKey microsoft = sofeware.OpenSubKey("Microsoft");
             RegistryKey windows = microsoft.OpenSubKey("Windows");
             RegistryKey currentVersion = windows.OpenSubKey("CurrentVersion");
             RegistryKey uninstall = currentVersion.OpenSubKey("Uninstall");
             try
             {
-                RegistryKey cewClient = uninstall.OpenSubKey(Name);
-                return cewClient.GetValue("DisplayIcon").ToString();
+                RegistryKey uninstallEntry = uninstall.OpenSubKey(Name);
+                return uninstallEntry.GetValue("DisplayIcon").ToString();
             }
             catch
             {
