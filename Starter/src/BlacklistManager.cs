@@ -29,15 +29,15 @@ namespace Starter
         public static void Read()
         {
             // ----------------------------本地文件夹黑名单处理----------------------------
-            string lfb_path = Application.StartupPath + "\\" + "Config\\LocalDirectoryBlacklist.txt";
-            List<string> lfb=Tool.ReadString(lfb_path);
-            if(lfb!=null && lfb.Count>0)
-            LocalDirectoryBlacklist = lfb;
+            string dirBlacklistPath = Application.StartupPath + "\\" + "Config\\LocalDirectoryBlacklist.txt";
+            List<string> dirBlacklist=Tool.ReadString(dirBlacklistPath);
+            if(dirBlacklist!=null && dirBlacklist.Count>0)
+            LocalDirectoryBlacklist = dirBlacklist;
 
             // ----------------------------本地文件黑名单处理----------------------------
-            string ldlb_path = Application.StartupPath + "\\" + "Config\\LocalFileBlacklist.txt";
-            List<string> ldlb = Tool.ReadString(ldlb_path);
-            if (ldlb != null && ldlb.Count > 0) LocalFileBlacklist = ldlb;
+            string fileBlacklistPath = Application.StartupPath + "\\" + "Config\\LocalFileBlacklist.txt";
+            List<string> fileBlacklist = Tool.ReadString(fileBlacklistPath);
+            if (fileBlacklist != null && fileBlacklist.Count > 0) LocalFileBlacklist = fileBlacklist;
 
             // ----------------------------额外处理----------------------------
             string[] extraFiles = { "Starter.exe", "Starter.exe.config", "Starter.pdb" };

@@ -39,17 +39,17 @@ namespace Starter
         /// 设置key的value的值
         /// </summary>
         /// <param name="key"></param>
-        /// <param name="vls"></param>
+        /// <param name="value"></param>
         /// <returns></returns>
-        public bool SetConfigKey(string key, string vls)
+        public bool SetConfigKey(string key, string value)
         {
             try
             {
                 Configuration Con = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = ConfigPath }, ConfigurationUserLevel.None);
                 if (Con.AppSettings.Settings[key] != null)
-                    Con.AppSettings.Settings[key].Value = vls;
+                    Con.AppSettings.Settings[key].Value = value;
                 else
-                    Con.AppSettings.Settings.Add(key, vls);
+                    Con.AppSettings.Settings.Add(key, value);
 
                 Con.Save(ConfigurationSaveMode.Modified);
                 ConfigurationManager.RefreshSection("appSettings");

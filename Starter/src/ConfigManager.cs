@@ -32,8 +32,7 @@ namespace Starter
 
                 FTPManager.FtpUser = fTPAccount.GetConfigKey("FtpUser");
 
-                ftpUrl = fTPAccount.GetConfigKey("FtpPassword");
-                FTPManager.FtpPassword = Base64Encrypt.Decrypt(ftpUrl);
+                FTPManager.FtpPassword = Base64Encrypt.Decrypt(fTPAccount.GetConfigKey("FtpPassword"));
             }
         }
     }

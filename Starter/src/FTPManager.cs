@@ -311,8 +311,7 @@ namespace Starter
                     {
                         using (StreamReader reader = new StreamReader(responseStream))
                         {
-                            string content = reader.ReadToEnd();
-                            return content;
+                            return reader.ReadToEnd();
                         }
                     }
                 }
