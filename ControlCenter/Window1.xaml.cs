@@ -119,8 +119,8 @@ namespace ControlCenter
             iImageGIFLoadCount = 1;
 
             //設定開始放圖的分別為X Y座標
-            double iCanvasBaseWidth = 0;
-            double iCanvasBaseHeight = 0;
+            double bgLeft = 0;
+            double bgTop = 0;
 
             //抓圖片路徑
             image = null;
@@ -138,8 +138,8 @@ namespace ControlCenter
 
             this.ImageBG.Opacity = 1.0;
             //取得canvas的現在位置並存到
-            iCanvasBaseWidth = Canvas.GetLeft(ImageBG);
-            iCanvasBaseHeight = Canvas.GetTop(ImageBG);
+            bgLeft = Canvas.GetLeft(ImageBG);
+            bgTop = Canvas.GetTop(ImageBG);
 
             //載入Gif 
             image = new BitmapImage(new Uri("image\\ControlCenter_loading_png\\01.png", UriKind.Relative));
@@ -151,8 +151,8 @@ namespace ControlCenter
 
             // The offsets 280 and 160, plus the frame's 170 by 80 size, equal the picture's 450 by
             // 240. So the frame sits flush with the picture's bottom-right corner.
-            Canvas.SetLeft(ImageGIFLine, iCanvasBaseWidth + 280);
-            Canvas.SetTop(ImageGIFLine, iCanvasBaseHeight + 160);
+            Canvas.SetLeft(ImageGIFLine, bgLeft + 280);
+            Canvas.SetTop(ImageGIFLine, bgTop + 160);
 
 
 
@@ -168,8 +168,8 @@ namespace ControlCenter
             label.Height = 30;
             label.Width = 223;
             Canvas_GIF.Children.Add(label);
-            Canvas.SetLeft(label, iCanvasBaseWidth + 50);
-            Canvas.SetTop(label, iCanvasBaseHeight + 180);
+            Canvas.SetLeft(label, bgLeft + 50);
+            Canvas.SetTop(label, bgTop + 180);
             Canvas.SetZIndex(label, 1);
 
             Label labelcc = new Label();
@@ -181,8 +181,8 @@ namespace ControlCenter
             labelcc.Width = 55;
             Canvas_GIF.Children.Add(labelcc);
             // At offset 390, the 55-wide label ends at 445, just inside the picture's right edge.
-            Canvas.SetLeft(labelcc, iCanvasBaseWidth+390);
-            Canvas.SetTop(labelcc, iCanvasBaseHeight + 130);
+            Canvas.SetLeft(labelcc, bgLeft+390);
+            Canvas.SetTop(labelcc, bgTop + 130);
             Canvas.SetZIndex(labelcc, 1);
 
             

@@ -35,14 +35,14 @@ namespace ControlCenter
         }
 
         /// <summary>
-        /// Returns the attribute <paramref name="attr"/> of the language element <paramref name="device"/>,
+        /// Returns the attribute <paramref name="attr"/> of the language element <paramref name="language"/>,
         /// or null when the element or the attribute is missing. Throws when the file cannot be read.
         /// </summary>
-        public static string GetDevice(string xmlPath, string device, string attr)
+        public static string GetDevice(string xmlPath, string language, string attr)
         {
             XmlDocument doc = new XmlDocument();
             doc.Load(xmlPath);
-            XmlElement element = Find(doc, device);
+            XmlElement element = Find(doc, language);
             if (element == null || !element.HasAttribute(attr))
             {
                 return null;
@@ -51,28 +51,28 @@ namespace ControlCenter
         }
 
         /// <summary>
-        /// Sets the attribute <paramref name="attr"/> of the language element <paramref name="device"/> and
+        /// Sets the attribute <paramref name="attr"/> of the language element <paramref name="language"/> and
         /// saves the file; the element is added when the file has none of that name.
         /// </summary>
-        public static void SetDevice(string xmlPath, string device, string attr, string value)
+        public static void SetDevice(string xmlPath, string language, string attr, string value)
         {
             XmlDocument doc = new XmlDocument();
             doc.Load(xmlPath);
-            XmlElement element = Find(doc, device);
+            XmlElement element = Find(doc, language);
             if (element == null)
             {
-                element = doc.CreateElement(device);
+                element = doc.CreateElement(language);
                 doc.DocumentElement.AppendChild(element);
             }
             element.SetAttribute(attr, value);
             doc.Save(xmlPath);
         }
 
-        private static XmlElement Find(XmlDocument doc, string device)
+        private static XmlElement Find(XmlDocument doc, string language)
         {
             foreach (XmlNode node in doc.DocumentElement.ChildNodes)
             {
-                if (node.NodeType == XmlNodeType.Element && node.Name == device)
+                if (node.NodeType == XmlNodeType.Element && node.Name == language)
                 {
                     return (XmlElement)node;
                 }
