@@ -395,15 +395,6 @@ namespace GamingCenter
         }
 
         /// <summary>
-        /// Stage two installs a fresh ScaleTransform animated from 0.2 to 1. This starts exactly
-        /// where stage one's held value of 0.2 left off, so there is no visible jump.
-        /// </summary>
-        private void OpenWindow1_Completed(object sender, EventArgs e)
-        {
-            WindowOpenScaleAnimation(w, 0.2, 1, WindowOpenScaleDuration, 0.2, 1, WindowOpenScaleDuration);
-        }
-
-        /// <summary>
         /// Same two-stage shape as WindowOpenAnimation2, with hard-coded timings and a different
         /// end Left. The window slides to (228, 108) in 0.6 s while scaling from 0 to 0.2, then
         /// scales from 0.2 to 1 in 0.4 s, 1.0 s in all.
@@ -455,14 +446,6 @@ namespace GamingCenter
             window.BeginAnimation(Window.TopProperty, sa2);
             scaletransform.BeginAnimation(ScaleTransform.ScaleYProperty, sa3);
             scaletransform.BeginAnimation(ScaleTransform.ScaleXProperty, sa4);
-        }
-        /// <summary>
-        /// Second stage for WindowOpenAnimationForIxridex, using a fixed 0.4 s instead of
-        /// WindowOpenScaleDuration.
-        /// </summary>
-        private void OpenWindow1ForIxridex_Completed(object sender, EventArgs e)
-        {
-            WindowOpenScaleAnimation(w, 0.2, 1, "0:0:0.4", 0.2, 1, "0:0:0.4");
         }
 
         /// <summary>
