@@ -35,7 +35,7 @@ namespace ControlCenter
                     if (!pictureBox_Control_6_status)
                     {
                         pictureBox_Control_6_status = true;
-                        pictureBox_Control_6.Image = img_SET_ON;
+                        Invoke(new Action(() => pictureBox_Control_6.Image = img_SET_ON));
                     }
                 }
                 else
@@ -43,7 +43,7 @@ namespace ControlCenter
                     if (pictureBox_Control_6_status)
                     {
                         pictureBox_Control_6_status = false;
-                        pictureBox_Control_6.Image = img_SET_OFF;
+                        Invoke(new Action(() => pictureBox_Control_6.Image = img_SET_OFF));
                     }
                 }
 

@@ -225,14 +225,20 @@ namespace ControlCenter.Tests
             string exe = Path.Combine(Path.GetTempPath(), "cc-" + Guid.NewGuid().ToString("N"), "mblctr");
             Directory.CreateDirectory(Path.GetDirectoryName(exe));
             File.Copy("/bin/sleep", exe);
-            using (var cc = new Cc())
-            using (Process mblctr = Process.Start(exe, "60"))
+            Control.CheckForIllegalCrossThreadCalls = true;     // the poll runs off the UI thread: it must not touch the switch there
+            try
             {
-                Assert.True(cc.WaitFor(() => cc.Get<bool>("pictureBox_Control_6_status")));
-                cc.Click("pictureBox_Control_6");
-                Assert.True(mblctr.WaitForExit(5000));
-                Assert.True(cc.WaitFor(() => !cc.Get<bool>("pictureBox_Control_6_status")));
+                using (var cc = new Cc())
+                using (Process mblctr = Process.Start(exe, "60"))
+                {
+                    Assert.True(cc.WaitFor(() => cc.Get<bool>("pictureBox_Control_6_status")));
+                    cc.Click("pictureBox_Control_6");
+                    Assert.True(mblctr.WaitForExit(5000));
+                    Assert.True(cc.WaitFor(() => !cc.Get<bool>("pictureBox_Control_6_status")));
+                    Assert.Equal(cc.Get<System.Drawing.Image>("img_SET_OFF"), cc.Get<PictureBox>("pictureBox_Control_6").Image);
+                }
             }
+            finally { Control.CheckForIllegalCrossThreadCalls = false; }
             Child.Clean(Path.GetDirectoryName(exe));
         }
 
