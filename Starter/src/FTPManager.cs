@@ -289,6 +289,7 @@ namespace Starter
                 string errmsg = "下载文件错误：" + ex.Message;
                 ActionTipError?.Invoke(errmsg);
                 Console.WriteLine(errmsg);
+                throw;
             }
         }
 

@@ -197,6 +197,8 @@ namespace Starter.Tests
                 File.Delete(Path.Combine(server.Root, "my file.txt"));
                 FTPManager.ReadMd5();
                 Assert.Null(FTPManager.FtpFileList[0].Md5);
+                // its download fails too, and the failure reaches the caller, which then reports no finished update
+                Assert.Throws<WebException>(() => FTPManager.DownloadFtpFile(FTPManager.FtpFileList[0].FilePath, Path.Combine(NewDir(), "my file.txt")));
                 foreach (FileInfo1 file in FTPManager.FtpFileList.Skip(1))
                     Assert.Equal(Tool.ReadMd5(Path.Combine(server.Root, file.FilePath.Replace(server.Url, "").Replace("//", "/"))), file.Md5);
             }
