@@ -272,15 +272,19 @@ namespace GamingCenter
         {
             text_Version.Text = "V" + g_strVersion;
             Combobox_lang.SelectedIndex = g_selectedIndex;
-            // 0 shows the built-in unchecked image and 1 the checked image from the customize
-            // folder. Any other value leaves the XAML image unchanged.
+            // 0 shows the built-in unchecked image and 1 the checked image, from the customize
+            // folder when it has one, as the click does. Any other value leaves the XAML image unchanged.
             switch (BootingShow)
             {
                 case 0:
                     imgCheckBox.Source = new BitmapImage(new Uri(@"..\Image/GM_Setting/btn-checkbox-unchecked.png", UriKind.Relative));
                     break;
                 case 1:
-                    imgCheckBox.Source = BitmapFrame.Create(new Uri(MainWindow.instance.GmCustomize.path + @"\logo\" + MainWindow.instance.GmCustomize.btn_checkbox_checked, UriKind.Relative));
+                    string checkboxPath = MainWindow.instance.GmCustomize.path + @"\logo\" + MainWindow.instance.GmCustomize.btn_checkbox_checked;
+                    if (Utility.CheckFilePath(checkboxPath))
+                        imgCheckBox.Source = BitmapFrame.Create(new Uri(checkboxPath, UriKind.Relative));
+                    else
+                        imgCheckBox.Source = new BitmapImage(new Uri(@"..\Image\GM_Setting\btn-checkbox-checked.png", UriKind.Relative));
                     break;
             }
         }
