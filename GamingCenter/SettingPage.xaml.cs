@@ -280,11 +280,7 @@ namespace GamingCenter
                     imgCheckBox.Source = new BitmapImage(new Uri(@"..\Image/GM_Setting/btn-checkbox-unchecked.png", UriKind.Relative));
                     break;
                 case 1:
-                    string checkboxPath = MainWindow.instance.GmCustomize.path + @"\logo\" + MainWindow.instance.GmCustomize.btn_checkbox_checked;
-                    if (Utility.CheckFilePath(checkboxPath))
-                        imgCheckBox.Source = BitmapFrame.Create(new Uri(checkboxPath, UriKind.Relative));
-                    else
-                        imgCheckBox.Source = new BitmapImage(new Uri(@"..\Image\GM_Setting\btn-checkbox-checked.png", UriKind.Relative));
+                    imgCheckBox.Source = CheckedBoxImage();
                     break;
             }
         }
@@ -745,9 +741,20 @@ namespace GamingCenter
         }
 
         /// <summary>
+        /// The checked image: the customize folder file, or the built-in one when that file is absent.
+        /// </summary>
+        private System.Windows.Media.ImageSource CheckedBoxImage()
+        {
+            string checkboxPath = MainWindow.instance.GmCustomize.path + @"\logo\" + MainWindow.instance.GmCustomize.btn_checkbox_checked;
+            if (Utility.CheckFilePath(checkboxPath))
+            {
+                return BitmapFrame.Create(new Uri(checkboxPath, UriKind.Relative));
+            }
+            return new BitmapImage(new Uri(@"..\Image\GM_Setting\btn-checkbox-checked.png", UriKind.Relative));
+        }
+
+        /// <summary>
         /// Flips only the in-memory flag and its image; nothing reaches the registry until Save.
-        /// The checked image prefers the customize folder file and falls back to the built-in one
-        /// when that file is absent.
         /// </summary>
         private void imgCheckBox_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
@@ -759,15 +766,7 @@ namespace GamingCenter
             }
             else
             {
-                string checkboxPath = MainWindow.instance.GmCustomize.path + @"\logo\" + MainWindow.instance.GmCustomize.btn_checkbox_checked;
-                if (Utility.CheckFilePath(checkboxPath))
-                {
-                    imgCheckBox.Source = BitmapFrame.Create(new Uri(checkboxPath, UriKind.Relative));
-                }
-                else
-                {
-                    imgCheckBox.Source = new BitmapImage(new Uri(@"..\Image\GM_Setting\btn-checkbox-checked.png", UriKind.Relative));
-                }
+                imgCheckBox.Source = CheckedBoxImage();
                 BootingShow = 1;
             }
         }
